@@ -1,0 +1,428 @@
+using UnityEngine;
+
+/// <summary>
+/// Picks and spawns scenery per level and mode, eases scroll speed, and clears enemies and bullets
+/// near the end; the static _instance is the most recently woken manager.
+/// </summary>
+public class BackGroundManager : MonoBehaviour {
+    public static BackGroundManager _instance;
+    GameObject[] backGroundArray;
+    GameObject[] gameBackgroundArray;
+    public GameObject[] backGroundArrays 
+    {
+        get
+        {
+            return backGroundArray;
+        }
+    }
+    public GameObject[] gameBackgroundArrays
+    {
+        get
+        {
+            return gameBackgroundArray;
+        }
+    }
+    GameObject shangjinBg;
+	// Use this for initialization
+	void Awake () {
+        _instance = this;
+	}
+    #region Load Loading BG
+    bool isBool1;
+    bool isBool2;
+    bool isBool3;
+    bool isBool4;
+    bool isBool5;
+    bool isBool6;
+    bool isBool7;
+    bool isBool8;
+    int shangjinJieduan;
+    #endregion
+    bool isHaveCreats;
+    bool isHaveCreatOvers;
+    public bool isHaveCreat
+    {
+        set
+        {
+            isHaveCreats = value;
+        }
+        get
+        {
+            return isHaveCreats;
+        }
+    }
+    public bool isHaveCreatOver
+    {
+        set
+        {
+            isHaveCreatOvers = value;
+        }
+        get
+        {
+            return isHaveCreatOvers;
+        }
+    }
+    public GameObject gameBgObj1
+    {
+        set
+        {
+            gameBgObj1s = value;
+        }
+        get
+        {
+            return gameBgObj1s;
+        }
+    }
+    public GameObject gameBgObj2
+    {
+        set
+        {
+            gameBgObj2s = value;
+        }
+        get
+        {
+            return gameBgObj2s;
+        }
+    }
+    GameObject gameBgObj1s;
+    GameObject gameBgObj2s;
+	void Start () {
+        isHaveCreat = false;
+        isHaveCreatOver = false;
+        //正常
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.SingleChannel)
+        {
+            // Levels not listed, such as 0 or above 30, leave gameBackgroundArray null, and
+            // CreatGameBg would then fail on index 0.
+            switch (GameManager.GetInstance().PLAY_LEVEL)
+            {
+                case 1:
+                case 2:
+                case 18:
+                case 19:
+                    gameBackgroundArray = new GameObject[1];
+                    gameBackgroundArray[0] = Resources.Load("Prefabs/Bg/BgGame12") as GameObject;
+                    break;
+                case 3:
+                case 4:
+                case 21:
+                case 22:
+                    gameBackgroundArray = new GameObject[1];
+                    gameBackgroundArray[0] = Resources.Load("Prefabs/Bg/BgGame34") as GameObject;
+                    break;
+                case 5:
+                case 15:
+                case 25:
+                    gameBackgroundArray = new GameObject[1];
+                    gameBackgroundArray[0] = Resources.Load("Prefabs/Bg/BgGame5") as GameObject;
+                    break;
+                case 6:
+                case 7:
+                case 23:
+                case 24:
+                    gameBackgroundArray = new GameObject[1];
+                    gameBackgroundArray[0] = Resources.Load("Prefabs/Bg/BgGame67") as GameObject;
+                    break;
+                case 8:
+                case 9:
+                case 26:
+                case 27:
+                    gameBackgroundArray = new GameObject[1];
+                    gameBackgroundArray[0] = Resources.Load("Prefabs/Bg/BgGame89") as GameObject;
+                    break;
+                case 10:
+                case 20:
+                case 30:
+                    gameBackgroundArray = new GameObject[1];
+                    gameBackgroundArray[0] = Resources.Load("Prefabs/Bg/BgGame10") as GameObject;
+                    break;
+                    
+                case 11:
+                case 12:
+                case 28:
+                case 29:
+                    gameBackgroundArray = new GameObject[1];
+                    gameBackgroundArray[0] = Resources.Load("Prefabs/Bg/BgGame1112") as GameObject;
+                    break;
+                case 13:
+                case 14:
+                    gameBackgroundArray = new GameObject[1];
+                    gameBackgroundArray[0] = Resources.Load("Prefabs/Bg/BgGame1314") as GameObject;
+                    break;
+                case 16:
+                case 17:
+                    gameBackgroundArray = new GameObject[1];
+                    gameBackgroundArray[0] = Resources.Load("Prefabs/Bg/BgGame1617") as GameObject;
+                    break;
+                default:
+                    break;
+            }
+        }
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.ShangJin)
+        {
+
+            // Reward mode starts on the first scenery; LoadShangjinBg swaps it as shangjinJieduan
+            // advances.
+            shangjinBg = Resources.Load("Prefabs/Bg/BgGame12") as GameObject;
+        }
+        backGroundArray = new GameObject[4];
+        // Index 0 is a live scene object, and the others are prefabs; only index 0 is given to
+        // Destroy, on a 15-second delay, when game scenery is created.
+        backGroundArray[0] = GameObject.Find("BgIdle").gameObject;
+        backGroundArray[1] = Resources.Load("Prefabs/Bg/BgGame10") as GameObject;
+        backGroundArray[2] = Resources.Load("Prefabs/Bg/BgEnd") as GameObject;
+        backGroundArray[3] = Resources.Load("Prefabs/Bg/BgshangjinIdle") as GameObject;
+	}
+    float moveSpeeds=6;
+    public float moveSpeed
+    {
+        set
+        {
+            moveSpeeds = value;
+        }
+        get
+        {
+            return moveSpeeds;
+        }
+    }
+	void Update () {
+        // Runs in every mode and state, so the end-of-level clearing does not wait for the start
+        // state.
+        Qingping();
+        LoadShangjinBg();
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.SingleChannel && GameManager.GetInstance().game_State == GameManager.Game_State.start)
+        {
+            SetmoveSpeed();
+            CreatOverBG();
+        }
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.ShangJin && GameManager.GetInstance().game_State == GameManager.Game_State.start)
+        {
+            SetmoveSpeed();
+            CreatMidBg();
+        }
+	}
+    /// <summary>
+    /// Speed moves 0.5 per frame: up toward 4, or 5 with fuwen_speedAdd, while the player's parent
+    /// is right of x = 0, and down toward 3 otherwise. Example from 3 with the bonus: 3.5, 4, 4.5,
+    /// 5, then it stops.
+    /// </summary>
+    void SetmoveSpeed()
+    {
+        if ((GameManager.GetInstance().Player.transform.parent.transform.position.x) > 0)
+        {
+            if (AllPlayerValue.GetInstance().fuwen_speedAdd)
+            {
+                if (moveSpeed < 5)
+                {
+                    moveSpeed += 0.5f;
+                }
+            }
+            else {
+                if (moveSpeed < 4)
+                {
+                    moveSpeed += 0.5f;
+                }
+            }
+            
+        }
+        if ((GameManager.GetInstance().Player.transform.parent.transform.position.x) <= 0)
+        {
+            if (moveSpeed > 3)
+            {
+                moveSpeed -= 0.5f;
+            }
+        }
+    }
+    public void CreatGameBG()
+    {
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.SingleChannel && !isHaveCreat)
+        {
+            CreatGameBg();
+            Destroy(backGroundArrays[0], 15);
+            isHaveCreat = true;
+            
+        }
+        // Reward mode has no isHaveCreat check here; CreatShangjinBg holds that guard, so repeat
+        // calls only re-schedule the destroy.
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.ShangJin)
+        {
+            CreatShangjinBg();
+            Destroy(backGroundArrays[0], 15);
+        }
+    }
+    public void CreatOverBG()
+    {
+        if (GameManager.GetInstance().RunDistance >= GameManager.GetInstance().GetEndDistance())
+        {
+            if (!isHaveCreatOver)
+            {
+                CreatOverBg();
+                isHaveCreatOver = true;
+            }
+            // Play stops on every frame at or past the end distance, while the end scenery is
+            // spawned only once.
+            GameManager.GetInstance().isPlay = false;
+        }
+    }
+    void CreatGameBg()
+    {
+            Instantiate(gameBackgroundArrays[0], new Vector2(60, 0), Quaternion.identity);
+    }
+    void CreatOverBg()
+    {
+        Instantiate(backGroundArrays[2], new Vector2(30, 0), Quaternion.identity);
+    }
+    void Qingping()
+    {
+        // Twenty units before the end, every NPC on the Enemy and QianTing tags gets HP 0, unless
+        // istiaoguo is set.
+        if (GameManager.GetInstance().RunDistance >= GameManager.GetInstance().GetEndDistance() - 20&&!GameManager.GetInstance().istiaoguo)
+        {
+            GameObject[] enemyArray = GameObject.FindGameObjectsWithTag("Enemy");
+            foreach (GameObject obj in enemyArray)
+            {
+                // Returning on null stops the whole method, including the bullet clean-up below,
+                // for this frame.
+                if (obj == null) return;
+                obj.GetComponent<NPC>().HP = 0;
+            }
+            GameObject[] qiantingArray = GameObject.FindGameObjectsWithTag("QianTing");
+            foreach (GameObject obj1 in qiantingArray)
+            {
+                if (obj1 == null) return;
+                obj1.GetComponent<NPC>().HP = 0;
+            }
+        }
+        if (GameManager.GetInstance().RunDistance >= GameManager.GetInstance().GetEndDistance())
+        {
+            // Each call removes only one object per tag per frame, so remaining bullets go over
+            // the following frames.
+            Destroy(GameObject.FindGameObjectWithTag("ZDnpc"));
+            Destroy(GameObject.FindGameObjectWithTag("ZDwj"));
+        }
+    }
+
+    void CreatMidBg()
+    {
+        if (GameManager.GetInstance().RunDistance >= GameManager.GetInstance().GetEndDistance())
+        {
+            if (!isHaveCreatMid)
+            {
+                // Clearing isHaveCreat lets CreatShangjinBg spawn the next stage's scenery after
+                // the stage-end scenery appears.
+                isHaveCreat = false;
+                Instantiate(backGroundArrays[3], new Vector2(30, 0), Quaternion.identity);
+                isHaveCreatMid = true;
+            }
+            GameManager.GetInstance().isPlay = false;
+        }
+    }
+    void CreatShangjinBg()
+    {
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.ShangJin && !isHaveCreat)
+        {
+            isHaveCreatMid = false;
+            gameBgObj1 = Instantiate(shangjinBg, new Vector2(30, 0), Quaternion.identity)as GameObject;
+            Destroy(backGroundArrays[0], 15);
+            isHaveCreat = true;
+
+        }
+    }
+    bool isHaveCreatMids;
+    public bool isHaveCreatMid
+    {
+        set
+        {
+            isHaveCreatMids = value;
+        }
+        get
+        {
+            return isHaveCreatMids;
+        }
+    }
+    GameObject[] gameBgArray;
+    void LoadShangjinBg()
+    {
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.ShangJin)
+        {
+            // Each stage loads its prefab once through its own flag; the default branch reloads on
+            // every frame for unlisted stages.
+            switch (GameManager.GetInstance().shangjinJieduan)
+            {
+                case 1:
+                    break;
+                case 2:
+                    if (!isBool1)
+                    {
+                        shangjinBg = Resources.Load("Prefabs/Bg/BgGame34") as GameObject;
+                        isBool1 = true;
+                    }
+                    break;
+                case 3:
+                    if (!isBool2)
+                    {
+                        shangjinBg = Resources.Load("Prefabs/Bg/BgGame5") as GameObject;
+                        isBool2 = true;
+                    }
+                    break;
+                case 4:
+                    if (!isBool3)
+                    {
+                        shangjinBg = Resources.Load("Prefabs/Bg/BgGame67") as GameObject;
+                        isBool3 = true;
+                    }
+                    break;
+                case 5:
+                    if (!isBool4)
+                    {
+                        shangjinBg = Resources.Load("Prefabs/Bg/BgGame89") as GameObject;
+                        isBool4 = true;
+                    }
+                    break;
+                case 6:
+                    if (!isBool5)
+                    {
+                        shangjinBg = Resources.Load("Prefabs/Bg/BgGame10") as GameObject;
+                        isBool5 = true;
+                    }
+                    break;
+                case 7:
+                    if (!isBool6)
+                    {
+                        shangjinBg = Resources.Load("Prefabs/Bg/BgGame1112") as GameObject;
+                        isBool6 = true;
+                    }
+                    break;
+                case 8:
+                    if (!isBool7)
+                    {
+                        shangjinBg = Resources.Load("Prefabs/Bg/BgGame1314") as GameObject;
+                        isBool7 = true;
+                    }
+                    break;
+                case 9:
+                    if (!isBool8)
+                    {
+                        shangjinBg = Resources.Load("Prefabs/Bg/BgGame1617") as GameObject;
+                        isBool8 = true;
+                    }
+                    break;
+                default:
+                   shangjinBg= Resources.Load("Prefabs/Bg/BgGame10") as GameObject;
+                    break;
+            }
+        }
+    }
+    /// <summary>
+    /// Drops both arrays so their prefabs can be freed by UnloadUnusedAssets; anything that later
+    /// reads backGroundArrays or gameBackgroundArrays before Start runs again gets null.
+    /// </summary>
+    public void QingKong()
+    {
+        backGroundArray = null;
+        gameBackgroundArray = null;
+
+        Resources.UnloadUnusedAssets();
+        System.GC.Collect();
+    }
+}
