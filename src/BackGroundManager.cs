@@ -90,7 +90,7 @@ public class BackGroundManager : MonoBehaviour {
         isHaveCreat = false;
         isHaveCreatOver = false;
         //正常
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.SingleChannel)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
         {
             // Levels not listed, such as 0 or above 30, leave gameBackgroundArray null, and
             // CreatGameBg would then fail on index 0.
@@ -186,16 +186,16 @@ public class BackGroundManager : MonoBehaviour {
         }
     }
 	void Update () {
-        // Runs in every mode and state, so the end-of-level clearing does not wait for the start
+        // Runs in every mode and state, so the end-of-level clearing does not wait for the Play
         // state.
         Qingping();
         LoadShangjinBg();
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.SingleChannel && GameManager.GetInstance().game_State == GameManager.Game_State.start)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa && GameManager.GetInstance().game_State == GameManager.Game_State.Play)
         {
             SetmoveSpeed();
             CreatOverBG();
         }
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.ShangJin && GameManager.GetInstance().game_State == GameManager.Game_State.start)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.ShangJin && GameManager.GetInstance().game_State == GameManager.Game_State.Play)
         {
             SetmoveSpeed();
             CreatMidBg();
@@ -235,7 +235,7 @@ public class BackGroundManager : MonoBehaviour {
     }
     public void CreatGameBG()
     {
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.SingleChannel && !isHaveCreat)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa && !isHaveCreat)
         {
             CreatGameBg();
             Destroy(backGroundArrays[0], 15);

@@ -134,7 +134,7 @@ public class GameManager {
 	private int allChoumaNum;
 	private int momentCoinNum;
 
-	public float playSpeed;
+	public float playSpeed = 1;
 	public bool isQuite;//playtimequit
 
 	public int GetAllCoinNum(){
@@ -181,7 +181,7 @@ public class GameManager {
 			
 	public int AllChouma{
 		get{return FlileData.GetInstance().LoadData("1106").num;}
-		set{FlileData.GetInstance().WriteDate("1106",FlileData.GetInstance().LoadData("").num+value);}
+		set{FlileData.GetInstance().WriteDate("1106",FlileData.GetInstance().LoadData("1106").num+value);}
 	}
 
 

@@ -67,7 +67,7 @@ public class GameOverItemUI : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.FreeChooseLevel)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
         {
             // Must be set before ShowWinOrLose, which reads it through ShowCoinNum to build the
             // level reward.

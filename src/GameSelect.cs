@@ -517,7 +517,7 @@ public class GameSelect : MonoBehaviour {
     /// 点击暂停.
     /// </summary>
     public void ClickStop() {
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.WUJIN) {
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa) {
             /// <summary>
             /// 无尽模式给结束边界线留余量20f.
             /// </summary>
@@ -1202,7 +1202,7 @@ public class GameSelect : MonoBehaviour {
             if (this.numBtnHeng < 0) {
                 switch (this.numBtnshu) {
                     case 0:
-					if (GameManager.GetInstance().game_Type == GameManager.Game_Type.WUJIN) {
+					if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa) {
                             this.numBtnHeng = 0;
                             this.numBtnshu = 2;
                         }
@@ -1228,9 +1228,9 @@ public class GameSelect : MonoBehaviour {
             this.numBtnHeng++;
             switch (this.numBtnshu) {
                 case 0:
-					// The top row has 4 buttons in WUJIN mode and 5 in ShangJin mode, so moving
+					// The top row has 4 buttons in GuanKa mode and 5 in ShangJin mode, so moving
 					// right past the last one wraps to the next row at a different index per mode.
-					if (GameManager.GetInstance().game_Type == GameManager.Game_Type.WUJIN && this.numBtnHeng > 3) {
+					if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa && this.numBtnHeng > 3) {
                         this.numBtnHeng = 0;
                         this.numBtnshu = 1;
                     }
@@ -1264,7 +1264,7 @@ public class GameSelect : MonoBehaviour {
                     break;
                 case 2:
                     this.numBtnshu = 0;
-					if(GameManager.GetInstance().game_Type==GameManager.Game_Type.WUJIN)
+					if(GameManager.GetInstance().game_Type==GameManager.Game_Type.GuanKa)
                     {
                         this.numBtnHeng = 3;
                     }
@@ -1284,7 +1284,7 @@ public class GameSelect : MonoBehaviour {
                     break;
                 case 1:
                     this.numBtnshu = 0;
-					if(GameManager.GetInstance().game_Type==GameManager.Game_Type.WUJIN)
+					if(GameManager.GetInstance().game_Type==GameManager.Game_Type.GuanKa)
                     {
                         this.numBtnHeng = 3;
                     }
@@ -1300,12 +1300,12 @@ public class GameSelect : MonoBehaviour {
                     break;
             }
         }
-        // Row 0 reads startBuyArrays1 in WUJIN mode and startBuyArrays2 in ShangJin mode;
+        // Row 0 reads startBuyArrays1 in GuanKa mode and startBuyArrays2 in ShangJin mode;
         // numBtnHeng must stay below that array's length, which the arrow handling above keeps to
         // 3 and 4.
         switch (this.numBtnshu) {
             case 0:
-			if(GameManager.GetInstance().game_Type==GameManager.Game_Type.WUJIN)
+			if(GameManager.GetInstance().game_Type==GameManager.Game_Type.GuanKa)
             {
                     this.transform.position = this.startBuyArrays1[this.numBtnHeng].transform.position;
                 }
@@ -1387,9 +1387,9 @@ public class GameSelect : MonoBehaviour {
         this.isCloseJishiSound = true;
 
 
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.WUJIN) {
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa) {
             // Record "1035" marks that the first-time guide has been shown; on the first close in
-            // WUJIN mode the guide appears instead of play starting, and play begins only when the
+            // GuanKa mode the guide appears instead of play starting, and play begins only when the
             // guide is dismissed.
             if (FlileData.GetInstance().LoadData("1035").num == 0) {
                 this.InItSelect();
@@ -1809,7 +1809,7 @@ public class GameSelect : MonoBehaviour {
     /// 暂停界面.
     /// </summary>
     private void StopUI() {
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.WUJIN) {
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa) {
             if (Input.GetKeyDown(KeyCode.LeftArrow) || Input.GetKeyDown(KeyCode.UpArrow)) {
                 this.numBtnHeng--;
                 if (this.numBtnHeng < 0)
@@ -2251,7 +2251,7 @@ public class GameSelect : MonoBehaviour {
         this.numBtnshu = 0;
         this.publicTimer = 0;
         GameUIManager._instance.ShowFuhuo(false);
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.WUJIN) {
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa) {
             GameManager.GetInstance().isWin = false;
             GameUIManager._instance.ShowOver(true);
             this.gameUItype = GameUItype.overUI;
@@ -2322,7 +2322,7 @@ public class GameSelect : MonoBehaviour {
     /// 结算界面.
     /// </summary>
     private void OverUI() {
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.WUJIN) {
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa) {
             if (Input.GetKeyDown(KeyCode.LeftArrow) || Input.GetKeyDown(KeyCode.UpArrow)) {
                 this.numBtnHeng--;
                 if (this.numBtnHeng < 0)
@@ -2430,7 +2430,7 @@ public class GameSelect : MonoBehaviour {
     /// 关闭结算界面.
     /// </summary>
     private void CloseOver() {
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.WUJIN) {
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa) {
             this.InItSelect();
             GameUIManager._instance.ShowOver(false);
             this.publicTimer = 0;

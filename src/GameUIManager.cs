@@ -329,9 +329,9 @@ public class GameUIManager : MonoBehaviour
         AudioSource gameUIAudio = GameObject.Find("UI Root").GetComponent<AudioSource>();
         SoundManager._instance.Play("menu", gameUIAudio);
 
-        // Only the vip and ShangJin game types open a pause menu, each with its own child:
+        // Only the GuanKa and ShangJin game types open a pause menu, each with its own child:
         // StopMenu or StopMenu2. For any other type this method only plays the sound.
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.vip)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
         {
             GameObject stopMenu = stopUIobj.transform.Find("StopMenu").gameObject;
             TweenPosition tp = stopMenu.GetComponent<TweenPosition>();
@@ -408,9 +408,9 @@ public class GameUIManager : MonoBehaviour
         AudioSource gameUIAudio = GameObject.Find("UI Root").GetComponent<AudioSource>();
         SoundManager._instance.Play("menu", gameUIAudio);
 
-        // Game over has the same split as pause: overBg for vip, overBg2 for ShangJin, and no
+        // Game over has the same split as pause: overBg for GuanKa, overBg2 for ShangJin, and no
         // animation for other types.
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.vip)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
         {
             GameObject overMenu = overUIobj.transform.Find("overBg").gameObject;
             TweenPosition tp = overMenu.GetComponent<TweenPosition>();
@@ -948,7 +948,7 @@ public class GameUIManager : MonoBehaviour
     public void FinishGame()
     {
         // Opens the game-over panel and moves the menu selection to it. ShowOver only animates for
-        // vip and ShangJin, but the selection state is set for every game type.
+        // GuanKa and ShangJin, but the selection state is set for every game type.
         _instance.ShowOver(true);
         GameSelect._instance.gameUItype = GameUItype.overUI;
         GameSelect._instance.SetSelectStore();

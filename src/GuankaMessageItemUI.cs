@@ -73,7 +73,7 @@ public class GuankaMessageItemUI : MonoBehaviour
     /// </summary>
     public void Show()
     {
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.LEVEL)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
         {
             guankaLevel.text = UIManager._instance.NowLevel + "";
             guankaWidget.alpha = 1;

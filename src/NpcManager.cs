@@ -107,9 +107,9 @@ public class NpcManager : MonoBehaviour
         {
             CreatFish();
         }
-        if (GameManager.GetInstance().game_State == GameManager.GameState.Running)
+        if (GameManager.GetInstance().game_State == GameManager.Game_State.Play)
         {
-            if (GameManager.GetInstance().game_Type == GameManager.Game_Type.JueJin)
+            if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
             {
                 CreatAll();
             }
@@ -164,7 +164,7 @@ public class NpcManager : MonoBehaviour
     public float[] GetNpcHpArrays()
     {
         // Each row is one difficulty band and holds five base HP values. Which row applies is
-        // chosen by the level (JueJin) or by the bounty stage (ShangJin), using the same mapping
+        // chosen by the level (GuanKa) or by the bounty stage (ShangJin), using the same mapping
         // in both modes. For example, level 12 uses row 6 and gives {90,90,50,60,75}. The table is
         // rebuilt on every call.
         npcHParrays = new float[,]{
@@ -176,7 +176,7 @@ public class NpcManager : MonoBehaviour
 
         };
 
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.JueJin)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
         {
             switch (GameManager.GetInstance().PLAY_LEVEL)
             {
@@ -348,7 +348,7 @@ public class NpcManager : MonoBehaviour
             }
 
         }
-        // If the game type is neither JueJin nor ShangJin, this returns the previous npcHp.
+        // If the game type is neither GuanKa nor ShangJin, this returns the previous npcHp.
         return npcHp;
     }
 
@@ -474,7 +474,7 @@ public class NpcManager : MonoBehaviour
     //获取内容生成的npcID
     int[] CreatNpcID()
     {
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.JueJin)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
         {
             // Levels 5 to 30 all use the same full pool. Ids 5 and 6 never appear in any pool.
             switch (GameManager.GetInstance().PLAY_LEVEL)
@@ -679,7 +679,7 @@ public class NpcManager : MonoBehaviour
                     break;
 
                 default:
-                    // Unlike JueJin, bounty stages above 30 fall back to the full pool.
+                    // Unlike GuanKa, bounty stages above 30 fall back to the full pool.
                     creat_ID = new int[] { 1, 2, 3, 4, 8, 9, 10, 11, 12, 13, 14 };
                     break;
             }
@@ -691,7 +691,7 @@ public class NpcManager : MonoBehaviour
         // These are the seconds between spawn attempts, one value per band of five levels. For
         // example, level 12 uses time_creat[2] = 3.5 s, and level 27 uses 3 s.
         time_creat = new float[] { 4.5f, 4, 3.5f, 3.5f, 3.5f, 3 };
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.JueJin)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
         {
             switch (GameManager.GetInstance().PLAY_LEVEL)
             {

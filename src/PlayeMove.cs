@@ -89,7 +89,7 @@ public class PlayeMove : MonoBehaviour
 	private void Update()
 	{
 		//动态调整位置
-        if (GameManager.GetInstance().game_State == GameManager.Game_State.Run)
+        if (GameManager.GetInstance().game_State == GameManager.Game_State.Play)
         {
             PlayMoveSound();
             PanduanUpOrDown();

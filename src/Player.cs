@@ -121,7 +121,7 @@ public class Player : MonoBehaviour
 		// Re-read every frame so shoot-speed changes take effect at once.
 		shootInterval = AllPlayerValue.GetInstance().GetShootSpeed();
         LockPlayer();
-        if (GameManager.GetInstance().game_State == GameManager.Game_State.Run)
+        if (GameManager.GetInstance().game_State == GameManager.Game_State.Play)
         {
             ShowDie();
             if (!isDie)

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pause panel for two modes: StopMenu shows the two level goals in TaskMode, StopMenu2 shows the
+/// Pause panel for two modes: StopMenu shows the two level goals in GuanKa mode, StopMenu2 shows the
 /// four bounty goals in ShangJin mode. Both child paths are looked up in Awake, so both panels must
 /// exist under this object whatever the mode.
 /// </summary>
@@ -92,7 +92,7 @@ public class StopItemUI : MonoBehaviour
 	/// </summary>
 	void Start ()
 	{
-		if (GameManager.GetInstance().game_Type == GameManager.Game_Type.TaskMode) {
+		if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa) {
 			ShowMessage ();
 		}
 		if (GameManager.GetInstance ().game_Type == GameManager.Game_Type.ShangJin) {

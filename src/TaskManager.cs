@@ -158,7 +158,7 @@ public class TaskManager : MonoBehaviour
     {
         // Story levels are checked every frame. Every other game type takes the else branch, and
         // FinishShangjinTask then checks the type again and writes only in ShangJin mode.
-        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.Map)
+        if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
         {
             IsFinishTaskForLevel();
         }

@@ -3,24 +3,6 @@ using UnityEngine;
 public class UIManager : MonoBehaviour {
 	public static UIManager _instance;
 	public GameObject[] uiArrays;
-	public enum UIType{
-		huodong,
-		gongnengMenu,
-		level,
-		qiandao,
-		VIP,
-		everydayTask,
-		store,
-		puke,
-		xunzhang,
-		fuwen
-	}
-	public enum StoreType{
-		Libao,
-		ZhanTing,
-		JueSe,
-		WuQi
-	}
 	private UILabel VIPcoinLabel;
 	public UIType uitype = UIType.huodong;
 	public StoreType storeType = StoreType.Libao;

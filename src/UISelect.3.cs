@@ -1484,7 +1484,7 @@ public partial class UISelect : MonoBehaviour
     }
 
     /// <summary>
-    /// The return target depends on the mode. Normal mode resets the cursor via InItSelect; other
+    /// The return target depends on the mode. GuanKa mode resets the cursor via InItSelect; other
     /// modes place it at Heng 1, Shu 0.
     /// </summary>
     public void ClickMessageClose()//事件1
@@ -1498,7 +1498,7 @@ public partial class UISelect : MonoBehaviour
             UIManager._instance.ShowOrHidePos(1, true);
             UIManager._instance.uitype = UIType.gongnengMenu;
             //初始化当前UI界面的初始值
-            if (GameManager.GetInstance().game_Type == GameManager.Game_Type.Normal)
+            if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
             {
                 InItSelect();
             }

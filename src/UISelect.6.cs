@@ -579,7 +579,7 @@ public partial class UISelect : MonoBehaviour
                 // This saves the current row before the prompt takes over uitype. showtishiFrom =
                 // 3 and BuyType.daoju tell the prompt handler which purchase to run on confirm.
                 daojujishuNum = numbtnShu;
-                UIManager._instance.ShowOrHideScal(UIType.tishiMenu, true);
+                UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
                 UIManager._instance.uitype = UIType.tishiMenu;
 
                 ShowTishiForDaoju("是否购买装备槽");
@@ -605,7 +605,7 @@ public partial class UISelect : MonoBehaviour
             publicTimer = 0;
 
             showBuyCoinFrom = 8;
-            UIManager._instance.ShowOrHideScal(UIType.buyCoin, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, true);
             UIManager._instance.uitype = UIType.buyCoin;
 
             InItSelect();
@@ -616,7 +616,7 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.fuwen)
         {
             publicTimer = 0;
-            UIManager._instance.ShowOrHidePos(UIType.menu, true);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, true);
             UIManager._instance.ShowFuwen(false);
             UIManager._instance.uitype = UIType.gongnengMenu;
             // Column 4 with row 2 selects the rune entry on the function menu after returning.

@@ -143,15 +143,15 @@ public partial class UISelect : MonoBehaviour {
 
         // All activity widgets are found by hierarchy path under the huodong panel. Renaming any
         // node in the prefab makes Find return null, and the chained call then throws.
-        huodongGrid1 = UIManager._instance.uiArrays[(int)UIType.huodong].transform.Find("huodong/Scroll View/Grid_huodong1").gameObject;
-        huodongGrid2 = UIManager._instance.uiArrays[(int)UIType.huodong].transform.Find("huodong/Scroll View/Grid_huodong2").gameObject;
-        huodongGrid3 = UIManager._instance.uiArrays[(int)UIType.huodong].transform.Find("huodong/Scroll View/Grid_huodong3").gameObject;
-        huodongGrid4 = UIManager._instance.uiArrays[(int)UIType.huodong].transform.Find("huodong/Scroll View/Grid_huodong4").gameObject;
-        leftLiangkuang = UIManager._instance.uiArrays[(int)UIType.huodong].transform.Find("huodong/left_bgNow").gameObject;
-        rightHuodong3 = UIManager._instance.uiArrays[(int)UIType.huodong].transform.Find("huodong/showBg").gameObject;
-        huodongTime = UIManager._instance.uiArrays[(int)UIType.huodong].transform.Find("huodong/timeBg/neiyongLabel").GetComponent<UILabel>();
-        huodongNeirong = UIManager._instance.uiArrays[(int)UIType.huodong].transform.Find("huodong/neirongBg/neiyongLabel").GetComponent<UILabel>();
-        shuNumLabel = UIManager._instance.uiArrays[(int)UIType.huodong].transform.Find("huodong/showBg/SpriteShu/Label").GetComponent<UILabel>();
+        huodongGrid1 = UIManager._instance.uiArrays[20].transform.Find("huodong/Scroll View/Grid_huodong1").gameObject;
+        huodongGrid2 = UIManager._instance.uiArrays[20].transform.Find("huodong/Scroll View/Grid_huodong2").gameObject;
+        huodongGrid3 = UIManager._instance.uiArrays[20].transform.Find("huodong/Scroll View/Grid_huodong3").gameObject;
+        huodongGrid4 = UIManager._instance.uiArrays[20].transform.Find("huodong/Scroll View/Grid_huodong4").gameObject;
+        leftLiangkuang = UIManager._instance.uiArrays[20].transform.Find("huodong/left_bgNow").gameObject;
+        rightHuodong3 = UIManager._instance.uiArrays[20].transform.Find("huodong/showBg").gameObject;
+        huodongTime = UIManager._instance.uiArrays[20].transform.Find("huodong/timeBg/neiyongLabel").GetComponent<UILabel>();
+        huodongNeirong = UIManager._instance.uiArrays[20].transform.Find("huodong/neirongBg/neiyongLabel").GetComponent<UILabel>();
+        shuNumLabel = UIManager._instance.uiArrays[20].transform.Find("huodong/showBg/SpriteShu/Label").GetComponent<UILabel>();
 
         // Text for the four activity tabs, indexed 0-3 in step with Grid_huodong1..4.
         timeArray = new string[] { "2017年5月15日起永久有效", "2017年5月15日起永久有效", "2017年5月15日起永久有效", "2017年5月15日起永久有效" };
@@ -328,7 +328,7 @@ public partial class UISelect : MonoBehaviour {
                 if (FlileData.GetInstance().LoadData("1075").num == 0)
                 {
                     UIManager._instance.ShowOrHidePos((int)UIType.startMenu, true);
-                    UIManager._instance.ShowOrHidePos((int)UIType.bg, true);
+                    UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, true);
                     UIManager._instance.ShowQiandao(true);
                     UIManager._instance.uitype = UIType.qiandao;
                     InItSelect();
@@ -339,7 +339,7 @@ public partial class UISelect : MonoBehaviour {
                     if (FlileData.GetInstance().LoadData("1077").num == 0)
                     {
                         UIManager._instance.ShowOrHidePos((int)UIType.startMenu, true);
-                        UIManager._instance.ShowOrHidePos((int)UIType.bg, true);
+                        UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, true);
                         UIManager._instance.ShowVip(true);
                         UIManager._instance.uitype = UIType.VIP;
                         				        // When entry "1076" is nonzero, the VIP cursor
@@ -366,13 +366,13 @@ public partial class UISelect : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Hides the start screen and background and moves to the main feature menu with the cursor at
+    /// Hides the start screen, slides in the main feature menu and moves there with the cursor at
     /// 0,0.
     /// </summary>
     void ShowGongneng()
     {
         UIManager._instance.ShowOrHidePos((int)UIType.startMenu, true);
-        UIManager._instance.ShowOrHidePos((int)UIType.bg, true);
+        UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, true);
         UIManager._instance.uitype = UIType.gongnengMenu;
         numbtnHeng = 0;
         numbtnShu = 0;
@@ -682,7 +682,7 @@ public partial class UISelect : MonoBehaviour {
         {
             publicTimer = 0;
             GameManager.GetInstance().game_Type = GameManager.Game_Type.GuanKa;
-            UIManager._instance.ShowOrHidePos((int)UIType.bg, false);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
             // xuanguanBntClose[3] and the grid scroll positions are passed when opening level
             // select.
             UIManager._instance.ShowXuanguan(true, xuanguanBntClose[3], xuanguanGirdPos);
@@ -710,10 +710,10 @@ public partial class UISelect : MonoBehaviour {
             if (FlileData.GetInstance().LoadData("1070").num >= 1)
             {
                 GameManager.GetInstance().game_Type = GameManager.Game_Type.ShangJin;
-                UIManager._instance.ShowOrHidePos((int)UIType.bg, false);
+                UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
                 UIManager._instance.ShowGuankaMessage(true);
                 UIManager._instance.uitype = UIType.guankaMessage;
-                UIManager._instance.uiArrays[(int)UIType.guankaMessage].GetComponent<GuankaMessageItemUI>().Show();
+                UIManager._instance.uiArrays[13].GetComponent<GuankaMessageItemUI>().Show();
                 InItSelect();
             }
             else
@@ -748,7 +748,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.gongnengMenu)
         {
             publicTimer = 0;
-            UIManager._instance.ShowOrHidePos((int)UIType.bg, false);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
             UIManager._instance.ShowFuwen(true);
             UIManager._instance.uitype = UIType.fuwen;
             InItSelect();
@@ -759,7 +759,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.gongnengMenu)
         {
             publicTimer = 0;
-            UIManager._instance.ShowOrHidePos((int)UIType.bg, false);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
             UIManager._instance.ShowPuke(true);
             UIManager._instance.uitype = UIType.cards;
             InItSelect();
@@ -774,7 +774,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.gongnengMenu)
         {
             publicTimer = 0;
-            UIManager._instance.ShowOrHidePos((int)UIType.bg, false);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
             UIManager._instance.ShowStore(true);
             UIManager._instance.uitype = UIType.store;
             numbtnHeng = 3;
@@ -790,7 +790,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.gongnengMenu)
         {
             publicTimer = 0;
-            UIManager._instance.ShowOrHidePos((int)UIType.bg, false);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
             UIManager._instance.ShowStore(true);
             UIManager._instance.uitype = UIType.store;
             numbtnHeng = 2;
@@ -805,7 +805,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.gongnengMenu)
         {
             publicTimer = 0;
-            UIManager._instance.ShowOrHidePos((int)UIType.bg, false);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
             UIManager._instance.ShowStore(true);
             UIManager._instance.uitype = UIType.store;
             numbtnHeng = 0;
@@ -820,7 +820,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.gongnengMenu)
         {
             publicTimer = 0;
-            UIManager._instance.ShowOrHidePos((int)UIType.bg, false);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
             UIManager._instance.ShowStore(true);
             UIManager._instance.uitype = UIType.store;
             numbtnHeng = 3;
@@ -888,7 +888,7 @@ public partial class UISelect : MonoBehaviour {
         {
             UIManager._instance.ShowOrHidePos((int)UIType.startMenu, false);
             UIManager._instance.ShowHuoDong(true);
-            UIManager._instance.ShowOrHidePos((int)UIType.bg, false);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
             UIManager._instance.uitype = UIType.huodong;
             numbtnHeng = 0;
             publicTimer = 0;

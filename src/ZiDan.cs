@@ -27,7 +27,7 @@ public class ZiDan : MonoBehaviour
     {
         Des();
         // When RunDistance is zero, projectiles move whatever the game state is; otherwise they
-        // move only while the game is in GameStart. The bounds check in Des still runs every
+        // move only while the game is in Play. The bounds check in Des still runs every
         // frame, even when movement is frozen.
         if (GameManager.GetInstance().RunDistance == 0)
         {
@@ -35,7 +35,7 @@ public class ZiDan : MonoBehaviour
         }
         else
         {
-            if (GameManager.GetInstance().game_State == Game_State.GameStart)
+            if (GameManager.GetInstance().game_State == GameManager.Game_State.Play)
             {
                 Move();
             }

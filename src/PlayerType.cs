@@ -1,0 +1,4 @@
+public enum PlayerType
+{
+	One, Two, Three, Four, Five, Six, Seven, Eight
+}

@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Drives the game as the host does: a fresh save in a folder of the tests' own, frames and keys.</summary>
+public static class Play
+{
+	[ModuleInitializer]
+	internal static void SaveFolder()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "boatgame-tests-" + Environment.ProcessId);
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+	}
+
+	/// <summary>Wipes the save and loads the splash scene.</summary>
+	public static void Start()
+	{
+		FlileData.GetInstance().DeleteFile();
+		Scenes.Start();
+	}
+
+	public static void Frames(int n)
+	{
+		for (int i = 0; i < n; i++) Engine.Frame();
+	}
+
+	/// <summary>Runs host commands, e.g. "enter", "wait 30".</summary>
+	public static void Keys(params string[] commands)
+	{
+		foreach (string c in commands) Assert.True(Program.Run(c.Split(' ')), c);
+	}
+
+	public static int Saved(string id)
+	{
+		return FlileData.GetInstance().LoadData(id).num;
+	}
+}
