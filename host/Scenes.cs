@@ -46,7 +46,7 @@ public static partial class Scenes
 	public static string Show()
 	{
 		StringBuilder text = new StringBuilder("scene " + Engine.SceneName + "\n");
-		foreach (UIWidget w in Engine.FindAll<UIWidget>().Where(w => w.enabled && w.alpha > 0))
+		foreach (UIWidget w in Engine.FindAll<UIWidget>().Where(w => w.enabled && w.alpha > 0 && Shown(w.transform)))
 		{
 			string shown = w is UILabel l ? l.text : w is UISprite s ? s.spriteName : null;
 			if (!string.IsNullOrEmpty(shown)) text.Append("  " + Path(w.transform) + ": " + shown + "\n");

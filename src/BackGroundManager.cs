@@ -164,6 +164,7 @@ public class BackGroundManager : MonoBehaviour {
             // Reward mode starts on the first scenery; LoadShangjinBg swaps it as shangjinJieduan
             // advances.
             shangjinBg = Resources.Load("Prefabs/Bg/BgGame12") as GameObject;
+            GameManager.GetInstance().shangjinJieduan = 1;
         }
         backGroundArray = new GameObject[4];
         // Index 0 is a live scene object, and the others are prefabs; only index 0 is given to
@@ -190,6 +191,9 @@ public class BackGroundManager : MonoBehaviour {
         // state.
         Qingping();
         LoadShangjinBg();
+        // The distance grows one a frame while the run moves (isPlay) and is not paused.
+        if (GameManager.GetInstance().isPlay && GameManager.GetInstance().game_State == GameManager.Game_State.Play)
+            GameManager.GetInstance().RunDistance++;
         if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa && GameManager.GetInstance().game_State == GameManager.Game_State.Play)
         {
             SetmoveSpeed();
@@ -258,6 +262,9 @@ public class BackGroundManager : MonoBehaviour {
             {
                 CreatOverBg();
                 isHaveCreatOver = true;
+                // Reaching the end wins the level: the results open.
+                GameManager.GetInstance().isWin = true;
+                GameUIManager._instance.FinishGame();
             }
             // Play stops on every frame at or past the end distance, while the end scenery is
             // spawned only once.
@@ -313,6 +320,9 @@ public class BackGroundManager : MonoBehaviour {
                 isHaveCreat = false;
                 Instantiate(backGroundArrays[3], new Vector2(30, 0), Quaternion.identity);
                 isHaveCreatMid = true;
+                // The next stage, after the pre-run shop; closing it starts the stage's scenery.
+                GameManager.GetInstance().shangjinJieduan++;
+                GameUIManager._instance.ShowStartBuy(true);
             }
             GameManager.GetInstance().isPlay = false;
         }

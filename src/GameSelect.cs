@@ -292,6 +292,10 @@ public class GameSelect : MonoBehaviour {
         this.gameUItype = GameUItype.Idle;
 
         this.InItSelect();
+
+        // The run starts at the pre-run shop, the only way out of Idle; play waits until it closes.
+        GameManager.GetInstance().game_State = GameManager.Game_State.Stop;
+        GameUIManager._instance.ShowStartBuy(true);
     }
 	
 	// Update is called once per frame
@@ -3544,6 +3548,7 @@ public class GameSelect : MonoBehaviour {
     /// loads, then unloads assets they no longer hold.
     /// </summary>
     private void QingLiCpu() {
+        this.InItRun();
         this.gameBtnArrays = null;
         this.startBuyArrays1 = null;
         this.startBuyArrays2 = null;
@@ -3571,8 +3576,15 @@ public class GameSelect : MonoBehaviour {
     /// 重新开始.
     /// </summary>
     private void Restart() {
-        // timeScale is set back to 1 and per-run values are cleared before the Game scene reloads,
-        // so the new run starts from the default weapon, distance and coin count.
+        this.InItRun();
+        SceneManager.LoadScene("Game");
+    }
+
+    /// <summary>
+    /// timeScale is set back to 1 and per-run values are cleared before the Game scene reloads or
+    /// the UI scene opens, so the next run starts from the default weapon, distance and coin count.
+    /// </summary>
+    private void InItRun() {
         Time.timeScale = 1;
         GameManager.GetInstance().isHaveFreeZD = false;
         GameManager.GetInstance().lianjiNum = 0;
@@ -3583,8 +3595,6 @@ public class GameSelect : MonoBehaviour {
         GameManager.GetInstance().game_State = GameManager.Game_State.Stop;
         this.gameUItype = GameUItype.Idle;
         GameManager.GetInstance().isPlay = false;
-
-        SceneManager.LoadScene("Game");
     }
 
     /// <summary>

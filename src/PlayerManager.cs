@@ -70,6 +70,9 @@ public class PlayerManager : MonoBehaviour {
 		// The playerArray property reads the array filled above, so this line must stay after the
 		// loads.
 		GameObject cowObj = Instantiate(playerArray[8], creastPoint.transform.position,Quaternion.identity) as GameObject;
+
+		// The run's boat and rider, from the saved choice.
+		CreatPlayerAndShip();
 	}
 
 	private GameObject lianjiobj;

@@ -34,8 +34,12 @@ namespace UnityEngine
 		/// <summary>The name of the scene loaded last.</summary>
 		public static string SceneName { get { return SceneManager.GetActiveScene().name; } }
 
-		/// <summary>Loads a scene now, as the player does for the first scene.</summary>
-		public static void LoadFirstScene(string name) { ChangeScene(name); }
+		/// <summary>Loads a scene now, as the player does for the first scene (a new start, not quitting).</summary>
+		public static void LoadFirstScene(string name)
+		{
+			Application.isQuitting = false;
+			ChangeScene(name);
+		}
 
 		public static IEnumerable<T> FindAll<T>() where T : class
 		{
@@ -321,13 +325,14 @@ namespace UnityEngine
 			List<Component> colliders = Objects.ToArray().Where(g => g.activeInHierarchy)
 				.SelectMany(g => g.components.Where(c => (c is Collider x && x.enabled) || (c is Collider2D y && y.enabled))).ToList();
 			HashSet<(Component, Component)> now = new HashSet<(Component, Component)>();
+			Vector3[] places = colliders.Select(c => c.transform.position).ToArray(), sizes = colliders.Select(Size).ToArray();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
+					Vector3 pa = places[i], pb = places[j], sa = sizes[i], sb = sizes[j];
+					if (Math.Abs(pa.x - pb.x) >= (sa.x + sb.x) / 2 || Math.Abs(pa.y - pb.y) >= (sa.y + sb.y) / 2) continue;
 					Component a = colliders[i], b = colliders[j];
 					if (a.gameObject == b.gameObject || (a is Collider) != (b is Collider)) continue;
-					Vector3 pa = a.transform.position, pb = b.transform.position, sa = Size(a), sb = Size(b);
-					if (Math.Abs(pa.x - pb.x) >= (sa.x + sb.x) / 2 || Math.Abs(pa.y - pb.y) >= (sa.y + sb.y) / 2) continue;
 					now.Add((a, b));
 					string message = a is Collider ? (touching.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter")
 						: touching.Contains((a, b)) ? null : "OnTriggerEnter2D";

@@ -58,7 +58,7 @@ namespace UnityEngine
 				return dir;
 			}
 		}
-		public static bool isQuitting { get; private set; }
+		public static bool isQuitting { get; internal set; }
 		public static void Quit() { isQuitting = true; }
 	}
 
