@@ -223,6 +223,7 @@ public class PlayTests
 		Play.Keys("up", "enter", "wait 20", "esc", "wait 10", "right", "enter", "wait 5");
 		Assert.Equal("UI", Engine.SceneName);
 		Assert.Equal(1, UI.GetInstance().StartFrom);
+		Assert.Equal(0, Gm.RunDistance);
 	}
 
 	[Fact]
