@@ -19,7 +19,6 @@ public class NPC : MonoBehaviour {
 		if(HP <= 0){
 			NpcManager._instance.LoseGoods(transform.position);
 			Destroy(gameObject);
-			enabled = false;
 		}
 	}
 
