@@ -191,9 +191,17 @@ public class BackGroundManager : MonoBehaviour {
         // state.
         Qingping();
         LoadShangjinBg();
-        // The distance grows one a frame while the run moves (isPlay) and is not paused.
+        // The distance grows one a frame while the run moves (isPlay) and is not paused; until the
+        // first hit (Task.isNoDamage) it counts as unharmed distance too.
         if (GameManager.GetInstance().isPlay && GameManager.GetInstance().game_State == GameManager.Game_State.Play)
+        {
             GameManager.GetInstance().RunDistance++;
+            if (Task.Getinstance().isNoDamage)
+            {
+                Task.Getinstance().noHurtDistance++;
+                Task.Getinstance().shangjin_noDamageDistance++;
+            }
+        }
         if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa && GameManager.GetInstance().game_State == GameManager.Game_State.Play)
         {
             SetmoveSpeed();

@@ -300,6 +300,21 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void UnharmedDistanceGrowsWithTheRunUntilTheFirstHit()
+	{
+		Run(5);
+		Play.Keys("wait 30");
+		Assert.True(Gm.RunDistance > 30);
+		Assert.Equal(Gm.RunDistance, Task.Getinstance().noHurtDistance);
+		Rider.TakeDamage(1);
+		int unharmed = Task.Getinstance().noHurtDistance;
+		Play.Keys("wait 30");
+		Assert.True(Gm.RunDistance >= unharmed + 30);
+		Assert.Equal(unharmed, Task.Getinstance().noHurtDistance);
+		NoErrors();
+	}
+
+	[Fact]
 	public void BountyStagesAdvanceTasksCompleteSkipsAreBoughtAndCompletionLevelsUp()
 	{
 		Run(1, 1000, true);
