@@ -410,6 +410,8 @@ public class Chuan : MonoBehaviour {
                 {
                     GetComponent<Animator>().SetBool("isEatFish", true);
                     Destroy(other.gameObject);
+                    Task.Getinstance().getFishNum++;
+                    Task.Getinstance().shangjin_eatFish++;
                     
                 }
                 break;

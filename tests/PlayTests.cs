@@ -315,6 +315,21 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void TheFishEatingShipCountsTheFishItEats()
+	{
+		Run();
+		Chuan ship = Placed<Chuan>("Ship", new Vector3(0, -2, 0));
+		ship.shipType = ShipType.h;
+		ship.anim = ship.GetComponent<Animator>();
+		Component fish = Placed<Transform>("Fish", new Vector3(0, -2, 0));
+		Play.Keys("wait 5");
+		Assert.True(fish == null);
+		Assert.Equal(1, Task.Getinstance().getFishNum);
+		Assert.Equal(1, Task.Getinstance().shangjin_eatFish);
+		NoErrors();
+	}
+
+	[Fact]
 	public void BountyStagesAdvanceTasksCompleteSkipsAreBoughtAndCompletionLevelsUp()
 	{
 		Run(1, 1000, true);
