@@ -13,8 +13,6 @@ namespace UnityEngine
 	public static class Engine
 	{
 		internal static readonly List<GameObject> Objects = new List<GameObject>();
-		/// <summary>Root objects that survive a scene change.</summary>
-		public static readonly HashSet<GameObject> Kept = new HashSet<GameObject>();
 		internal static AsyncOperation pendingScene;
 		internal static readonly List<AsyncOperation> loading = new List<AsyncOperation>();
 		static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
@@ -254,7 +252,7 @@ namespace UnityEngine
 
 		static void ChangeScene(string name)
 		{
-			foreach (GameObject g in Objects.Where(g => g.transform.parent == null && !Kept.Contains(g)).ToList()) DestroyNow(g);
+			foreach (GameObject g in Objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(g);
 			destroys.RemoveAll(d => d.Key.destroyed);
 			touching.Clear();
 			SceneManager.Load(name);

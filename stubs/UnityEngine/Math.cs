@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static Vector3 down { get { return new Vector3(0, -1, 0); } }
 		public float magnitude { get { return Mathf.Sqrt(x * x + y * y + z * z); } }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
@@ -124,12 +123,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		static readonly System.Random rng = new System.Random();
-		/// <summary>Sets the seed, so a run can be repeated.</summary>
-		public static void InitState(int seed) { rngSeeded = new System.Random(seed); }
-		static System.Random rngSeeded;
-		static System.Random R { get { return rngSeeded ?? rng; } }
-		public static float Range(float min, float max) { return min + (float)R.NextDouble() * (max - min); }
+		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 		/// <summary>Integer form: max is excluded.</summary>
-		public static int Range(int min, int max) { return max <= min ? min : R.Next(min, max); }
+		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 	}
 }

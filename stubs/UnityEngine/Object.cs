@@ -39,11 +39,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (!IsNull(obj)) Engine.Destroy(obj, t); }
-		public static void DontDestroyOnLoad(Object obj)
-		{
-			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-			if (go != null) Engine.Kept.Add(go.transform.root.gameObject);
-		}
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original, null, null); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -66,7 +61,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public void SendMessage(string method, object value = null) { go.SendMessage(method, value); }
-		public bool CompareTag(string t) { return go.tag == t; }
 	}
 
 	public class Behaviour : Component
@@ -82,7 +76,6 @@ namespace UnityEngine
 				if (value && this is MonoBehaviour m && m.awoken && go.activeInHierarchy) Engine.Call(m, "OnEnable");
 			}
 		}
-		public bool isActiveAndEnabled { get { return isEnabled && go != null && go.activeInHierarchy; } }
 	}
 
 	public class Coroutine
@@ -109,16 +102,9 @@ namespace UnityEngine
 			Engine.Step(c);
 			return c;
 		}
-		public Coroutine StartCoroutine(string method)
-		{
-			return StartCoroutine((IEnumerator)Engine.Method(GetType(), method).Invoke(this, null));
-		}
 		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; coroutines.Clear(); }
-		public void StopCoroutine(Coroutine c) { if (c != null) { c.done = true; coroutines.Remove(c); } }
 		public void Invoke(string method, float time) { invokes.Add(new KeyValuePair<string, float>(method, Time.time + time)); }
 		public void CancelInvoke() { invokes.Clear(); }
-		public bool IsInvoking(string method) { return invokes.Any(i => i.Key == method); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class GameObject : Object

@@ -65,13 +65,10 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static readonly List<string> Logged = new List<string>();
-		public static TextWriter Output = Console.Error;
-		public static void Log(object message) { Write(message); }
-		public static void LogError(object message) { Write(message); }
-		static void Write(object message)
+		public static void LogError(object message)
 		{
 			Logged.Add(Convert.ToString(message));
-			Output?.WriteLine(message);
+			Console.Error.WriteLine(message);
 		}
 	}
 
