@@ -14,9 +14,6 @@ public class UIWidget : MonoBehaviour
 		set { mAlpha = Mathf.Clamp01(value); }
 	}
 
-	public int width { get { return mWidth; } }
-	public int height { get { return mHeight; } }
-
 	public void SetDimensions(int w, int h)
 	{
 		mWidth = w;
