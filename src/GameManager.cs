@@ -149,10 +149,9 @@ public class GameManager {
 		FlileData.GetInstance().WriteDate("1032",GetAllCoinNum()+_addNum);
 
 		if(_addNum<0){
-			// huaCoinNum only ever goes down and is never reset, so after any spending it is at or
-			// below 1000 and key 1073 is set to 1 once.
+			// huaCoinNum sums the spending (negative), so key 1073 is set to 1 once 1000 coins are spent.
 			huaCoinNum += _addNum;
-			if(huaCoinNum<=1000){
+			if(huaCoinNum<=-1000){
 				if(FlileData.GetInstance().LoadData("1073").num==0){
 					FlileData.GetInstance().WriteDate("1073",1);
 				}

@@ -65,8 +65,8 @@ public class GameOverItemUI : MonoBehaviour {
     }
 
 
-	// Use this for initialization
-	void Start () {
+	// Fills the results and pays the reward; OnEnable calls it once each time the panel opens.
+	void ShowResults () {
         if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)
         {
             // Must be set before ShowWinOrLose, which reads it through ShowCoinNum to build the
@@ -99,9 +99,9 @@ public class GameOverItemUI : MonoBehaviour {
 
     void OnEnable()
     {
-        // Runs the whole display and coin grant again each time the panel is enabled, so the
-        // labels reflect the run that just ended.
-        Start();
+        // Runs the whole display and coin grant each time the panel is enabled, so the labels
+        // reflect the run that just ended.
+        ShowResults();
         if (GameManager.GetInstance().isWin)
         {
             // The saved value under "1069" only moves up by one when the level just won is at or

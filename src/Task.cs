@@ -213,15 +213,15 @@ public class Task {
 	}
 
 	/// <summary>
-	/// 当前赏金阶段 (shangjinJieduan) 第 _n 个任务的说明.
+	/// 当前赏金阶段 (shangjinJieduan) 第 _n 个任务的说明; 菜单里 (阶段 0) 是第1阶段的.
 	/// </summary>
 	public string ShangjinTaskLabel(int _n){
-		return Label(shangjinRenwu, GameManager.GetInstance().shangjinJieduan, _n);
+		return Label(shangjinRenwu, System.Math.Max(GameManager.GetInstance().shangjinJieduan, 1), _n);
 	}
 
 	//赏金任务图标
 	public string GetTaskSprite(int _n){
-		return SpriteName(shangjinRenwu, GameManager.GetInstance().shangjinJieduan, _n);
+		return SpriteName(shangjinRenwu, System.Math.Max(GameManager.GetInstance().shangjinJieduan, 1), _n);
 	}
 
 	//关卡任务图标

@@ -168,6 +168,7 @@ public class MenuTests
 		Play.Keys("right", "enter", "wait 10");
 		Assert.Equal(UIType.guankaMessage, Panel);
 		Assert.Equal(GameManager.Game_Type.ShangJin, GameManager.GetInstance().game_Type);
+		Assert.Equal("击杀20个敌人", Text("UI Root/Camera/GuankaMessage/taskBg/shangjin/task1/Label"));
 		Play.Keys("enter");
 		Assert.Equal(0, Play.Saved("1070"));
 		Assert.Equal(1, Play.Saved("1074"));
@@ -232,16 +233,28 @@ public class MenuTests
 	[Fact]
 	public void DailyTaskPaysAFinishedTaskOnly()
 	{
-		FunctionMenu(("1139", System.DateTime.Now.DayOfYear), ("1072", 1));
-		Play.Keys("down", "enter", "wait 10");
+		FunctionMenu(("1139", System.DateTime.Now.DayOfYear), ("1032", 1100));
+		Play.Keys("up", "right", "enter", "wait 10", "enter", "wait 10", "esc", "wait 10", "down", "left", "down", "enter", "wait 10");
 		Assert.Equal(UIType.everyDayTask, Panel);
+		Assert.Equal(1000, Play.Saved("1032"));
+		Assert.Equal("未完成", Task(3));
+		Play.Keys("esc", "wait 10", "right", "right", "enter", "wait 10", "enter", "wait 100", "enter", "wait 100");
+		int coins = Play.Saved("1032");
+		Play.Keys("esc", "wait 10", "left", "left", "enter", "wait 10");
+		Assert.Equal("可领取", Task(2));
+		Assert.Equal("可领取", Task(3));
 		Play.Keys("enter", "wait 10");
 		Assert.Equal(2, Play.Saved("1072"));
-		Assert.Equal(1000, Play.Saved("1032"));
-		Play.Keys("down", "enter", "wait 10");
+		Assert.Equal(coins + 1000, Play.Saved("1032"));
+		Play.Keys("down", "down", "enter", "wait 10");
 		Assert.Equal("未完成", Text("UI Root/Camera/TixingMenu/SpriteBg/tixingLabel"));
-		Assert.Equal(1000, Play.Saved("1032"));
+		Assert.Equal(coins + 1000, Play.Saved("1032"));
 		NoErrors();
+	}
+
+	static string Task(int n)
+	{
+		return GameObject.Find("UI Root/Camera/EveryDayTask/bg/btn-renwu" + n).GetComponent<UISprite>().spriteName;
 	}
 
 	[Fact]

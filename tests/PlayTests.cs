@@ -258,6 +258,7 @@ public class PlayTests
 		Assert.True(Active("UI Root/PanelOver/overBg/wintitle/star11"));
 		Assert.False(Active("UI Root/PanelOver/overBg/wintitle/star22"));
 		Assert.Equal("11+0", Text("UI Root/PanelOver/overBg/giveBg/Label"));
+		Assert.Equal(11, Play.Saved("1032"));
 		Assert.Equal("跳跃2次", Text("UI Root/PanelOver/overBg/renwu2Sprite/Label"));
 		Assert.Equal(1, Play.Saved("1001"));
 		Assert.Equal(2, Play.Saved("1069"));
@@ -290,8 +291,7 @@ public class PlayTests
 		Assert.True(Active("UI Root/PanelStop/StopMenu/renwu1Sprite/isOkBg/ok"));
 		Assert.False(Active("UI Root/PanelStop/StopMenu/renwu2Sprite/isOkBg/ok"));
 		Assert.Equal("50", Text("UI Root/PanelStop/StopMenu/finishBg/Label"));
-		Play.Keys("wait 10", "enter");
-		Task.Getinstance().jumpNum = 2;
+		Play.Keys("wait 10", "enter", "up", "wait 30", "up", "wait 30");
 		LevelEnd();
 		Assert.True(Active("UI Root/PanelOver/overBg/renwu2Sprite/isOkBg/ok"));
 		Assert.True(Active("UI Root/PanelOver/overBg/wintitle/star33"));

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -139,10 +140,12 @@ public class GameManagerTests
 	public void SpendingCoinsTakesThemOffAndMarksTheSpendingTask()
 	{
 		FlileData.GetInstance().DeleteFile();
-		GameManager.GetInstance().SetAllCoinNum(500);
-		Assert.Equal(0, Play.Saved("1073"));
+		typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		GameManager.GetInstance().SetAllCoinNum(1500);
 		GameManager.GetInstance().SetAllCoinNum(-200);
-		Assert.Equal(300, GameManager.GetInstance().GetAllCoinNum());
+		Assert.Equal(1300, GameManager.GetInstance().GetAllCoinNum());
+		Assert.Equal(0, Play.Saved("1073"));
+		GameManager.GetInstance().SetAllCoinNum(-800);
 		Assert.Equal(1, Play.Saved("1073"));
 	}
 
