@@ -33,11 +33,13 @@ public static class Program
 	public static bool Run(string[] words)
 	{
 		int frames = FramesPerCommand;
-		if (keys.TryGetValue(words[0], out KeyCode key)) Input.Press(key);
+		bool hold = words[0] == "hold" && words.Length == 3 && int.TryParse(words[2], out frames);
+		if (keys.TryGetValue(words[hold ? 1 : 0], out KeyCode key)) { if (hold) Input.Hold(key); else Input.Press(key); }
 		else if (words[0] == "wait" && words.Length == 2 && int.TryParse(words[1], out frames)) { }
 		else if (words[0] == "show") { Console.Write(Scenes.Show()); return true; }
 		else return false;
 		for (int i = 0; i < frames && !Application.isQuitting; i++) Engine.Frame();
+		Input.Release(key);
 		return true;
 	}
 }

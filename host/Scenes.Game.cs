@@ -40,6 +40,7 @@ public static partial class Scenes
 
 	static partial void Game()
 	{
+		Prefabs();
 		new GameObject("Main Camera").AddComponent<Camera>().gameObject.AddComponent<ScreenShake>();
 		GameObject point = new GameObject("creatPoint");
 		point.transform.position = new Vector3(-3f, -1f, 0);

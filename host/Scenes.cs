@@ -42,7 +42,7 @@ public static partial class Scenes
 		camera.AddComponent<PlayshoujiMp4>();
 	}
 
-	/// <summary>The scene's name, then the text of each visible label and the name of each visible sprite.</summary>
+	/// <summary>The scene's name, the text of each visible label, the name of each visible sprite and the value of each slider.</summary>
 	public static string Show()
 	{
 		StringBuilder text = new StringBuilder("scene " + Engine.SceneName + "\n");
@@ -51,6 +51,7 @@ public static partial class Scenes
 			string shown = w is UILabel l ? l.text : w is UISprite s ? s.spriteName : null;
 			if (!string.IsNullOrEmpty(shown)) text.Append("  " + Path(w.transform) + ": " + shown + "\n");
 		}
+		foreach (UISlider s in Engine.FindAll<UISlider>()) text.Append("  " + Path(s.transform) + ": " + s.value + "\n");
 		return text.ToString();
 	}
 

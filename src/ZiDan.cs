@@ -508,6 +508,8 @@ public class ZiDan : MonoBehaviour
             ZiDanManager._instance.jishiTimer = 0;
             GameManager.GetInstance().lianjiNum++;
         }
+        // The best streak of the run is the bounty goal's "N连杀".
+        Task.Getinstance().shangjin_lianshaNum = System.Math.Max(Task.Getinstance().shangjin_lianshaNum, (int)GameManager.GetInstance().lianjiNum);
         // The combo display is shown only once the counter passes 1, so a first single kill shows
         // nothing.
         if (GameManager.GetInstance().lianjiNum > 1)

@@ -16,10 +16,11 @@ public static class Play
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
 	}
 
-	/// <summary>Wipes the save and loads the splash scene.</summary>
+	/// <summary>Wipes the save, starts the random sequence afresh (so each test repeats) and loads the splash scene.</summary>
 	public static void Start()
 	{
 		FlileData.GetInstance().DeleteFile();
+		UnityEngine.Random.InitState(1);
 		Scenes.Start();
 	}
 

@@ -11,16 +11,16 @@ public class PlayTests
 	static Player Rider { get { return Gm.Player.GetComponent<Player>(); } }
 
 	/// <summary>
-	/// A new session on a fresh save holding the coins, loading "Game" as the menu's loading panel
-	/// does (level, or bounty mode); the guide is marked seen unless asked for.
+	/// A new session on a fresh save holding the coins and the boat, loading "Game" as the menu's
+	/// loading panel does (level, or bounty mode); the guide is marked seen unless asked for.
 	/// </summary>
-	static void Load(int level, int coins = 0, bool bounty = false, bool guide = false)
+	static void Load(int level, int coins = 0, bool bounty = false, bool guide = false, int ship = 1)
 	{
 		foreach (System.Type t in new[] { typeof(GameManager), typeof(Task), typeof(AllPlayerValue) })
 			t.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Play.Start();
-		Prefabs();
 		FlileData.GetInstance().WriteDate("1032", coins);
+		FlileData.GetInstance().WriteDate("1105", ship);
 		FlileData.GetInstance().WriteDate("1035", guide ? 0 : 1);
 		Gm.PLAY_LEVEL = level;
 		Gm.game_Type = bounty ? GameManager.Game_Type.ShangJin : GameManager.Game_Type.GuanKa;
@@ -32,9 +32,9 @@ public class PlayTests
 	}
 
 	/// <summary>Loads the run and closes the pre-run shop (up to its close button, Enter).</summary>
-	static void Run(int level = 1, int coins = 0, bool bounty = false)
+	static void Run(int level = 1, int coins = 0, bool bounty = false, int ship = 1)
 	{
-		Load(level, coins, bounty);
+		Load(level, coins, bounty, ship: ship);
 		Play.Keys("up", "enter", "wait 20");
 		Assert.Equal(GameManager.Game_State.Play, Gm.game_State);
 	}
@@ -54,29 +54,16 @@ public class PlayTests
 		return GameObject.Find(path).GetComponent<UILabel>().text;
 	}
 
-	/// <summary>
-	/// What the prefabs carry, set on the placeholders every instance is copied from: the boat's
-	/// PlayeMove, the rider's frames and muzzle, the pistol bullet's ZiDan and trigger box.
-	/// </summary>
-	static void Prefabs()
+	/// <summary>Runs frames until done holds, at most the given number; whether it came.</summary>
+	static bool Until(System.Func<bool> done, int frames)
 	{
-		Resources.Load<GameObject>("Prefabs/Ship/Ship1qi").GetComponent<PlayeMove>();
-		GameObject rider = Resources.Load<GameObject>("Prefabs/player/people1");
-		Player p = rider.GetComponent<Player>();
-		p.spriteArrayIdle = p.spriteArrayDie = p.spriteArrayShootUp10 = new Sprite[2];
-		p.playerShootPointMid = rider.transform.Find("shootPoint");
-		ZiDan shot = Resources.Load<GameObject>("Prefabs/zidan/player/1ZD-shouqiang").GetComponent<ZiDan>();
-		shot.moveSpeed = 10;
-		shot.GetComponent<BoxCollider2D>().isTrigger = true;
+		for (int i = 0; i < frames && !done(); i++) Play.Frames(1);
+		return done();
 	}
 
-	/// <summary>An object placed by the test as a prefab would be: tag, trigger box and script.</summary>
-	static T Placed<T>(string tag, Vector3 position) where T : Component
+	static bool Dead()
 	{
-		GameObject g = new GameObject(tag) { tag = tag };
-		g.transform.position = position;
-		g.AddComponent<BoxCollider2D>().isTrigger = true;
-		return g.AddComponent<T>();
+		return Cursor.gameUItype == GameUItype.fuHuoUI;
 	}
 
 	static void LevelEnd()
@@ -114,9 +101,7 @@ public class PlayTests
 		Run();
 		Transform ship = Gm.Player.transform.parent;
 		float x = ship.position.x;
-		Input.Hold(KeyCode.RightArrow);
-		Play.Frames(15);
-		Input.Release(KeyCode.RightArrow);
+		Play.Keys("hold right 15");
 		Assert.True(ship.position.x > x + 1);
 		Play.Keys("up", "wait 30");
 		Assert.Equal(1, Task.Getinstance().jumpNum);
@@ -130,43 +115,38 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void PlayerShootsTheNearestEnemyInRangeAndTheKillCountsAndDropsLoot()
+	public void PlayerShootsTheSpawnedEnemiesAndEachKillCountsDropsLootAndRaisesTheStreak()
 	{
-		Run();
-		Vector3 at = Gm.Player.transform.position + new Vector3(3, 0, 0);
-		NPC enemy = Placed<NPC>("Enemy", at);
-		enemy.npcType = NpcType.b;
-		Play.Keys("wait 30");
-		Assert.True(enemy == null);
-		Assert.Equal(1, Task.Getinstance().killNum_Sanbing);
-		Assert.Equal(1, Task.Getinstance().shangjinKill_npc);
-		Assert.Contains(Engine.FindAll<Transform>(), t => t.name.EndsWith("(Clone)") && t.position == at);
+		Run(2);
+		Task task = Task.Getinstance();
+		string[] loot = { "chouma", "coin", "hp", "hudun" };
+		System.Func<bool> dropped = () => Engine.FindAll<Transform>().Any(t => loot.Contains(t.name.Replace("(Clone)", "")));
+		System.Func<int> kills = () => task.killNum_Sanbing + task.killNum_Paobing + task.killNum_lei;
+		for (int i = 0; i < 10 && (!dropped() || kills() == 0); i++) Play.Keys("hold right 60", "wait 50");
+		Assert.True(dropped());
+		Assert.InRange(kills(), 1, task.shangjinKill_npc);
+		Assert.True(task.shangjin_lianshaNum >= 1);
 		NoErrors();
 	}
 
 	[Fact]
-	public void EnemyBulletHurtsThePlayerAndTheShieldKeepsItOff()
+	public void EnemyShotsLowerTheHpBarAndTheShieldTakesOne()
 	{
-		Run(1, 800);
-		Gm.Player.tag = "Player";
-		Gm.Player.AddComponent<BoxCollider2D>();
-		Shot();
-		Assert.Equal(AllPlayerValue.GetInstance().ShowPlayerHp() - 62.5f, Rider.playerHP);
-		Play.Keys("left", "left", "enter");
+		Run(5, 800);
+		float full = Rider.playerHP;
+		Assert.True(Until(() => Rider.playerHP < full, 900));
+		Play.Frames(1);
+		Assert.Equal(Rider.playerHP / full, GameObject.Find("UI Root/PanelGame/HPbg").GetComponent<UISlider>().value);
+		Play.Keys("left", "left");
+		Input.Press(KeyCode.Return);
+		Play.Frames(1);
 		Assert.True(PlayerManager._instance.isUseHuDun);
-		Shot();
-		Assert.Equal(AllPlayerValue.GetInstance().ShowPlayerHp() - 62.5f, Rider.playerHP);
-		Assert.False(PlayerManager._instance.isUseHuDun);
+		Assert.Equal(0, Play.Saved("1032"));
+		float hp = Rider.playerHP;
+		Assert.True(Until(() => !PlayerManager._instance.isUseHuDun, 900));
+		Assert.Equal(hp, Rider.playerHP);
+		Assert.False(Gm.Player.transform.Find("effect").gameObject.activeSelf);
 		NoErrors();
-	}
-
-	/// <summary>An enemy's bullet (type q) flying right into the player from 3 units behind.</summary>
-	static void Shot()
-	{
-		ZiDan shot = Placed<ZiDan>("ZDnpc", Gm.Player.transform.position - new Vector3(3, 0, 0));
-		shot.zidanType = ZiDanType.q;
-		shot.moveSpeed = 20;
-		Play.Keys("wait 10");
 	}
 
 	[Fact]
@@ -174,9 +154,12 @@ public class PlayTests
 	{
 		Run(1, 2000);
 		FlileData.GetInstance().WriteDate("1033", 1);
+		Assert.True(Until(() => GameObject.FindGameObjectsWithTag("Enemy").Length > 0, 300));
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
 		Play.Keys("left", "enter", "wait 20");
 		Assert.Equal(500, Play.Saved("1032"));
 		Assert.Contains(Engine.FindAll<Transform>(), t => t.name == "fuhuoEffect2(Clone)");
+		Assert.All(enemies, e => Assert.True(e == null));
 		Play.Keys("left", "enter");
 		Assert.Equal(0, Play.Saved("1033"));
 		Assert.Equal(500, Play.Saved("1032"));
@@ -229,18 +212,16 @@ public class PlayTests
 	[Fact]
 	public void ReviveIsFreeOnceThenAsksToPayUnpaidAndDeclineGoesToTheResults()
 	{
-		Run();
-		Rider.playerHP = 0;
-		Play.Keys("wait 5");
-		Assert.Equal(GameUItype.fuHuoUI, Cursor.gameUItype);
+		Run(5);
+		Assert.True(Until(Dead, 2000));
 		Assert.Equal("免费", Text("UI Root/PanelFuhuo/fuhuoBg/btnFuhuo/Sprite/Label"));
-		Play.Keys("enter", "wait 20");
-		Assert.Equal(AllPlayerValue.GetInstance().ShowPlayerHp(), Rider.playerHP);
-		Assert.Equal(GameManager.Game_State.Play, Gm.game_State);
-		Rider.playerHP = 0;
-		Play.Keys("wait 5", "enter", "wait 5", "enter");
+		Play.Keys("wait 20", "enter", "wait 20");
+		Assert.Equal(GameUItype.gameUI, Cursor.gameUItype);
+		Assert.True(Rider.playerHP > 0);
+		Assert.True(Until(Dead, 2000));
+		Play.Keys("wait 20", "enter", "wait 5", "enter");
 		Assert.Contains("pay 14", AndroidJavaObject.Calls);
-		Assert.Equal(0, Rider.playerHP);
+		Assert.True(Rider.playerHP <= 0);
 		Assert.Equal(GameUItype.fuHuoUI, Cursor.gameUItype);
 		Play.Keys("wait 5", "right", "wait 5", "enter");
 		Assert.Equal(GameUItype.overUI, Cursor.gameUItype);
@@ -306,7 +287,7 @@ public class PlayTests
 		Play.Keys("wait 30");
 		Assert.True(Gm.RunDistance > 30);
 		Assert.Equal(Gm.RunDistance, Task.Getinstance().noHurtDistance);
-		Rider.TakeDamage(1);
+		Assert.True(Until(() => Rider.playerHP < AllPlayerValue.GetInstance().ShowPlayerHp(), 900));
 		int unharmed = Task.Getinstance().noHurtDistance;
 		Play.Keys("wait 30");
 		Assert.True(Gm.RunDistance >= unharmed + 30);
@@ -317,11 +298,8 @@ public class PlayTests
 	[Fact]
 	public void TheFishEatingShipCountsTheFishItEats()
 	{
-		Run();
-		Chuan ship = Placed<Chuan>("Ship", new Vector3(0, -2, 0));
-		ship.shipType = ShipType.h;
-		ship.anim = ship.GetComponent<Animator>();
-		Component fish = Placed<Transform>("Fish", new Vector3(0, -2, 0));
+		Run(ship: 8);
+		Object fish = Object.Instantiate(Resources.Load("Prefabs/fish/fish_1"), Gm.Player.transform.parent.position, Quaternion.identity);
 		Play.Keys("wait 5");
 		Assert.True(fish == null);
 		Assert.Equal(1, Task.Getinstance().getFishNum);
@@ -339,21 +317,27 @@ public class PlayTests
 		Assert.Equal(GameUItype.startBuyUI, Cursor.gameUItype);
 		Play.Keys("wait 20", "up", "enter", "wait 20");
 		Assert.Contains(Engine.FindAll<Transform>(), t => t.name == "BgGame34(Clone)");
-		Task.Getinstance().shangjin_down = 3;
 		Play.Keys("esc", "wait 10", "down", "enter", "wait 5");
 		Assert.Equal(800, Play.Saved("1032"));
 		Assert.Equal(1, Play.Saved("1049"));
-		Assert.Equal(1, Play.Saved("1050"));
-		Assert.True(Active("UI Root/PanelStop/StopMenu2/renwu2Sprite/isOkBg/ok"));
-		Task.Getinstance().shangjin_choumaNum = 1;
-		Task.Getinstance().shangjin_runDistance = 5000;
+		Assert.True(Active("UI Root/PanelStop/StopMenu2/renwu1Sprite/isOkBg/ok"));
+		Play.Keys("down", "enter", "wait 10", "down", "enter", "wait 10", "down", "enter", "wait 10");
+		Assert.Equal(200, Play.Saved("1032"));
+		Assert.Equal("100", Text("UI Root/PanelStop/StopMenu2/finishBg/Label"));
 		Play.Keys("esc", "wait 10");
-		Rider.playerHP = 0;
-		Play.Keys("wait 5", "right", "enter");
+		Assert.True(Until(Dead, 2000));
+		Play.Keys("wait 20", "right", "enter");
 		Assert.Equal(GameUItype.daChengUI, Cursor.gameUItype);
 		Play.Keys("wait 5", "enter");
 		Assert.Equal(1, Play.Saved("1048"));
 		Assert.Equal(0, Play.Saved("1049"));
+		NoErrors();
+
+		Run(1, 0, true);
+		Assert.True(Until(Dead, 1150));
+		Play.Keys("wait 20", "right", "enter");
+		Assert.Equal(GameUItype.overUI, Cursor.gameUItype);
+		Assert.True(Active("UI Root/PanelOver/overBg2"));
 		NoErrors();
 	}
 

@@ -161,7 +161,6 @@ namespace UnityEngine
 		{
 			GameObject g = new GameObject(source.name) { tag = source.tag, layer = source.layer };
 			g.active = source.active;
-			g.fromPlaceholder = source.isTemplate || source.fromPlaceholder;
 			map[source] = g;
 			map[source.transform] = g.transform;
 			g.transform.localScale = source.transform.localScale;

@@ -110,7 +110,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool isTemplate, fromPlaceholder;
+		internal bool isTemplate;
 		internal bool active = true;
 		public string tag = "Untagged";
 		public int layer;
@@ -149,7 +149,7 @@ namespace UnityEngine
 		{
 			foreach (Component c in components)
 				if (type.IsInstanceOfType(c)) return c;
-			if (Engine.AddsOnDemand(type) || ((isTemplate || fromPlaceholder) && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract))
+			if (Engine.AddsOnDemand(type))
 				return AddComponent(type == typeof(Collider) ? typeof(BoxCollider) : type == typeof(Collider2D) ? typeof(BoxCollider2D) : type);
 			return null;
 		}
