@@ -372,6 +372,7 @@ public class PlayTests
 		Play.Keys("wait 150");
 		string[] pool = { "npc1-paijipao(Clone)", "sanbing-pang(Clone)", "sanbing-Pang2(Clone)", "sanbing-Pang3(Clone)", "box(Clone)", "fly2-meiyuan(Clone)", "yulei(Clone)" };
 		Assert.Contains(Engine.FindAll<Transform>(), t => pool.Contains(t.name));
+		Assert.Equal(5, GameObject.FindGameObjectsWithTag("Fish").Length);
 		NoErrors();
 	}
 }
