@@ -293,20 +293,7 @@ public class BackGroundManager : MonoBehaviour {
         // istiaoguo is set.
         if (GameManager.GetInstance().RunDistance >= GameManager.GetInstance().GetEndDistance() - 20&&!GameManager.GetInstance().istiaoguo)
         {
-            GameObject[] enemyArray = GameObject.FindGameObjectsWithTag("Enemy");
-            foreach (GameObject obj in enemyArray)
-            {
-                // Returning on null stops the whole method, including the bullet clean-up below,
-                // for this frame.
-                if (obj == null) return;
-                obj.GetComponent<NPC>().HP = 0;
-            }
-            GameObject[] qiantingArray = GameObject.FindGameObjectsWithTag("QianTing");
-            foreach (GameObject obj1 in qiantingArray)
-            {
-                if (obj1 == null) return;
-                obj1.GetComponent<NPC>().HP = 0;
-            }
+            QingpingNpc();
         }
         if (GameManager.GetInstance().RunDistance >= GameManager.GetInstance().GetEndDistance())
         {
@@ -314,6 +301,27 @@ public class BackGroundManager : MonoBehaviour {
             // the following frames.
             Destroy(GameObject.FindGameObjectWithTag("ZDnpc"));
             Destroy(GameObject.FindGameObjectWithTag("ZDwj"));
+        }
+    }
+
+    /// <summary>
+    /// Every NPC on the Enemy and QianTing tags gets HP 0: near the level's end, and when the
+    /// clear-screen item is used.
+    /// </summary>
+    public void QingpingNpc()
+    {
+        GameObject[] enemyArray = GameObject.FindGameObjectsWithTag("Enemy");
+        foreach (GameObject obj in enemyArray)
+        {
+            // Returning on null stops the clearing for this call.
+            if (obj == null) return;
+            obj.GetComponent<NPC>().HP = 0;
+        }
+        GameObject[] qiantingArray = GameObject.FindGameObjectsWithTag("QianTing");
+        foreach (GameObject obj1 in qiantingArray)
+        {
+            if (obj1 == null) return;
+            obj1.GetComponent<NPC>().HP = 0;
         }
     }
 

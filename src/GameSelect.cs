@@ -464,29 +464,19 @@ public class GameSelect : MonoBehaviour {
             // to -1.
             GameManager.GetInstance().QingpingNum = -1;
             Instantiate(PlayerManager._instance.effectArrays[0], new Vector3(0, 0, 0), Quaternion.identity);
-            this.QingPing();
+            BackGroundManager._instance.QingpingNpc();
         } else if (GameManager.GetInstance().GetAllCoinNum() >= 1500) {
             this.numBtnHeng = 1;
             GameManager.GetInstance().SetAllCoinNum(-1500);
             Task.Getinstance().shangjin_usedaojuNum++;
             Instantiate(PlayerManager._instance.effectArrays[0], new Vector3(0, 0, 0), Quaternion.identity);
-            this.QingPing();
+            BackGroundManager._instance.QingpingNpc();
         }else {
             GameUIManager._instance.ShowBuyCoin(true);
             this.addCoinFrom = 2;
             this.fromBtnNum = 1;
             this.gameUItype = GameUItype.buyCoinUI;
             this.InItSelect();
-        }
-    }
-    /// <summary>
-    /// 清屏: every enemy on screen goes to 0 HP, as at the level's end.
-    /// </summary>
-    private void QingPing() {
-        foreach (string tag in new string[] { "Enemy", "QianTing" }) {
-            foreach (GameObject obj in GameObject.FindGameObjectsWithTag(tag)) {
-                obj.GetComponent<NPC>().HP = 0;
-            }
         }
     }
     /// <summary>
