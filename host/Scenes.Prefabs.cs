@@ -93,5 +93,16 @@ public static partial class Scenes
 			Prefab("Prefabs/npc/" + npcs[i], npcs[i].StartsWith("qianting") ? "QianTing" : "Enemy").AddComponent<NPC>().npcType = kinds[i];
 
 		for (int i = 1; i <= 3; i++) Prefab("Prefabs/fish/fish_" + i, "Fish");
+
+		// The drops, with what each adds; a weapon drop carries its weapon's number.
+		string[] drops = { "coin", "money", "hudun", "hp", "chouma", "jigaunqiang", "huojiantong", "huoyanqiang", "sandan",
+			"hongsejiguang", "zhuizong", "lanjiguang", "shoulei", "jianongpao", "zuqiu", "lizi" };
+		DiaoLuoType[] goods = { DiaoLuoType.jinbi, DiaoLuoType.jinbi, DiaoLuoType.hudun, DiaoLuoType.xueliang, DiaoLuoType.chouma };
+		for (int i = 0; i < drops.Length; i++)
+		{
+			DiaoLuo drop = Prefab("Prefabs/diaoluo/" + drops[i], "DiaoLuo").AddComponent<DiaoLuo>();
+			drop.diaoluoType = i < goods.Length ? goods[i] : DiaoLuoType.zidan;
+			if (i >= goods.Length) drop.zidanType = i - 3;
+		}
 	}
 }

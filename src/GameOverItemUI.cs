@@ -288,7 +288,11 @@ public class GameOverItemUI : MonoBehaviour {
 
     void ShowBest()
     {
-        // Shows the stored best under "1053"; this class only reads it and never updates it.
+        // The best distance is stored under "1053"; a run that goes further replaces it.
+        if (GameManager.GetInstance().RunDistance > FlileData.GetInstance().LoadData("1053").num)
+        {
+            FlileData.GetInstance().WriteDate("1053", GameManager.GetInstance().RunDistance);
+        }
         bestRunDistance.text = FlileData.GetInstance().LoadData("1053").num + "";
     }
 

@@ -3584,7 +3584,8 @@ public class GameSelect : MonoBehaviour {
 
     /// <summary>
     /// timeScale is set back to 1 and per-run values are cleared before the Game scene reloads or
-    /// the UI scene opens, so the next run starts from the default weapon, distance and coin count.
+    /// the UI scene opens, so the next run starts from the default weapon, distance, coin count and
+    /// bounty stage.
     /// </summary>
     private void InItRun() {
         Time.timeScale = 1;
@@ -3594,6 +3595,7 @@ public class GameSelect : MonoBehaviour {
         AllPlayerValue.GetInstance().ZDnowNum = 0;
         GameManager.GetInstance().MomentCoinNum = 0;
         GameManager.GetInstance().RunDistance = 0;
+        GameManager.GetInstance().shangjinJieduan = 0;
         GameManager.GetInstance().game_State = GameManager.Game_State.Stop;
         this.gameUItype = GameUItype.Idle;
         GameManager.GetInstance().isPlay = false;

@@ -175,6 +175,16 @@ public class MenuTests
 		Assert.Equal(UIType.loading, Panel);
 		NoErrors();
 
+		// A run that reaches stage 2, then home: the panel shows stage 1's goals again.
+		GameManager gm = GameManager.GetInstance();
+		Play.Keys("wait 200", "up", "enter", "wait 20");
+		gm.RunDistance = gm.GetEndDistance() - 1;
+		Play.Keys("wait 10");
+		Assert.Equal(2, gm.shangjinJieduan);
+		Play.Keys("wait 20", "up", "enter", "wait 20", "esc", "wait 10", "right", "enter", "wait 30", "esc", "wait 10", "right", "enter", "wait 10");
+		Assert.Equal("击杀20个敌人", Text("UI Root/Camera/GuankaMessage/taskBg/shangjin/task1/Label"));
+		NoErrors();
+
 		FunctionMenu(("1070", 0));
 		Play.Keys("right", "enter");
 		Assert.Equal(UIType.gongnengMenu, Panel);

@@ -109,7 +109,7 @@ public class PlayTests
 		Assert.Equal(1, Task.Getinstance().downNum);
 		Assert.InRange(int.Parse(Text("UI Root/PanelGame/PathLengthbg/PathLengthLabel")), Gm.RunDistance - 1, Gm.RunDistance);
 		Assert.Equal("/800", Text("UI Root/PanelGame/PathLengthbg/targetLabel"));
-		Assert.Equal("0", Text("UI Root/PanelGame/Coinbg/CoinNumLabel"));
+		Assert.Equal(Gm.MomentCoinNum + "", Text("UI Root/PanelGame/Coinbg/CoinNumLabel"));
 		Assert.Equal(1f, GameObject.Find("UI Root/PanelGame/HPbg").GetComponent<UISlider>().value);
 		NoErrors();
 	}
@@ -119,29 +119,44 @@ public class PlayTests
 	{
 		Run(2);
 		Task task = Task.Getinstance();
-		string[] loot = { "chouma", "coin", "hp", "hudun" };
-		System.Func<bool> dropped = () => Engine.FindAll<Transform>().Any(t => loot.Contains(t.name.Replace("(Clone)", "")));
 		System.Func<int> kills = () => task.killNum_Sanbing + task.killNum_Paobing + task.killNum_lei;
-		for (int i = 0; i < 10 && (!dropped() || kills() == 0); i++) Play.Keys("hold right 60", "wait 50");
-		Assert.True(dropped());
+		for (int i = 0; i < 10 && (Gm.MomentCoinNum == 0 || kills() == 0); i++) Play.Keys("hold right 60", "wait 50");
+		Assert.True(Gm.MomentCoinNum > 0);
+		Assert.Equal(Gm.MomentCoinNum + "", Text("UI Root/PanelGame/Coinbg/CoinNumLabel"));
+		Assert.Equal(Gm.MomentCoinNum, task.shangjin_coinNum);
 		Assert.InRange(kills(), 1, task.shangjinKill_npc);
 		Assert.True(task.shangjin_lianshaNum >= 1);
 		NoErrors();
 	}
 
-	[Fact]
-	public void EnemyShotsLowerTheHpBarAndTheShieldTakesOne()
+	/// <summary>Drops the named loot above the rider, as a kill would; whether the rider took it.</summary>
+	static bool TakeDrop(string name)
 	{
-		Run(5, 800);
+		Object drop = Object.Instantiate(Resources.Load("Prefabs/diaoluo/" + name), Gm.Player.transform.position + Vector3.up * 3, Quaternion.identity);
+		return Until(() => drop == null, 60);
+	}
+
+	[Fact]
+	public void EnemyShotsLowerTheHpBarDropsRefillItAndGiveAShieldAndAWeaponAndTheShieldTakesOne()
+	{
+		Run(5);
 		float full = Rider.playerHP;
+		UISlider hpBar = GameObject.Find("UI Root/PanelGame/HPbg").GetComponent<UISlider>();
 		Assert.True(Until(() => Rider.playerHP < full, 900));
 		Play.Frames(1);
-		Assert.Equal(Rider.playerHP / full, GameObject.Find("UI Root/PanelGame/HPbg").GetComponent<UISlider>().value);
+		Assert.Equal(Rider.playerHP / full, hpBar.value);
+		Assert.True(TakeDrop("hp"));
+		Assert.Equal(1f, hpBar.value);
+		Assert.True(TakeDrop("sandan"));
+		Assert.Equal("sandanqiang", GameObject.Find("UI Root/PanelGame/ZDbg/ZDsprite").GetComponent<UISprite>().spriteName);
+		Assert.True(TakeDrop("hudun"));
+		Play.Frames(1);
+		Assert.Equal("1", Text("UI Root/PanelGame/hudunBg/numLabel1"));
 		Play.Keys("left", "left");
 		Input.Press(KeyCode.Return);
 		Play.Frames(1);
 		Assert.True(PlayerManager._instance.isUseHuDun);
-		Assert.Equal(0, Play.Saved("1032"));
+		Assert.Equal(0, Play.Saved("1033"));
 		float hp = Rider.playerHP;
 		Assert.True(Until(() => !PlayerManager._instance.isUseHuDun, 900));
 		Assert.Equal(hp, Rider.playerHP);
@@ -337,7 +352,20 @@ public class PlayTests
 		Assert.True(Until(Dead, 1150));
 		Play.Keys("wait 20", "right", "enter");
 		Assert.Equal(GameUItype.overUI, Cursor.gameUItype);
-		Assert.True(Active("UI Root/PanelOver/overBg2"));
+		Assert.True(Gm.MomentCoinNum > 0);
+		Assert.Equal(Gm.MomentCoinNum + "", Text("UI Root/PanelOver/overBg2/jiangliBg/coinNumLabel"));
+		Assert.Equal(Gm.MomentCoinNum, Play.Saved("1032"));
+		int best = Gm.RunDistance;
+		Assert.Equal(best + "", Text("UI Root/PanelOver/overBg2/bestBg/bestLabel"));
+		NoErrors();
+
+		// A shorter run on the same save, at a level whose enemies hit harder, keeps the best.
+		Run(30, 0, true);
+		FlileData.GetInstance().WriteDate("1053", best);
+		Assert.True(Until(Dead, 1150));
+		Play.Keys("wait 20", "right", "enter");
+		Assert.True(Gm.RunDistance < best);
+		Assert.Equal(best + "", Text("UI Root/PanelOver/overBg2/bestBg/bestLabel"));
 		NoErrors();
 	}
 
