@@ -107,6 +107,14 @@ public class PlayTests
 		Assert.Equal(1, Task.Getinstance().jumpNum);
 		Play.Keys("down", "wait 30");
 		Assert.Equal(1, Task.Getinstance().downNum);
+		// After the dive the boat levels out, drifts back, and jumps and dives again.
+		x = ship.position.x;
+		Play.Keys("wait 30");
+		Assert.Equal(0f, ship.eulerAngles.z);
+		Assert.True(ship.position.x < x);
+		Play.Keys("up", "wait 30", "down", "wait 30");
+		Assert.Equal(2, Task.Getinstance().jumpNum);
+		Assert.Equal(2, Task.Getinstance().downNum);
 		Assert.InRange(int.Parse(Text("UI Root/PanelGame/PathLengthbg/PathLengthLabel")), Gm.RunDistance - 1, Gm.RunDistance);
 		Assert.Equal("/800", Text("UI Root/PanelGame/PathLengthbg/targetLabel"));
 		Assert.Equal(Gm.MomentCoinNum + "", Text("UI Root/PanelGame/Coinbg/CoinNumLabel"));

@@ -1,5 +1,6 @@
-// Stand-in for Unity's built-in components and assets. Sound, animation, sprites and physics
-// bodies keep their state only; colliders are plain boxes that the loop checks for overlaps.
+// Stand-in for Unity's built-in components and assets. Sound, animation and sprites keep their
+// state only; a physics body only floats (see Rigidbody2D); colliders are plain boxes that the
+// loop checks for overlaps.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -61,10 +62,40 @@ namespace UnityEngine
 		public Vector2 size = new Vector2(1, 1);
 	}
 
+	/// <summary>
+	/// Stands for a body floating on water: in each physics step, a body whose object the code left
+	/// where the last step put it comes back level and up to the height it floated at when first used.
+	/// </summary>
 	public class Rigidbody2D : Component
 	{
 		public bool sleeping { get; private set; }
-		public void Sleep() { sleeping = true; }
-		public void WakeUp() { sleeping = false; }
+		public void Sleep() { Float(); sleeping = true; }
+		public void WakeUp() { Float(); sleeping = false; }
+
+		bool floating;
+		float floatY, lastZ;
+		Vector3 last;
+
+		void Float()
+		{
+			if (floating) return;
+			floating = true;
+			floatY = transform.position.y;
+		}
+
+		internal void Step()
+		{
+			Float();
+			float z = transform.eulerAngles.z;
+			if (transform.position == last && z == lastZ)
+			{
+				if (z > 180) z -= 360;
+				transform.eulerAngles = new Vector3(0, 0, z - System.Math.Clamp(z, -90 * Time.deltaTime, 90 * Time.deltaTime));
+				float y = transform.position.y;
+				transform.position = new Vector3(last.x, y + System.Math.Clamp(floatY - y, -2 * Time.deltaTime, 2 * Time.deltaTime), last.z);
+			}
+			last = transform.position;
+			lastZ = transform.eulerAngles.z;
+		}
 	}
 }

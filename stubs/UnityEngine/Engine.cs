@@ -1,6 +1,6 @@
 // Stand-in for Unity's player loop, which the host drives: one Frame() call runs a frame
-// (FixedUpdate, triggers, Start, Update, Invoke, coroutines, LateUpdate, end of frame, destroys,
-// scene loads). Exceptions in a script's callback are logged and the loop goes on.
+// (physics bodies, FixedUpdate, triggers, Start, Update, Invoke, coroutines, LateUpdate, end of
+// frame, destroys, scene loads). Exceptions in a script's callback are logged and the loop goes on.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -218,6 +218,7 @@ namespace UnityEngine
 			foreach (AsyncOperation op in loading) op.progress = Math.Min(0.9f, op.progress + 0.1f);
 
 			List<MonoBehaviour> live = Live();
+			foreach (Rigidbody2D body in Objects.ToArray().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody2D>())) body.Step();
 			foreach (MonoBehaviour m in live) Call(m, "FixedUpdate");
 			Triggers();
 			foreach (MonoBehaviour m in Live()) if (!m.started) { m.started = true; Call(m, "Start"); }
