@@ -84,6 +84,9 @@ public static partial class Scenes
 		Part(over, "overBg").SetActive(false);
 		Part(over, "overBg2", 0, 30).SetActive(false);
 		foreach (string star in new[] { "star11", "star22", "star33" }) Part(over, "overBg/wintitle/" + star).SetActive(false);
+		Marks(over, "overBg/wintitle/star11", "overBg/wintitle/star22", "overBg/wintitle/star33", "overBg/renwu1Sprite/isOkBg/ok", "overBg/renwu2Sprite/isOkBg/ok");
+		Marks(stop, "StopMenu/renwu1Sprite/isOkBg/ok", "StopMenu/renwu2Sprite/isOkBg/ok");
+		for (int i = 1; i <= 4; i++) Marks(stop, "StopMenu2/renwu" + i + "Sprite/isOkBg/ok");
 		GameObject[] over1 = Buttons(over.Find("overBg"), 0, "btnGoOn", "btnStore", "btnRestart");
 		GameObject[] over2 = Buttons(over.Find("overBg2"), 0, "btnGoOn", "btnStore", "btnRestart", "btnTisheng");
 
@@ -107,6 +110,7 @@ public static partial class Scenes
 		GameObject[] tishengButtons = new GameObject[5];
 		for (int i = 0; i < 4; i++) tishengButtons[i] = Buttons(Part(tisheng, "tishengBg/renwu" + (i + 1) + "Sprite", 50, -10 * (i + 1)).transform, 0, "btntiaoguo" + (i + 1))[0];
 		tishengButtons[4] = Buttons(tisheng.Find("tishengBg"), 0, "btnClose")[0];
+		for (int i = 1; i <= 4; i++) Marks(tisheng, "tishengBg/renwu" + i + "Sprite/isOkBg/ok");
 
 		GameObject[] coins = Buttons(Panel(ui, "PanelBuyCoin", 6).Find("buyCoinbg"), 0, "buy1", "buy2", "buy3", "buy4", "buy5", "btnClose");
 		GameObject[] fuhuo = Buttons(Panel(ui, "PanelFuhuo", 7).Find("fuhuoBg"), 0, "btnFuhuo", "btnClose");

@@ -154,8 +154,15 @@ public static partial class Scenes
 		select.closeGameBtnArrays = Row(p[2].transform, new[] { "btnOk", "btnNo" }, 0, 0);
 		ScalesIn(p[2]);
 
-		// 3 bounty-task skips: four skips and close.
-		select.tishengBtnArrays = Row(p[3].transform, new[] { "btnTiaoguo1", "btnTiaoguo2", "btnTiaoguo3", "btnTiaoguo4", "btnTishengClose" }, 0, 0);
+		// 3 bounty-task skips: the four goals under tishengBg, each with its skip and done mark, and close.
+		p[3].AddComponent<TishengItemUI>();
+		select.tishengBtnArrays = new GameObject[5];
+		for (int i = 0; i < 4; i++)
+		{
+			select.tishengBtnArrays[i] = Button(p[3].transform, "tishengBg/renwu" + (i + 1) + "Sprite/btntiaoguo" + (i + 1), 10 * i, 0);
+			Marks(p[3].transform, "tishengBg/renwu" + (i + 1) + "Sprite/isOkBg/ok");
+		}
+		select.tishengBtnArrays[4] = Button(p[3].transform, "tishengBg/btnClose", 40, 0);
 		SlidesIn(p[3]);
 
 		// 4 coin shop: five packs and close.
@@ -193,6 +200,7 @@ public static partial class Scenes
 			select.everyDayTaskBtnArrays[i] = Button(taskBg.transform, taskButtons[i], 0, -10 * i);
 			select.everyDayBtnPointArrays[i] = Node(taskBg.transform, "point" + (i + 1), 0, -10 * i);
 		}
+		for (int i = 1; i <= 4; i++) Marks(taskBg.transform, "btn-renwu" + i + "/ok");
 		SlidesIn(taskBg);
 
 		// 10 sign-in: the wheel on "qiandaoBg", five slots and the moving frame.
@@ -249,6 +257,13 @@ public static partial class Scenes
 		GameObject preview = Node(p[14].transform, "renwubg/NowUseShip/NowUsePlayer");
 		preview.AddComponent<SpriteRenderer>().enabled = false;
 		preview.AddComponent<UIplayer>();
+		// Its shooting clip fires a preview shot every second; the shots carry UIzd.
+		preview.AddComponent<ClipEvent>().method = "Shoot";
+		foreach (string shot in new[] { "2ZD-jiguanqiang", "9ZD-shoulei", "7ZD-zhuizong", "8ZD-blueJiguang", "11ZD-zuqiu", "10ZD-jianongpao", "12ZD-liziqiang", "6ZD-redJigaung" })
+		{
+			GameObject prefab = Resources.Load<GameObject>("Prefabs/zidan/UI/" + shot);
+			if (prefab.GetComponent<UIzd>() == null) prefab.AddComponent<UIzd>();
+		}
 
 		// 15 store: tabs ship, weapon, character, gift pack; each item's button; coin, close and
 		// the light that follows the tab.

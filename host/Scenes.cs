@@ -55,6 +55,15 @@ public static partial class Scenes
 		return text.ToString();
 	}
 
+	/// <summary>
+	/// Marks that the code only switches on and off: each gets a blank sprite named after it, so
+	/// that show lists it while it is on.
+	/// </summary>
+	static void Marks(Transform parent, params string[] paths)
+	{
+		foreach (string path in paths) parent.Find(path).gameObject.AddComponent<UISprite>().spriteName = path.Substring(path.LastIndexOf('/') + 1);
+	}
+
 	static string Path(Transform t)
 	{
 		return t.parent == null ? t.name : Path(t.parent) + "/" + t.name;

@@ -142,6 +142,11 @@ public class MenuTests
 		Play.Keys("enter", "wait 10", "enter", "wait 10");
 		Assert.Equal(UIType.guankaMessage, Panel);
 		Assert.Equal(1, GameManager.GetInstance().PLAY_LEVEL);
+		// The preview's shots fly right and are gone past x 6.
+		Play.Keys("wait 30");
+		UIzd shot = Engine.FindAll<UIzd>().First();
+		Play.Keys("wait 45");
+		Assert.True(shot == null);
 		Play.Keys("up", "left", "left", "left", "enter");
 		Assert.Equal(1, Play.Saved("1090"));
 		Assert.Equal(2, Play.Saved("1105"));
@@ -276,7 +281,10 @@ public class MenuTests
 		Play.Keys("enter", "wait 10");
 		Assert.Equal(1, Play.Saved("1049"));
 		Assert.Equal(50, Play.Saved("1032"));
-		Assert.False(GameObject.Find("UI Root/Camera/TishengMenu/btnTiaoguo1") != null);
+		Assert.False(GameObject.Find("UI Root/Camera/TishengMenu/tishengBg/renwu1Sprite/btntiaoguo1") != null);
+		Assert.True(GameObject.Find("UI Root/Camera/TishengMenu/tishengBg/renwu1Sprite/isOkBg/ok") != null);
+		Assert.Equal("跳跃3次", Text("UI Root/Camera/TishengMenu/tishengBg/renwu2Sprite/Label"));
+		Assert.Equal("x100", Text("UI Root/Camera/TishengMenu/tishengBg/renwu2Sprite/btntiaoguo2/coinNum"));
 		Play.Keys("enter", "wait 10");
 		Assert.Equal(0, Play.Saved("1050"));
 		Assert.Equal("金币不足", Text("UI Root/Camera/TixingMenu/SpriteBg/tixingLabel"));

@@ -259,8 +259,9 @@ public class PlayTests
 		Run();
 		LevelEnd();
 		Assert.True(Gm.isWin);
-		Assert.True(Active("UI Root/PanelOver/overBg/wintitle/star11"));
-		Assert.False(Active("UI Root/PanelOver/overBg/wintitle/star22"));
+		string shown = Scenes.Show();
+		Assert.Contains("PanelOver/overBg/wintitle/star11: star11", shown);
+		Assert.DoesNotContain("star22", shown);
 		Assert.Equal("11+0", Text("UI Root/PanelOver/overBg/giveBg/Label"));
 		Assert.Equal(11, Play.Saved("1032"));
 		Assert.Equal("跳跃2次", Text("UI Root/PanelOver/overBg/renwu2Sprite/Label"));
@@ -297,8 +298,9 @@ public class PlayTests
 		Assert.Equal("50", Text("UI Root/PanelStop/StopMenu/finishBg/Label"));
 		Play.Keys("wait 10", "enter", "up", "wait 30", "up", "wait 30");
 		LevelEnd();
-		Assert.True(Active("UI Root/PanelOver/overBg/renwu2Sprite/isOkBg/ok"));
-		Assert.True(Active("UI Root/PanelOver/overBg/wintitle/star33"));
+		string shown = Scenes.Show();
+		Assert.Contains("PanelOver/overBg/renwu2Sprite/isOkBg/ok: ok", shown);
+		Assert.Contains("PanelOver/overBg/wintitle/star33: star33", shown);
 		Assert.Equal(3, Play.Saved("1001"));
 		NoErrors();
 	}
