@@ -83,8 +83,12 @@ public static partial class Scenes
 		over.gameObject.AddComponent<GameOverItemUI>();
 		Part(over, "overBg").SetActive(false);
 		Part(over, "overBg2", 0, 30).SetActive(false);
-		foreach (string star in new[] { "star11", "star22", "star33" }) Part(over, "overBg/wintitle/" + star).SetActive(false);
-		Marks(over, "overBg/wintitle/star11", "overBg/wintitle/star22", "overBg/wintitle/star33", "overBg/renwu1Sprite/isOkBg/ok", "overBg/renwu2Sprite/isOkBg/ok");
+		foreach (string star in new[] { "star11", "star22", "star33" })
+		{
+			Part(over, "overBg/wintitle/" + star).SetActive(false);
+			Marks(over, "overBg/wintitle/" + star);
+		}
+		Marks(over, "overBg/renwu1Sprite/isOkBg/ok", "overBg/renwu2Sprite/isOkBg/ok");
 		Marks(stop, "StopMenu/renwu1Sprite/isOkBg/ok", "StopMenu/renwu2Sprite/isOkBg/ok");
 		for (int i = 1; i <= 4; i++) Marks(stop, "StopMenu2/renwu" + i + "Sprite/isOkBg/ok");
 		GameObject[] over1 = Buttons(over.Find("overBg"), 0, "btnGoOn", "btnStore", "btnRestart");

@@ -94,7 +94,8 @@ public static partial class Scenes
 
 		for (int i = 1; i <= 3; i++) Prefab("Prefabs/fish/fish_" + i, "Fish");
 
-		// The drops, with what each adds; a weapon drop carries its weapon's number.
+		// The drops, with what each adds; a weapon drop carries its weapon's number, from 2 (the
+		// machine gun) up in GameManager.zidanType's order.
 		string[] drops = { "coin", "money", "hudun", "hp", "chouma", "jigaunqiang", "huojiantong", "huoyanqiang", "sandan",
 			"hongsejiguang", "zhuizong", "lanjiguang", "shoulei", "jianongpao", "zuqiu", "lizi" };
 		DiaoLuoType[] goods = { DiaoLuoType.jinbi, DiaoLuoType.jinbi, DiaoLuoType.hudun, DiaoLuoType.xueliang, DiaoLuoType.chouma };
@@ -102,7 +103,7 @@ public static partial class Scenes
 		{
 			DiaoLuo drop = Prefab("Prefabs/diaoluo/" + drops[i], "DiaoLuo").AddComponent<DiaoLuo>();
 			drop.diaoluoType = i < goods.Length ? goods[i] : DiaoLuoType.zidan;
-			if (i >= goods.Length) drop.zidanType = i - 3;
+			if (i >= goods.Length) drop.zidanType = i - goods.Length + 2;
 		}
 	}
 }
