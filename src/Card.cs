@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Drives the flip and shuffle tweens for the four cards; the UIManager flags it reads are one-shot
-/// and cleared here once acted on.
+/// and cleared here once acted on, in LateUpdate, so every script's Update in that frame sees them.
 /// </summary>
 public class Card : MonoBehaviour {
 
@@ -45,8 +45,8 @@ public class Card : MonoBehaviour {
 		cardClose = new GameObject[4]{card11,card22,card33,card44};
 	}
 
-	// Update is called once per frame
-	void Update () 
+	// LateUpdate runs after every Update of the frame, so CardsItemUI has read the flags first
+	void LateUpdate () 
 	{
 		if(UIManager._instance.isXipai == true)
 		{

@@ -50,7 +50,7 @@ public class GuankaMessageItemUI : MonoBehaviour
         Show();
 	}
 
-    void OnEnabel()
+    void OnEnable()
     {
         Start();
     }

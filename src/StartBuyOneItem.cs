@@ -276,12 +276,12 @@ public class StartBuyOneItem : MonoBehaviour
                 zdSprite1.spriteName = str1;
                 break;
             case 7:
-                ShowStar(starArrays1, ZiDanManager._instance.honjiguangLv);
+                ShowStar(starArrays1, ZiDanManager._instance.liziqiangLv);
                 zidian.TryGetValue(10, out str1);
                 zdSprite1.spriteName = str1;
                 break;
             case 8:
-                ShowStar(starArrays1, ZiDanManager._instance.liziqiangLv);
+                ShowStar(starArrays1, ZiDanManager._instance.honjiguangLv);
                 zidian.TryGetValue(11, out str1);
                 zdSprite1.spriteName = str1;
                 break;
@@ -352,10 +352,9 @@ public class StartBuyOneItem : MonoBehaviour
     /// </summary>
     private void ShowZdAndStarFour()
     {
-        // This slot draws keys from 1 to Count only, not 1 to 11. For example, with keys 1-4, 7
-        // and 11 unlocked, Count is 6, so only 1 to 6 can come up, and keys 5 and 6 return null
-        // and cause another draw.
-        showNum = Random.Range(1, zidian.Count + 1);
+        // Like slots 2 and 3, this draws a key from 1 to 11; keys that are not unlocked cause
+        // another draw.
+        showNum = Random.Range(1, 12);
         string str;
         zidian.TryGetValue(showNum, out str);
         if (str == null)

@@ -301,12 +301,12 @@ public class StartBuyTwoItem : MonoBehaviour
                 zdSprite1.spriteName = str1;
                 break;
             case 7:
-                ShowStar(starArrays1, ZiDanManager._instance.honjiguangLv);
+                ShowStar(starArrays1, ZiDanManager._instance.liziqiangLv);
                 zidian.TryGetValue(10, out str1);
                 zdSprite1.spriteName = str1;
                 break;
             case 8:
-                ShowStar(starArrays1, ZiDanManager._instance.liziqiangLv);
+                ShowStar(starArrays1, ZiDanManager._instance.honjiguangLv);
                 zidian.TryGetValue(11, out str1);
                 zdSprite1.spriteName = str1;
                 break;

@@ -121,13 +121,13 @@ public class UIManager : MonoBehaviour {
 		// fields are already set.
 		UseDanweiOne();
 		uiSelect = GameObject.Find("PanelSelect/GameObject").GetComponent<UISelect>();
+		// The daily reset runs before StartUI reads "1075", so on the first start of a new day the
+		// sign-in check sees the cleared value.
+		Gengxin();
 		// The starting panel depends on UI.StartFrom. Case 0 and unknown values leave every panel
 		// as placed in the scene.
 		StartUI();				//根据游戏状态改变UI
 
-		// The daily reset runs after StartUI has read "1075". On the first start of a new day, the
-		// sign-in check still sees the previous day's value.
-		Gengxin();
 		// Position i in shipID matches position i in shipJiage, and the same holds for playerID
 		// and playerJiage. The eight ship IDs and seven player IDs must keep the same order as
 		// their prices and as the medal keys in PanduanXunzhang.
@@ -399,9 +399,10 @@ public class UIManager : MonoBehaviour {
 	/// 每日签到奖励刷新
 	/// </summary>
 	private void Gengxin(){
-		// This compares against DayOfYear only, not the year. A save made on the same day number
-		// of an earlier year is treated as today and skips the reset.
-		if (FlileData.GetInstance().LoadData("1139").num != System.DateTime.Now.DayOfYear) {
+		// The day is kept as year * 1000 + DayOfYear, so the same day number of a later year still
+		// resets.
+		int today = System.DateTime.Now.Year * 1000 + System.DateTime.Now.DayOfYear;
+		if (FlileData.GetInstance().LoadData("1139").num != today) {
 			FlileData.GetInstance().WriteDate("1168",0);
 			FlileData.GetInstance().WriteDate("1075",0);
 			FlileData.GetInstance().WriteDate("1077",0);
@@ -412,7 +413,7 @@ public class UIManager : MonoBehaviour {
 			// The day stamp is written last, after all the daily keys are cleared. If it were
 			// written first, a failure partway through would leave some keys uncleared with no
 			// reset on the next start.
-			FlileData.GetInstance().WriteDate("1139",System.DateTime.Now.DayOfYear);
+			FlileData.GetInstance().WriteDate("1139",today);
 		}
 	}
 	/// <summary>

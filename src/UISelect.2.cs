@@ -86,6 +86,7 @@ public partial class UISelect : MonoBehaviour
                     else
                     {
                         zidian.Remove(3);
+                        zidian.Remove(4);
                     }
                 }
                 else

@@ -561,7 +561,7 @@ public partial class UISelect : MonoBehaviour {
 	/// <summary>
 	/// Medal list cursor. numbtnHeng picks the area: 0 is the scrolling list, 1 and 2 are the two
 	/// fixed buttons in xunzhangBtnArrays2. In the list, numbtnShu is the visible row (0 to 4) and
-	/// xunzhangJishu is the absolute medal index (0 to 32).
+	/// xunzhangJishu is the absolute medal index (0 to 31).
 	/// </summary>
 	private void MoveForXunzhang()
     {
@@ -574,10 +574,6 @@ public partial class UISelect : MonoBehaviour {
 				case 0:
 					numbtnShu -- ;
 					xunzhangJishu--;
-					if(xunzhangJishu<0)
-                    {
-						xunzhangJishu = 0;
-					}
 
 
 					// Mirror of the downward scroll: at the top visible row the list shifts back
@@ -586,7 +582,7 @@ public partial class UISelect : MonoBehaviour {
 					if(numbtnShu <0)
                     {
 						numbtnShu = 0;
-						if(xunzhangJishu >0)
+						if(xunzhangJishu >=0)
                         {
 							for(int i=0;i<xunzhangAllBtns.Length;i++)
                             {
@@ -599,6 +595,10 @@ public partial class UISelect : MonoBehaviour {
 							numbtnShu = 0;
 							xunzhangJishu = 0;
 						}
+					}
+					if(xunzhangJishu<0)
+                    {
+						xunzhangJishu = 0;
 					}
 					break;
 				case 1:
@@ -621,16 +621,11 @@ public partial class UISelect : MonoBehaviour {
 				case 0:
 					numbtnShu ++;
 					xunzhangJishu++;
-					if(xunzhangJishu >32)
-                    {
-						xunzhangJishu = 32;
-					}
 					
 					
 					// Once the cursor passes the fifth visible row it stays on row 4 and the whole
-					// list shifts up one row of 100 units instead. Scrolling stops when
-					// xunzhangJishu reaches 32, so the list moves at most until the last medal is
-					// on screen.
+					// list shifts up one row of 100 units instead. Scrolling stops once the last
+					// medal (index 31) is on row 4, and the index then stays at 31.
 					if(numbtnShu >4)
                     {
 						numbtnShu = 4;
@@ -641,6 +636,10 @@ public partial class UISelect : MonoBehaviour {
 								xunzhangAllBtns[i].transform.localPosition+=new Vector3(0,100,0);
 							}
 						}
+					}
+					if(xunzhangJishu >31)
+                    {
+						xunzhangJishu = 31;
 					}
 					break;
 				case 1:
@@ -663,10 +662,6 @@ public partial class UISelect : MonoBehaviour {
 				case 0:
 					numbtnShu -- ;
 					xunzhangJishu--;
-					if(xunzhangJishu<0)
-                    {
-						xunzhangJishu = 0;
-					}
 					
 					
 					// Left behaves like Up inside the list, and Right like Down, so both key pairs
@@ -674,7 +669,7 @@ public partial class UISelect : MonoBehaviour {
 					if(numbtnShu <0)
                     {
 						numbtnShu = 0;
-						if(xunzhangJishu >0)
+						if(xunzhangJishu >=0)
                         {
 							for(int i=0;i<xunzhangAllBtns.Length;i++)
                             {
@@ -687,6 +682,10 @@ public partial class UISelect : MonoBehaviour {
 							numbtnShu = 0;
 							xunzhangJishu = 0;
 						}
+					}
+					if(xunzhangJishu<0)
+                    {
+						xunzhangJishu = 0;
 					}
 					break;
 				case 1:
@@ -709,10 +708,6 @@ public partial class UISelect : MonoBehaviour {
 				case 0:
 					numbtnShu ++;
 					xunzhangJishu++;
-					if(xunzhangJishu >32)
-                    {
-						xunzhangJishu = 32;
-					}
 					
 					
 					if(numbtnShu >4)
@@ -725,6 +720,10 @@ public partial class UISelect : MonoBehaviour {
 								xunzhangAllBtns[i].transform.localPosition+=new Vector3(0,100,0);
 							}
 						}
+					}
+					if(xunzhangJishu >31)
+                    {
+						xunzhangJishu = 31;
 					}
 					break;
 				case 1:

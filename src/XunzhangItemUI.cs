@@ -115,8 +115,7 @@ public class XunzhangItemUI : MonoBehaviour {
 		//       可领取  
 		for (int i = 0; i < btnArrays.Length; i++) 
 		{
-			// j starts at 1, so element 0 is never the j side of a swap.
-			for (int j = 1; j < btnArrays.Length; j++) 
+			for (int j = 0; j < btnArrays.Length; j++) 
 			{
 				if(btnArrays[j].GetComponent<UISprite>().spriteName == "可领取" && btnArrays[i].GetComponent<UISprite>().spriteName != "可领取")
 				{
@@ -135,7 +134,7 @@ public class XunzhangItemUI : MonoBehaviour {
 		//       已领取  
 		for (int i = 0; i < btnArrays.Length; i++) 
 		{
-			for (int j = 1; j < btnArrays.Length; j++) 
+			for (int j = 0; j < btnArrays.Length; j++) 
 			{
 				if(btnArrays[j].GetComponent<UISprite>().spriteName == "已领取" && btnArrays[i].GetComponent<UISprite>().spriteName != "已领取")
 				{

@@ -33,6 +33,9 @@ public class MenuTests
 
 	static UIType Panel { get { return UIManager._instance.uitype; } }
 
+	/// <summary>The day of the daily reset as saved: year * 1000 + day of the year.</summary>
+	public static int Today { get { return System.DateTime.Now.Year * 1000 + System.DateTime.Now.DayOfYear; } }
+
 	static string Text(string path)
 	{
 		return GameObject.Find(path).GetComponent<UILabel>().text;
@@ -248,7 +251,7 @@ public class MenuTests
 	[Fact]
 	public void DailyTaskPaysAFinishedTaskOnly()
 	{
-		FunctionMenu(("1139", System.DateTime.Now.DayOfYear), ("1032", 1100));
+		FunctionMenu(("1139", Today), ("1032", 1100));
 		Play.Keys("up", "right", "enter", "wait 10", "enter", "wait 10", "esc", "wait 10", "down", "left", "down", "enter", "wait 10");
 		Assert.Equal(UIType.everyDayTask, Panel);
 		Assert.Equal(1000, Play.Saved("1032"));
@@ -340,9 +343,32 @@ public class MenuTests
 		Play.Keys("enter", "wait 10");
 		Assert.Equal(2, Play.Saved("1107"));
 		Assert.Equal(1000, Play.Saved("1032"));
+		Assert.True(MedalY(1) < MedalY(32));
 		Play.Keys("down", "enter", "wait 10");
 		Assert.Equal("未完成", Text("UI Root/Camera/TixingMenu/SpriteBg/tixingLabel"));
 		Assert.Equal(1000, Play.Saved("1032"));
+		NoErrors();
+	}
+
+	static float MedalY(int n)
+	{
+		return GameObject.Find("BtnXunzhang" + n).transform.localPosition.y;
+	}
+
+	/// <summary>
+	/// Each sequence leaves the list scrolled back to its first medal (claimable, so the list stays
+	/// open).
+	/// </summary>
+	[Theory]
+	[InlineData("down", 5, "up", 5)]
+	[InlineData("down", 5, "left", 5)]
+	[InlineData("down", 40, "up", 32)]
+	public void MedalListScrollsBackToTheFirstMedal(string away, int times, string back, int backTimes)
+	{
+		FunctionMenu(("1069", 2));
+		Play.Keys("down", "right", "enter", "wait 10");
+		Play.Keys(Enumerable.Repeat(away, times).Concat(Enumerable.Repeat(back, backTimes)).ToArray());
+		Assert.Equal(0, MedalY(1));
 		NoErrors();
 	}
 
@@ -395,8 +421,8 @@ public class MenuTests
 	[Fact]
 	public void NewDayClearsTheDailyKeysAndStaminaRefillsEveryFiveMinutes()
 	{
-		FunctionMenu(("1139", System.DateTime.Now.DayOfYear - 1), ("1075", 1), ("1077", 1), ("1071", 2), ("1168", 1), ("1070", 5));
-		Assert.Equal(System.DateTime.Now.DayOfYear, Play.Saved("1139"));
+		FunctionMenu(("1139", Today - 1), ("1075", 1), ("1077", 1), ("1071", 2), ("1168", 1), ("1070", 5));
+		Assert.Equal(Today, Play.Saved("1139"));
 		Assert.Equal(0, Play.Saved("1075"));
 		Assert.Equal(0, Play.Saved("1077"));
 		Assert.Equal(0, Play.Saved("1071"));

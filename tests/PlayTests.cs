@@ -95,6 +95,23 @@ public class PlayTests
 		NoErrors();
 	}
 
+	/// <summary>The seventh character's own weapon leads the shop (the level one's and the bounty one's) at its level.</summary>
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void PreRunShopShowsTheCharactersOwnWeaponAtItsLevel(bool bounty)
+	{
+		Load(1, bounty: bounty);
+		foreach ((string key, int value) in new[] { ("1104", 7), ("1084", 1), ("1047", 3) }) FlileData.GetInstance().WriteDate(key, value);
+		Engine.LoadFirstScene("Game");
+		Play.Keys("wait 40");
+		string slot = "UI Root/PanelStartBuy/buyMenu/titleSprite" + (bounty ? 2 : 1) + "/Sprite1/";
+		Assert.Equal("liziqiang", GameObject.Find(slot + "zd").GetComponent<UISprite>().spriteName);
+		Assert.Equal("jinxing", GameObject.Find(slot + "star3").GetComponent<UISprite>().spriteName);
+		Assert.Equal("huixing", GameObject.Find(slot + "star4").GetComponent<UISprite>().spriteName);
+		NoErrors();
+	}
+
 	[Fact]
 	public void RunningSpeedsUpJumpsDivesAndTheHudShowsIt()
 	{
@@ -226,10 +243,15 @@ public class PlayTests
 		Assert.Equal(GameUItype.startBuyUI, Cursor.gameUItype);
 		Assert.Equal(0, Gm.RunDistance);
 		NoErrors();
+		// Signed in yesterday: home on a new day opens the sign-in.
+		FlileData.GetInstance().WriteDate("1139", MenuTests.Today - 1);
+		FlileData.GetInstance().WriteDate("1075", 1);
 		Play.Keys("up", "enter", "wait 20", "esc", "wait 10", "right", "enter", "wait 5");
 		Assert.Equal("UI", Engine.SceneName);
 		Assert.Equal(1, UI.GetInstance().StartFrom);
 		Assert.Equal(0, Gm.RunDistance);
+		Play.Keys("wait 10");
+		Assert.Equal(UIType.qiandao, UIManager._instance.uitype);
 	}
 
 	[Fact]
