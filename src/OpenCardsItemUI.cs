@@ -84,7 +84,7 @@ public class OpenCardsItemUI : MonoBehaviour
 	private void ShowCardLabel1()
 	{
 		randomNum1 = Random.Range (0, 6);
-		if (randomNum1 == randomNum5 || randomNum1 == randomNum2 || randomNum1 == randomNum3 || randomNum1 == randomNum4) {
+		if (randomNum1 == randomNum5 || randomNum1 == randomNum2 || randomNum1 == randomNum3 || randomNum1 == randomNum4 || randomNum1 == randomNum6) {
 			ShowCardLabel1 ();
 		} else {
 			cardLabel1.text = jiangliNum [randomNum1] + "";
@@ -96,7 +96,7 @@ public class OpenCardsItemUI : MonoBehaviour
 	private void ShowCardLabel2()
 	{
 		randomNum2 = Random.Range (0, 6);
-		if (randomNum2 == randomNum5 || randomNum2 == randomNum1 || randomNum2 == randomNum3 || randomNum2 == randomNum4) {
+		if (randomNum2 == randomNum5 || randomNum2 == randomNum1 || randomNum2 == randomNum3 || randomNum2 == randomNum4 || randomNum2 == randomNum6) {
 			ShowCardLabel2 ();
 		} else {
 			cardLabel2.text = jiangliNum [randomNum2] + "";
@@ -108,7 +108,7 @@ public class OpenCardsItemUI : MonoBehaviour
 	private void ShowCardLabel3()
 	{
 		randomNum3 = Random.Range (0, 6);
-		if (randomNum3 == randomNum1 || randomNum3 == randomNum2 || randomNum3 == randomNum5 || randomNum3 == randomNum4) {
+		if (randomNum3 == randomNum1 || randomNum3 == randomNum2 || randomNum3 == randomNum5 || randomNum3 == randomNum4 || randomNum3 == randomNum6) {
 			ShowCardLabel3 ();
 		} else {
 			cardLabel3.text = jiangliNum [randomNum3] + "";
@@ -120,7 +120,7 @@ public class OpenCardsItemUI : MonoBehaviour
 	private void ShowCardLabel4()
 	{
 		randomNum4 = Random.Range (0, 6);
-		if (randomNum4 == randomNum1 || randomNum4 == randomNum2 || randomNum4 == randomNum5 || randomNum4 == randomNum3) {
+		if (randomNum4 == randomNum1 || randomNum4 == randomNum2 || randomNum4 == randomNum5 || randomNum4 == randomNum3 || randomNum4 == randomNum6) {
 			ShowCardLabel4 ();
 		} else {
 			cardLabel4.text = jiangliNum [randomNum4] + "";
@@ -132,7 +132,7 @@ public class OpenCardsItemUI : MonoBehaviour
 	private void ShowCardLabel5()
 	{
 		randomNum5 = Random.Range (0, 6);
-		if (randomNum5 == randomNum1 || randomNum5 == randomNum2 || randomNum5 == randomNum3 || randomNum5 == randomNum4) {
+		if (randomNum5 == randomNum1 || randomNum5 == randomNum2 || randomNum5 == randomNum3 || randomNum5 == randomNum4 || randomNum5 == randomNum6) {
 			ShowCardLabel5 ();
 		} else {
 			cardLabel5.text = jiangliNum [randomNum5] + "";

@@ -288,6 +288,17 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void PickingTheSixthCardLeavesEachAmountOnOneCard()
+	{
+		Run();
+		LevelEnd();
+		Play.Keys("left", "enter", "wait 110", "down", "left", "enter", "wait 5");
+		Assert.Equal(6, Cursor.selectCardNum);
+		int[] amounts = Enumerable.Range(1, 6).Select(i => int.Parse(Text("UI Root/PanelOpenCards/OpenCardsBg/card" + i + "/Label" + i))).ToArray();
+		Assert.Equal(new[] { 100, 200, 1100, 2200, 3300, 5000 }, amounts.OrderBy(n => n));
+	}
+
+	[Fact]
 	public void LevelTasksAreMarkedWhenTheirCountersReachTheGoal()
 	{
 		Run();
