@@ -145,8 +145,8 @@ public class OpenCardsUI : MonoBehaviour
 
 	private void PostionPlayOne (GameObject _obj)
 	{
-		// Starts from world position but tweens toward local origin.
-		Vector3 lastPos = _obj.transform.position;
+		// Starts from the card's local position and tweens toward the local origin.
+		Vector3 lastPos = _obj.transform.localPosition;
 		TweenPosition tween = _obj.AddComponent<TweenPosition> ();
 		tween.from = new Vector3 (lastPos.x, lastPos.y, lastPos.z);
 		tween.to = new Vector3 (0, 0, 0);

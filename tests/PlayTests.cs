@@ -299,6 +299,20 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void TheCardsGatherFromTheirPlacesInThePanel()
+	{
+		Run();
+		LevelEnd();
+		Play.Keys("left", "enter");
+		Transform card = GameObject.Find("UI Root/PanelOpenCards/OpenCardsBg/card66").transform;
+		for (int i = 0; i < 110; i++)
+		{
+			Play.Frames(1);
+			Assert.InRange(card.localPosition.x, 0f, 50f);
+		}
+	}
+
+	[Fact]
 	public void LevelTasksAreMarkedWhenTheirCountersReachTheGoal()
 	{
 		Run();
