@@ -210,6 +210,9 @@ public class ZiDan : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D other)
     {
+        // Whether the collider hit carries an NPC still alive before this hit; types i and p count
+        // a kill only for the hit that brings it to zero.
+        bool wasAlive = other.GetComponent<NPC>() != null && other.GetComponent<NPC>().HP > 0;
         switch (zidanType)
         {
             case ZiDanType.a:
@@ -271,9 +274,9 @@ public class ZiDan : MonoBehaviour
                     GetComponent<Animator>().SetBool("isEffect", true);
                     other.GetComponent<NPC>().TakeDamage(damage);
                 }
-                // This check runs for any collider carrying an NPC, not only those tagged Enemy,
-                // so a dead NPC with another tag can still count as a kill.
-                if (other.GetComponent<NPC>() != null && other.GetComponent<NPC>().HP <= 0)
+                // An NPC already dead when the grenade passes it, whatever its tag, counts no
+                // second kill.
+                if (wasAlive && other.GetComponent<NPC>().HP <= 0)
                 {
                     SHowKillTarget(other);
                 }
@@ -322,7 +325,7 @@ public class ZiDan : MonoBehaviour
                 {
                     CreatBaozhaEffect(5, transform.position, other);
                     other.GetComponent<NPC>().TakeDamage(damage);
-                    if (other.GetComponent<NPC>().HP <= 0)
+                    if (wasAlive && other.GetComponent<NPC>().HP <= 0)
                     {
                         SHowKillTarget(other);
                     }
@@ -351,11 +354,11 @@ public class ZiDan : MonoBehaviour
         }
         if (other.tag == "Enemy")
         {
+            // Only the hit that brings HP from above zero to zero or below records the kill, so a
+            // second projectile hitting the same already-dead NPC in the same frame counts nothing.
+            bool wasAlive = other.GetComponent<NPC>().HP > 0;
             other.GetComponent<NPC>().TakeDamage(damage);
-            // HP is checked after TakeDamage, so only the hit that brings HP to zero or below
-            // records the kill. A second projectile hitting the same already-dead NPC in the same
-            // frame would count it again.
-            if (other.GetComponent<NPC>().HP <= 0)
+            if (wasAlive && other.GetComponent<NPC>().HP <= 0)
             {
                 SHowKillTarget(other);
             }

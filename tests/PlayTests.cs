@@ -145,6 +145,18 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void ShotgunPelletsHittingOneEnemyTogetherCountOneKill()
+	{
+		Run();
+		Assert.True(TakeDrop("sandan"));
+		Object.Instantiate(Resources.Load("Prefabs/npc/sanbing-pang"), Gm.Player.transform.position + Vector3.right * 1.3f, Quaternion.identity);
+		Assert.True(Until(() => Task.Getinstance().killNum_Sanbing > 0, 60));
+		Play.Frames(5);
+		Assert.Equal(1, Task.Getinstance().killNum_Sanbing);
+		Assert.Equal(1, Task.Getinstance().shangjinKill_npc);
+	}
+
+	[Fact]
 	public void EnemyShotsLowerTheHpBarDropsRefillItAndGiveAShieldAndAWeaponAndTheShieldTakesOne()
 	{
 		Run(5);
