@@ -327,9 +327,10 @@ public class ZiDanManager : MonoBehaviour
 			GameObject ins1 = Instantiate(zidan[GameManager.GetInstance().zidanType-1], _shootPoint.position, Quaternion.identity)as GameObject;
 			ins1.transform.rotation = _shootPoint.transform.rotation;
 			GameObject ins2 = Instantiate(zidan[GameManager.GetInstance().zidanType-1], _shootPoint.position, Quaternion.identity)as GameObject;
-			ins2.transform.rotation =new Quaternion(_shootPoint.transform.rotation.x,_shootPoint.transform.rotation.y, _shootPoint.transform.rotation.z+0.1f, _shootPoint.transform.rotation.w);
+			//两侧子弹在射击点的朝向上各偏11.4度
+			ins2.transform.rotation =_shootPoint.transform.rotation * Quaternion.Euler(0, 0, 11.4f);
 			GameObject ins3 = Instantiate(zidan[GameManager.GetInstance().zidanType-1], _shootPoint.position, Quaternion.identity)as GameObject;
-			ins3.transform.rotation =new Quaternion(_shootPoint.transform.rotation.x,_shootPoint.transform.rotation.y, _shootPoint.transform.rotation.z-0.1f, _shootPoint.transform.rotation.w);
+			ins3.transform.rotation =_shootPoint.transform.rotation * Quaternion.Euler(0, 0, -11.4f);
 
 			GameObject ins4 = Instantiate(shootEffect[1], _shootPoint.position, Quaternion.identity)as GameObject;
 			ins4.transform.rotation = _shootPoint.transform.rotation;

@@ -157,6 +157,17 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void TheSpreadWeaponFiredAtAnEnemyBehindFansOut()
+	{
+		Run();
+		Assert.True(TakeDrop("sandan"));
+		Object.Instantiate(Resources.Load("Prefabs/npc/sanbing-pang"), Gm.Player.transform.position - Vector3.right * 4, Quaternion.identity);
+		System.Func<Transform[]> pellets = () => Engine.FindAll<Transform>().Where(t => t.name == "5ZD-sandan(Clone)").ToArray();
+		Assert.True(Until(() => pellets().Length == 3, 60));
+		Assert.Equal(new[] { 169, 180, 191 }, pellets().Select(t => (int)System.Math.Round(t.eulerAngles.z)).OrderBy(z => z));
+	}
+
+	[Fact]
 	public void EnemyShotsLowerTheHpBarDropsRefillItAndGiveAShieldAndAWeaponAndTheShieldTakesOne()
 	{
 		Run(5);
