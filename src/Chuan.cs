@@ -21,6 +21,7 @@ public class Chuan : MonoBehaviour {
     public Sprite[] SpriteForShips;
     public GameObject effect;
     private bool isPlayEffect;
+    private bool isWaitEffect;
     private float publicTimer;
     bool isStopShoot;
 
@@ -204,10 +205,11 @@ public class Chuan : MonoBehaviour {
             transform.Find("effect1").gameObject.SetActive(true);
             publicTimer += Time.deltaTime;
             // After 5 seconds active the next frame takes the else branch, which restarts the
-            // 30-second wait.
+            // 30-second wait; the timer starts again from 0 for the next active phase.
             if (publicTimer >= 5)
             {
                 isPlayEffect = false;
+                publicTimer = 0;
             }
             anim.SetBool("isEffect1", false);
             anim.SetBool("isEffect2", false);
@@ -241,15 +243,20 @@ public class Chuan : MonoBehaviour {
         {
             PlayerManager._instance.isShip5Wudi = false;
             transform.Find("effect1").gameObject.SetActive(false);
-            // The else branch runs every frame while the effect is off, so a new 30-second
-            // coroutine starts each frame; isPlayEffect turns true when the earliest one finishes.
-            StartCoroutine(ResterPlay());
+            // The else branch runs every frame while the effect is off; isWaitEffect lets one
+            // 30-second wait run at a time, and isPlayEffect turns true when it finishes.
+            if (!isWaitEffect)
+            {
+                isWaitEffect = true;
+                StartCoroutine(ResterPlay());
+            }
         }
     }
     IEnumerator ResterPlay()
     {
         yield return new WaitForSeconds(30);
         isPlayEffect = true;
+        isWaitEffect = false;
     }
 
 	void RestEffectForShip6()

@@ -380,6 +380,27 @@ public class PlayTests
 		NoErrors();
 	}
 
+	/// <summary>Runs frames while the condition holds, at most the given number; how many it held.</summary>
+	static int While(System.Func<bool> holds, int frames)
+	{
+		int n = 0;
+		for (; n < frames && holds(); n++) Play.Frames(1);
+		return n;
+	}
+
+	[Fact]
+	public void TheFifthShipIsUnhurtForFiveSecondsEveryThirtySeconds()
+	{
+		Run(ship: 5);
+		System.Func<bool> unhurt = () => PlayerManager._instance.isShip5Wudi;
+		Assert.True(Until(unhurt, 950));
+		for (int phase = 1; phase <= 2; phase++)
+		{
+			Assert.InRange(While(unhurt, 200), 148, 152);
+			Assert.InRange(While(() => !unhurt(), 950), 898, 902);
+		}
+	}
+
 	[Fact]
 	public void BountyStagesAdvanceTasksCompleteSkipsAreBoughtAndCompletionLevelsUp()
 	{
