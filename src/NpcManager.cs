@@ -995,6 +995,7 @@ public class NpcManager : MonoBehaviour
                 defaultDamage = 50;
                 break;
             default:
+                defaultDamage = 20;
                 break;
         }
 
