@@ -124,7 +124,11 @@ public class NpcManager : MonoBehaviour
     {
 
         yield return new WaitForSeconds(3);
-        CreatAll();
+        // Spawns only if the run is still playing when the delay ends, not after a pause or the end.
+        if (GameManager.GetInstance().game_State == GameManager.Game_State.Play)
+        {
+            CreatAll();
+        }
     }
 
     private void InIt()
