@@ -260,10 +260,12 @@ public class PlayeMove : MonoBehaviour
 				{
 					transform.Translate(new Vector3(1, 0, 0) * -backSpeed * Time.deltaTime);
 					transform.GetComponent<Rigidbody2D>().WakeUp();
-                    // Landing on the band re-arms both jump and dive and restarts the press count.
+                    // Landing on the band re-arms both jump and dive, clears the descending flag
+                    // and restarts the press count.
                     isCanDown = true;
                     GameManager.GetInstance().IsCanJump = true;
                     jumpNum = 0;
+                    isDown = false;
 				}
 			}
 		}
