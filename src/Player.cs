@@ -594,9 +594,8 @@ public class Player : MonoBehaviour
 	// 锁定rotation.z角度
     private void LockPlayer()
 	{
-        // rotation.z is a quaternion component limited to [-1, 1], so this check against ±45 never
-        // passes as written.
-        if (transform.parent.transform.rotation.z>45 || transform.parent.transform.rotation.z< -45)
+        // eulerAngles.z runs 0..360, so a tilt beyond 45 degrees either way lies between 45 and 315.
+        if (transform.parent.transform.eulerAngles.z>45 && transform.parent.transform.eulerAngles.z< 315)
 		{
             transform.parent.transform.eulerAngles  =new Vector3(0, 0, 0);
 		}
