@@ -304,7 +304,7 @@ public class Player : MonoBehaviour
                 // uses the shoot point at that index.
                 if (angle >= 0 && angle < 10)
                 {
-                    ShootForPlayer(1, spriteArrayShootUp10, false, 1);
+                    ShootForPlayer(1, spriteArrayShootPing0, false, 1);
 
                 }
 
