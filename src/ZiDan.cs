@@ -320,10 +320,10 @@ public class ZiDan : MonoBehaviour
                 break;
             case ZiDanType.p:
                 // Type p hurts only colliders tagged QianTing and ignores those tagged Enemy. It
-                // uses effect 5, but CreatBaozhaEffect spawns anything only for Enemy targets.
+                // spawns effect 5 itself, since CreatBaozhaEffect spawns only for Enemy targets.
                 if (other.tag == "QianTing")
                 {
-                    CreatBaozhaEffect(5, transform.position, other);
+                    Instantiate(ZiDanManager._instance.baozhaEffect[5], transform.position, Quaternion.identity);
                     other.GetComponent<NPC>().TakeDamage(damage);
                     if (wasAlive && other.GetComponent<NPC>().HP <= 0)
                     {
