@@ -379,7 +379,12 @@ public class Chuan : MonoBehaviour {
         }
         else
         {
-            effect.SetActive(true);
+            // Shown again only on the first frame back alive, so ShootForShip9's hiding at each
+            // shot holds.
+            if (isStopShoot)
+            {
+                effect.SetActive(true);
+            }
             isStopShoot = false;
             anim.enabled = true;
             GetComponent<SpriteRenderer>().sprite = SpriteForShips[1];
