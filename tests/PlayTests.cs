@@ -149,6 +149,7 @@ public class PlayTests
 	{
 		Run();
 		Assert.True(TakeDrop("sandan"));
+		// Close in front, so that the three pellets of a shot reach it in the same frame.
 		Object.Instantiate(Resources.Load("Prefabs/npc/sanbing-pang"), Gm.Player.transform.position + Vector3.right * 1.3f, Quaternion.identity);
 		Assert.True(Until(() => Task.Getinstance().killNum_Sanbing > 0, 60));
 		Play.Frames(5);
