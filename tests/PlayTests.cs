@@ -162,6 +162,30 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void ShotgunPelletsHittingOneEnemyTogetherCountOneKill()
+	{
+		Run();
+		Assert.True(TakeDrop("sandan"));
+		// Close in front, so that the three pellets of a shot reach it in the same frame.
+		Object.Instantiate(Resources.Load("Prefabs/npc/sanbing-pang"), Gm.Player.transform.position + Vector3.right * 1.3f, Quaternion.identity);
+		Assert.True(Until(() => Task.Getinstance().killNum_Sanbing > 0, 60));
+		Play.Frames(5);
+		Assert.Equal(1, Task.Getinstance().killNum_Sanbing);
+		Assert.Equal(1, Task.Getinstance().shangjinKill_npc);
+	}
+
+	[Fact]
+	public void TheSpreadWeaponFiredAtAnEnemyBehindFansOut()
+	{
+		Run();
+		Assert.True(TakeDrop("sandan"));
+		Object.Instantiate(Resources.Load("Prefabs/npc/sanbing-pang"), Gm.Player.transform.position - Vector3.right * 4, Quaternion.identity);
+		System.Func<Transform[]> pellets = () => Engine.FindAll<Transform>().Where(t => t.name == "5ZD-sandan(Clone)").ToArray();
+		Assert.True(Until(() => pellets().Length == 3, 60));
+		Assert.Equal(new[] { 169, 180, 191 }, pellets().Select(t => (int)System.Math.Round(t.eulerAngles.z)).OrderBy(z => z));
+	}
+
+	[Fact]
 	public void EnemyShotsLowerTheHpBarDropsRefillItAndGiveAShieldAndAWeaponAndTheShieldTakesOne()
 	{
 		Run(5);
@@ -310,6 +334,31 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void PickingTheSixthCardLeavesEachAmountOnOneCard()
+	{
+		Run();
+		LevelEnd();
+		Play.Keys("left", "enter", "wait 110", "down", "left", "enter", "wait 5");
+		Assert.Equal(6, Cursor.selectCardNum);
+		int[] amounts = Enumerable.Range(1, 6).Select(i => int.Parse(Text("UI Root/PanelOpenCards/OpenCardsBg/card" + i + "/Label" + i))).ToArray();
+		Assert.Equal(new[] { 100, 200, 1100, 2200, 3300, 5000 }, amounts.OrderBy(n => n));
+	}
+
+	[Fact]
+	public void TheCardsGatherFromTheirPlacesInThePanel()
+	{
+		Run();
+		LevelEnd();
+		Play.Keys("left", "enter");
+		Transform card = GameObject.Find("UI Root/PanelOpenCards/OpenCardsBg/card66").transform;
+		for (int i = 0; i < 110; i++)
+		{
+			Play.Frames(1);
+			Assert.InRange(card.localPosition.x, 0f, 50f);
+		}
+	}
+
+	[Fact]
 	public void LevelTasksAreMarkedWhenTheirCountersReachTheGoal()
 	{
 		Run();
@@ -352,6 +401,27 @@ public class PlayTests
 		Assert.Equal(1, Task.Getinstance().getFishNum);
 		Assert.Equal(1, Task.Getinstance().shangjin_eatFish);
 		NoErrors();
+	}
+
+	/// <summary>Runs frames while the condition holds, at most the given number; how many it held.</summary>
+	static int While(System.Func<bool> holds, int frames)
+	{
+		int n = 0;
+		for (; n < frames && holds(); n++) Play.Frames(1);
+		return n;
+	}
+
+	[Fact]
+	public void TheFifthShipIsUnhurtForFiveSecondsEveryThirtySeconds()
+	{
+		Run(ship: 5);
+		System.Func<bool> unhurt = () => PlayerManager._instance.isShip5Wudi;
+		Assert.True(Until(unhurt, 950));
+		for (int phase = 1; phase <= 2; phase++)
+		{
+			Assert.InRange(While(unhurt, 200), 148, 152);
+			Assert.InRange(While(() => !unhurt(), 950), 898, 902);
+		}
 	}
 
 	[Fact]
