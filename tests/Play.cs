@@ -16,11 +16,16 @@ public static class Play
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
 	}
 
-	/// <summary>Wipes the save, starts the random sequence afresh (so each test repeats) and loads the splash scene.</summary>
+	/// <summary>
+	/// Wipes the save, starts the random sequence and the clock afresh (so each test repeats,
+	/// whichever tests ran before it) and loads the splash scene.
+	/// </summary>
 	public static void Start()
 	{
 		FlileData.GetInstance().DeleteFile();
 		UnityEngine.Random.InitState(1);
+		typeof(Time).GetProperty("time").SetValue(null, 0f);
+		typeof(Time).GetProperty("frameCount").SetValue(null, 0);
 		Scenes.Start();
 	}
 

@@ -451,6 +451,8 @@ public class PlayTests
 		NoErrors();
 
 		Run(1, 0, true);
+		// Coins taken on the way (the drops that give them are tested on their own).
+		Gm.MomentCoinNum = 7;
 		Assert.True(Until(Dead, 1150));
 		Play.Keys("wait 20", "right", "enter");
 		Assert.Equal(GameUItype.overUI, Cursor.gameUItype);
