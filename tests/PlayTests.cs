@@ -406,9 +406,9 @@ public class PlayTests
 	/// <summary>Runs frames while the condition holds, at most the given number; how many it held.</summary>
 	static int While(System.Func<bool> holds, int frames)
 	{
-		int n = 0;
-		for (; n < frames && holds(); n++) Play.Frames(1);
-		return n;
+		int start = Time.frameCount;
+		Until(() => !holds(), frames);
+		return Time.frameCount - start;
 	}
 
 	[Fact]
