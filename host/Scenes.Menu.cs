@@ -133,8 +133,8 @@ public static partial class Scenes
 
 		// 0 start menu: shown at first; PlayForward slides it away.
 		select.StartMenuBtnArrays = new[] { Button(p[0].transform, "btnStart", 0, 0) };
-		p[0].AddComponent<SrartMenu>();
-		p[0].AddComponent<SrartMenus>();
+		p[0].AddComponent<StartMenu>();
+		p[0].AddComponent<StartMenus>();
 		TweenPosition startTween = p[0].AddComponent<TweenPosition>();
 		startTween.from = p[0].transform.localPosition;
 		startTween.to = p[0].transform.localPosition + new Vector3(Away, 0, 0);

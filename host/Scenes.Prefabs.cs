@@ -44,7 +44,7 @@ public static partial class Scenes
 		{
 			GameObject ship = Resources.Load<GameObject>("Prefabs/Ship/" + ships[i]);
 			ship.tag = "Ship";
-			ship.AddComponent<PlayeMove>();
+			ship.AddComponent<PlayerMove>();
 			Chuan chuan = ship.AddComponent<Chuan>();
 			chuan.shipType = (ShipType)i;
 			chuan.anim = ship.GetComponent<Animator>();

@@ -19,7 +19,7 @@ public class AllPlayerValue {
 	public float ZDnowNum;
 
 	private int Load(string _id){
-		return FlileData.GetInstance().LoadData(_id).num;
+		return FileData.GetInstance().LoadData(_id).num;
 	}
 
 	//符文已装备

@@ -65,9 +65,9 @@ public class CardsItemUI : MonoBehaviour {
 		coinLabel.text = GameManager.GetInstance().GetAllCoinNum() + "";
 		// Record "1106" holds the free draws left; above 0 the price is hidden and the button
 		// reads as a free draw.
-		shoumaLabel.text = FlileData.GetInstance().LoadData("1106").num + "";
+		shoumaLabel.text = FileData.GetInstance().LoadData("1106").num + "";
 
-		if(FlileData.GetInstance().LoadData("1106").num > 0)
+		if(FileData.GetInstance().LoadData("1106").num > 0)
 		{
 			jiageObj.SetActive(false);
 			btnlabel.text = "免费摸牌";
@@ -328,7 +328,7 @@ public class CardsItemUI : MonoBehaviour {
 			break;
 		case "hudun3":
 			uiSelect.ShowJiangli(3,"hudun");
-			FlileData.GetInstance().WriteDate("1033",FlileData.GetInstance().LoadData("1033").num + 3);
+			FileData.GetInstance().WriteData("1033",FileData.GetInstance().LoadData("1033").num + 3);
 			break;
 		case "jinbi500":
 			uiSelect.ShowJiangli(500,"bigCoins");
@@ -336,7 +336,7 @@ public class CardsItemUI : MonoBehaviour {
 			break;
 		case "zhadan3":
 			uiSelect.ShowJiangli(3,"zhadan");
-			FlileData.GetInstance().WriteDate("1034",FlileData.GetInstance().LoadData("1034").num + 3);
+			FileData.GetInstance().WriteData("1034",FileData.GetInstance().LoadData("1034").num + 3);
 			break;
 		default:
 			break;

@@ -149,65 +149,65 @@ public class EveryDayTaskItemUI : MonoBehaviour {
     /// hidden only for 0. Any other value leaves the sprite as it was.
     /// </summary>
     private void ShowSprite() {
-        if (FlileData.GetInstance().LoadData("1071").num == 0)
+        if (FileData.GetInstance().LoadData("1071").num == 0)
         {
             renwu1BtnSprite.spriteName = "未完成";
             renwu1OKobj.GetComponent<UISprite>().enabled = false;
         }
-        else if (FlileData.GetInstance().LoadData("1071").num == 1)
+        else if (FileData.GetInstance().LoadData("1071").num == 1)
         {
             renwu1BtnSprite.spriteName = "可领取";
             renwu1OKobj.GetComponent<UISprite>().enabled = true;
         }
-        else if (FlileData.GetInstance().LoadData("1071").num == 2)
+        else if (FileData.GetInstance().LoadData("1071").num == 2)
         {
             renwu1BtnSprite.spriteName = "已领取";
             renwu1OKobj.GetComponent<UISprite>().enabled = true;
         }
 
-        if (FlileData.GetInstance().LoadData("1072").num == 0)
+        if (FileData.GetInstance().LoadData("1072").num == 0)
         {
             renwu2BtnSprite.spriteName = "未完成";
             renwu2OKobj.GetComponent<UISprite>().enabled = false;
         }
-        else if (FlileData.GetInstance().LoadData("1072").num == 1)
+        else if (FileData.GetInstance().LoadData("1072").num == 1)
         {
             renwu2BtnSprite.spriteName = "可领取";
             renwu2OKobj.GetComponent<UISprite>().enabled = true;
         }
-        else if (FlileData.GetInstance().LoadData("1072").num == 2)
+        else if (FileData.GetInstance().LoadData("1072").num == 2)
         {
             renwu2BtnSprite.spriteName = "已领取";
             renwu2OKobj.GetComponent<UISprite>().enabled = true;
         }
 
-        if (FlileData.GetInstance().LoadData("1073").num == 0)
+        if (FileData.GetInstance().LoadData("1073").num == 0)
         {
             renwu3BtnSprite.spriteName = "未完成";
             renwu3OKobj.GetComponent<UISprite>().enabled = false;
         }
-        else if (FlileData.GetInstance().LoadData("1073").num == 1)
+        else if (FileData.GetInstance().LoadData("1073").num == 1)
         {
             renwu3BtnSprite.spriteName = "可领取";
             renwu3OKobj.GetComponent<UISprite>().enabled = true;
         }
-        else if (FlileData.GetInstance().LoadData("1073").num == 2)
+        else if (FileData.GetInstance().LoadData("1073").num == 2)
         {
             renwu3BtnSprite.spriteName = "已领取";
             renwu3OKobj.GetComponent<UISprite>().enabled = true;
         }
 
-        if (FlileData.GetInstance().LoadData("1074").num == 0)
+        if (FileData.GetInstance().LoadData("1074").num == 0)
         {
             renwu4BtnSprite.spriteName = "未完成";
             renwu4OKobj.GetComponent<UISprite>().enabled = false;
         }
-        else if (FlileData.GetInstance().LoadData("1074").num == 1)
+        else if (FileData.GetInstance().LoadData("1074").num == 1)
         {
             renwu4BtnSprite.spriteName = "可领取";
             renwu4OKobj.GetComponent<UISprite>().enabled = true;
         }
-        else if (FlileData.GetInstance().LoadData("1074").num == 2)
+        else if (FileData.GetInstance().LoadData("1074").num == 2)
         {
             renwu4BtnSprite.spriteName = "已领取";
             renwu4OKobj.GetComponent<UISprite>().enabled = true;

@@ -92,19 +92,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenjiage.text="x"+jiage[0];
 			// The three checks are separate ifs, not else-if. A stored value other than 0, 1 or 2
 			// matches none, and the button keeps its previous sprite.
-			if(FlileData.GetInstance().LoadData(dateID[0]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[0]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[0]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[0]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[0]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[0]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -116,19 +116,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="初级射速";
 			fuwenMessage.text="增加武器10%射速";
 			fuwenjiage.text="x"+jiage[1];
-			if(FlileData.GetInstance().LoadData(dateID[1]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[1]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[1]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[1]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[1]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[1]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -140,19 +140,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="初级火力";
 			fuwenMessage.text="增加武器10%伤害";
 			fuwenjiage.text="x"+jiage[2];
-			if(FlileData.GetInstance().LoadData(dateID[2]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[2]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[2]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[2]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[2]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[2]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -164,19 +164,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="初级弹夹";
 			fuwenMessage.text="增加武器10%弹药";
 			fuwenjiage.text="x"+jiage[3];
-			if(FlileData.GetInstance().LoadData(dateID[3]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[3]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[3]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[3]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[3]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[3]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -188,19 +188,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="免费弹药";
 			fuwenMessage.text="每局获得一种免费弹药";
 			fuwenjiage.text="x"+jiage[4];
-			if(FlileData.GetInstance().LoadData(dateID[4]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[4]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[4]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[4]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[4]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[4]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -212,19 +212,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="中级射速";
 			fuwenMessage.text="增加武器15%射速";
 			fuwenjiage.text="x"+jiage[5];
-			if(FlileData.GetInstance().LoadData(dateID[5]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[5]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[5]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[5]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[5]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[5]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -236,19 +236,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="中级火力";
 			fuwenMessage.text="增加武器15%伤害";
 			fuwenjiage.text="x"+jiage[6];
-			if(FlileData.GetInstance().LoadData(dateID[6]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[6]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[6]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[6]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[6]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[6]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -260,19 +260,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="中级弹夹";
 			fuwenMessage.text="增加武器15%弹药";
 			fuwenjiage.text="x"+jiage[7];
-			if(FlileData.GetInstance().LoadData(dateID[7]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[7]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[7]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[7]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[7]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[7]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -285,19 +285,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="金币磁铁";
 			fuwenMessage.text="能自动吸取金币";
 			fuwenjiage.text="x"+jiage[8];
-			if(FlileData.GetInstance().LoadData(dateID[8]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[8]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[8]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[8]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[8]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[8]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -309,19 +309,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="高级射速";
 			fuwenMessage.text="增加武器20%射速";
 			fuwenjiage.text="x"+jiage[9];
-			if(FlileData.GetInstance().LoadData(dateID[9]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[9]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[9]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[9]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[9]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[9]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -333,19 +333,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="高级火力";
 			fuwenMessage.text="增加武器20%伤害";
 			fuwenjiage.text="x"+jiage[10];
-			if(FlileData.GetInstance().LoadData(dateID[10]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[10]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[10]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[10]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[10]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[10]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -357,19 +357,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="高级弹夹";
 			fuwenMessage.text="增加武器20%弹药";
 			fuwenjiage.text="x"+jiage[11];
-			if(FlileData.GetInstance().LoadData(dateID[11]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[11]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[11]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[11]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[11]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[11]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -381,19 +381,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="望远镜";
 			fuwenMessage.text="射程大幅增加";
 			fuwenjiage.text="x"+jiage[12];
-			if(FlileData.GetInstance().LoadData(dateID[12]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[12]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[12]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[12]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[12]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[12]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -406,19 +406,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="扫雷器";
 			fuwenMessage.text="自动帮你消灭水雷";
 			fuwenjiage.text="x"+jiage[13];
-			if(FlileData.GetInstance().LoadData(dateID[13]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[13]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[13]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[13]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[13]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[13]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -430,19 +430,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="加速器";
 			fuwenMessage.text="配备大油箱，加速更敏捷";
 			fuwenjiage.text="x"+jiage[14];
-			if(FlileData.GetInstance().LoadData(dateID[14]).num ==0)
+			if(FileData.GetInstance().LoadData(dateID[14]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[14]).num == 1)
+			if(FileData.GetInstance().LoadData(dateID[14]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FlileData.GetInstance().LoadData(dateID[14]).num ==2)
+			if(FileData.GetInstance().LoadData(dateID[14]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -470,7 +470,7 @@ public class FuwenItemUI : MonoBehaviour {
 
 			// Slots 3 to 6 must be bought first. Unlock key "1094" pairs with price jiage[15] and
 			// slot key "1100"; each later slot adds 1 to all three.
-			if(FlileData.GetInstance().LoadData("1094").num==0){
+			if(FileData.GetInstance().LoadData("1094").num==0){
 				fuwenjiage.text="x"+jiage[15];
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
@@ -489,7 +489,7 @@ public class FuwenItemUI : MonoBehaviour {
 
 		case FuWenType.Kong4:
 
-			if(FlileData.GetInstance().LoadData("1095").num==0){
+			if(FileData.GetInstance().LoadData("1095").num==0){
 				fuwenjiage.text="x"+jiage[16];
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
@@ -506,7 +506,7 @@ public class FuwenItemUI : MonoBehaviour {
 
 		case FuWenType.Kong5:
 
-			if(FlileData.GetInstance().LoadData("1096").num==0){
+			if(FileData.GetInstance().LoadData("1096").num==0){
 				fuwenjiage.text="x"+jiage[17];
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
@@ -522,7 +522,7 @@ public class FuwenItemUI : MonoBehaviour {
 			break;
 		case FuWenType.Kong6:
 
-			if(FlileData.GetInstance().LoadData("1097").num==0){
+			if(FileData.GetInstance().LoadData("1097").num==0){
 				fuwenjiage.text="x"+jiage[18];
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
@@ -549,16 +549,16 @@ public class FuwenItemUI : MonoBehaviour {
 	private void ShowSprite(string _id){
 
 		// A saved value above 15 would index past tubiao and dateID and throw.
-		if(FlileData.GetInstance().LoadData(_id).num>0){
-						fuwenSprite.spriteName=tubiao[FlileData.GetInstance().LoadData(_id).num-1];
+		if(FileData.GetInstance().LoadData(_id).num>0){
+						fuwenSprite.spriteName=tubiao[FileData.GetInstance().LoadData(_id).num-1];
 				}else
 				{
 						fuwenSprite.spriteName="道具槽";
 				}
-		if(FlileData.GetInstance().LoadData(_id).num>0){
+		if(FileData.GetInstance().LoadData(_id).num>0){
 						// Example: slot value 3 gives dateID[2] = "1058" (初级火力), which is set to
 						// 2.
-						FlileData.GetInstance().WriteDate(dateID[FlileData.GetInstance().LoadData(_id).num-1],2);
+						FileData.GetInstance().WriteData(dateID[FileData.GetInstance().LoadData(_id).num-1],2);
 				}
 	}
 	/// <summary>
@@ -566,8 +566,8 @@ public class FuwenItemUI : MonoBehaviour {
 	/// tubiao. Values above 15 leave the previous name unchanged.
 	/// </summary>
 	private void ZhuangbeiName(string _id){
-		if(FlileData.GetInstance().LoadData(_id).num>0){
-						switch(FlileData.GetInstance().LoadData(_id).num)
+		if(FileData.GetInstance().LoadData(_id).num>0){
+						switch(FileData.GetInstance().LoadData(_id).num)
 						{
 						case 1:
 								fuwenName.text="金币加倍";

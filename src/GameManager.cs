@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Plain C# singleton, not a MonoBehaviour. It keeps the run state, and most counters read from or
-/// write to FlileData under numeric keys.
+/// write to FileData under numeric keys.
 /// </summary>
 public class GameManager {
 
@@ -55,14 +55,14 @@ public class GameManager {
 	public int playerType{
 		// The getter reads the saved value, and the setter only writes playerTypes. Assigning
 		// playerType therefore does not change what the getter returns.
-		get{return  FlileData.GetInstance().LoadData("1104").num;}
+		get{return  FileData.GetInstance().LoadData("1104").num;}
 		set{playerTypes = value;}
 	}
 	public int playerTypes = 0;
 
 
 	public int shipType{
-		get{return  FlileData.GetInstance().LoadData("1105").num;}
+		get{return  FileData.GetInstance().LoadData("1105").num;}
 		set{shipTypes = value;}
 	}
 	private int shipTypes = 0;
@@ -101,20 +101,20 @@ public class GameManager {
 
 
 	public int QingpingNum{
-		get{ return FlileData.GetInstance().LoadData("1034").num;}
+		get{ return FileData.GetInstance().LoadData("1034").num;}
 		// The setter adds the given value to the saved count instead of replacing it. For example,
 		// QingpingNum = -1 with 3 saved writes 2.
-		set{FlileData.GetInstance().WriteDate("1034",FlileData.GetInstance().LoadData("1034").num+value);}
+		set{FileData.GetInstance().WriteData("1034",FileData.GetInstance().LoadData("1034").num+value);}
 	}
 
 	public int HuDunNum{
-		get{ return FlileData.GetInstance().LoadData("1033").num;}
-		set{FlileData.GetInstance().WriteDate("1033",FlileData.GetInstance().LoadData("1033").num+value);}
+		get{ return FileData.GetInstance().LoadData("1033").num;}
+		set{FileData.GetInstance().WriteData("1033",FileData.GetInstance().LoadData("1033").num+value);}
 	}
 
 	public int TIli{
-		get{ return FlileData.GetInstance().LoadData("1070").num;}
-		set{FlileData.GetInstance().WriteDate("1070",FlileData.GetInstance().LoadData("1070").num+value);}
+		get{ return FileData.GetInstance().LoadData("1070").num;}
+		set{FileData.GetInstance().WriteData("1070",FileData.GetInstance().LoadData("1070").num+value);}
 	}
 
 	private float loseCoinGailv = 87;
@@ -138,7 +138,7 @@ public class GameManager {
 	public bool isQuite;//playtimequit
 
 	public int GetAllCoinNum(){
-		allCoinNum = FlileData.GetInstance().LoadData("1032").num;
+		allCoinNum = FileData.GetInstance().LoadData("1032").num;
 		return allCoinNum;
 	}
 
@@ -146,31 +146,31 @@ public class GameManager {
 
 	public void SetAllCoinNum(int _addNum){
 		// Adds _addNum to the saved total, so a negative value spends coins.
-		FlileData.GetInstance().WriteDate("1032",GetAllCoinNum()+_addNum);
+		FileData.GetInstance().WriteData("1032",GetAllCoinNum()+_addNum);
 
 		if(_addNum<0){
 			// huaCoinNum sums the spending (negative), so key 1073 is set to 1 once 1000 coins are spent.
 			huaCoinNum += _addNum;
 			if(huaCoinNum<=-1000){
-				if(FlileData.GetInstance().LoadData("1073").num==0){
-					FlileData.GetInstance().WriteDate("1073",1);
+				if(FileData.GetInstance().LoadData("1073").num==0){
+					FileData.GetInstance().WriteData("1073",1);
 				}
 			}
 		}
 	}
 
 	public int AllTakeRMB{
-		get{return FlileData.GetInstance().LoadData("1167").num;}
-		set{FlileData.GetInstance().WriteDate("1167",FlileData.GetInstance().LoadData("1167").num+value);}
+		get{return FileData.GetInstance().LoadData("1167").num;}
+		set{FileData.GetInstance().WriteData("1167",FileData.GetInstance().LoadData("1167").num+value);}
 	}
 
 	public int GetPlayerLv(){
-		playerLv = FlileData.GetInstance().LoadData("1048").num;
+		playerLv = FileData.GetInstance().LoadData("1048").num;
 		return playerLv;
 	}
 			
 	public void SetPlayerLv(int _addNum){
-		FlileData.GetInstance().WriteDate("1048",GetPlayerLv()+_addNum);
+		FileData.GetInstance().WriteData("1048",GetPlayerLv()+_addNum);
 	}
 
 	public int MomentCoinNum{
@@ -179,8 +179,8 @@ public class GameManager {
 	}
 			
 	public int AllChouma{
-		get{return FlileData.GetInstance().LoadData("1106").num;}
-		set{FlileData.GetInstance().WriteDate("1106",FlileData.GetInstance().LoadData("1106").num+value);}
+		get{return FileData.GetInstance().LoadData("1106").num;}
+		set{FileData.GetInstance().WriteData("1106",FileData.GetInstance().LoadData("1106").num+value);}
 	}
 
 

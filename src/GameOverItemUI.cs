@@ -106,9 +106,9 @@ public class GameOverItemUI : MonoBehaviour {
         {
             // The saved value under "1069" only moves up by one when the level just won is at or
             // beyond it, so winning an earlier level again leaves it unchanged.
-            if (GameManager.GetInstance().PLAY_LEVEL >= FlileData.GetInstance().LoadData("1069").num)
+            if (GameManager.GetInstance().PLAY_LEVEL >= FileData.GetInstance().LoadData("1069").num)
             {
-                FlileData.GetInstance().WriteDate("1069", FlileData.GetInstance().LoadData("1069").num + 1);
+                FileData.GetInstance().WriteData("1069", FileData.GetInstance().LoadData("1069").num + 1);
             }
         }
     }
@@ -122,9 +122,9 @@ public class GameOverItemUI : MonoBehaviour {
             winObj.SetActive(true);
             loseObj.SetActive(false);
             // Written once, on the first win only; later wins leave it at 1.
-            if (FlileData.GetInstance().LoadData("1071").num == 0)
+            if (FileData.GetInstance().LoadData("1071").num == 0)
             {
-                FlileData.GetInstance().WriteDate("1071", 1);
+                FileData.GetInstance().WriteData("1071", 1);
             }
         }
         else
@@ -228,7 +228,7 @@ public class GameOverItemUI : MonoBehaviour {
             if (AllPlayerValue.GetInstance().fuwen_coinAdd)
             {
                 //如果升级
-                if (FlileData.GetInstance().LoadData("1076").num == 1)
+                if (FileData.GetInstance().LoadData("1076").num == 1)
                 {
                     // The cast truncates, e.g. 7 coins * 2.2f = 15.4 shown and added as 15; label
                     // and grant use the same value so they agree.
@@ -245,7 +245,7 @@ public class GameOverItemUI : MonoBehaviour {
             else
             {
                 //如果升级
-                if (FlileData.GetInstance().LoadData("1076").num == 1)
+                if (FileData.GetInstance().LoadData("1076").num == 1)
                 {
                     coinNumLabel.text = jiangliNum + "+" + (int)(GameManager.GetInstance().MomentCoinNum * 1.2f);
                     GameManager.GetInstance().SetAllCoinNum(jiangliNum + (int)(GameManager.GetInstance().MomentCoinNum * 1.2f));
@@ -272,9 +272,9 @@ public class GameOverItemUI : MonoBehaviour {
     void ChangeStarNum(int _starNum)
     {
         // Only raises the stored star count, so a worse result never lowers a level's best.
-        if (FlileData.GetInstance().LoadData(starID).num < _starNum)
+        if (FileData.GetInstance().LoadData(starID).num < _starNum)
         {
-            FlileData.GetInstance().WriteDate(starID, _starNum);
+            FileData.GetInstance().WriteData(starID, _starNum);
         }
     }
 
@@ -289,11 +289,11 @@ public class GameOverItemUI : MonoBehaviour {
     void ShowBest()
     {
         // The best distance is stored under "1053"; a run that goes further replaces it.
-        if (GameManager.GetInstance().RunDistance > FlileData.GetInstance().LoadData("1053").num)
+        if (GameManager.GetInstance().RunDistance > FileData.GetInstance().LoadData("1053").num)
         {
-            FlileData.GetInstance().WriteDate("1053", GameManager.GetInstance().RunDistance);
+            FileData.GetInstance().WriteData("1053", GameManager.GetInstance().RunDistance);
         }
-        bestRunDistance.text = FlileData.GetInstance().LoadData("1053").num + "";
+        bestRunDistance.text = FileData.GetInstance().LoadData("1053").num + "";
     }
 
     void ShowNow()
@@ -309,7 +309,7 @@ public class GameOverItemUI : MonoBehaviour {
         if (AllPlayerValue.GetInstance().fuwen_coinAdd)
         {
             //如果升级
-            if (FlileData.GetInstance().LoadData("1076").num == 1)
+            if (FileData.GetInstance().LoadData("1076").num == 1)
             {
                 // Bounty mode has no level reward; only the coins collected in the run, scaled by
                 // the same multipliers as level mode.
@@ -328,7 +328,7 @@ public class GameOverItemUI : MonoBehaviour {
         else
         {
             //如果升级
-            if (FlileData.GetInstance().LoadData("1076").num == 1)
+            if (FileData.GetInstance().LoadData("1076").num == 1)
             {
                 GameManager.GetInstance().SetAllCoinNum((int)(GameManager.GetInstance().MomentCoinNum * 1.2f));
                 getCoinNum_shangjin.text = (int)(GameManager.GetInstance().MomentCoinNum * 1.2f) + "";

@@ -802,11 +802,11 @@ public class GameSelect : MonoBehaviour {
         // A rune record moves through 0 (not owned), 1 (owned, not in a slot) and 2 (treated as
         // already equipped). Buying only moves it from 0 to 1; equipping writes _num into the
         // first free slot record and leaves the rune's own record as it is.
-        if (FlileData.GetInstance().LoadData(_fuwenID).num == 0) {
+        if (FileData.GetInstance().LoadData(_fuwenID).num == 0) {
             if (GameManager.GetInstance().GetAllCoinNum() >= _jiage) {
                 GameUIManager._instance.ShowTishiMessage("购买成功");
                 GameManager.GetInstance().SetAllCoinNum(-_jiage);
-                FlileData.GetInstance().WriteDate(_fuwenID, 1);
+                FileData.GetInstance().WriteData(_fuwenID, 1);
             } else {
                 GameUIManager._instance.ShowTishiMessage("金币不足");
                 /// <summary>
@@ -814,23 +814,23 @@ public class GameSelect : MonoBehaviour {
                 /// </summary>
                 this.ClickFuwenCoin();
             }
-        } else if (FlileData.GetInstance().LoadData(_fuwenID).num == 1) {
+        } else if (FileData.GetInstance().LoadData(_fuwenID).num == 1) {
             // Slots are filled in a fixed order: the two slot records that need no unlock come
             // first, then each of the next four only when its unlock record is 1 and the slot
             // itself is still 0.
-            if (FlileData.GetInstance().LoadData("1098").num == 0) {
-                FlileData.GetInstance().WriteDate("1098", _num);
-            } else if (FlileData.GetInstance().LoadData("1099").num == 0) {
-                FlileData.GetInstance().WriteDate("1099", _num);
-            } else if (FlileData.GetInstance().LoadData("1094").num == 1 && FlileData.GetInstance().LoadData("1100").num == 0) {
-                FlileData.GetInstance().WriteDate("1100", _num);
-            } else if (FlileData.GetInstance().LoadData("1095").num == 1 && FlileData.GetInstance().LoadData("1101").num == 0) {
-                FlileData.GetInstance().WriteDate("1101", _num);
-            } else if (FlileData.GetInstance().LoadData("1096").num == 1 && FlileData.GetInstance().LoadData("1102").num == 0) {
-                FlileData.GetInstance().WriteDate("1102", _num);
-            } else if (FlileData.GetInstance().LoadData("1097").num == 1 && FlileData.GetInstance().LoadData("1103").num == 0) {
-                FlileData.GetInstance().WriteDate("1103", _num);
-            } else if (FlileData.GetInstance().LoadData("1098").num > 0 && FlileData.GetInstance().LoadData("1099").num > 0 && FlileData.GetInstance().LoadData("1100").num > 0 && FlileData.GetInstance().LoadData("1101").num > 0 && FlileData.GetInstance().LoadData("1102").num > 0 && FlileData.GetInstance().LoadData("1103").num > 0) {
+            if (FileData.GetInstance().LoadData("1098").num == 0) {
+                FileData.GetInstance().WriteData("1098", _num);
+            } else if (FileData.GetInstance().LoadData("1099").num == 0) {
+                FileData.GetInstance().WriteData("1099", _num);
+            } else if (FileData.GetInstance().LoadData("1094").num == 1 && FileData.GetInstance().LoadData("1100").num == 0) {
+                FileData.GetInstance().WriteData("1100", _num);
+            } else if (FileData.GetInstance().LoadData("1095").num == 1 && FileData.GetInstance().LoadData("1101").num == 0) {
+                FileData.GetInstance().WriteData("1101", _num);
+            } else if (FileData.GetInstance().LoadData("1096").num == 1 && FileData.GetInstance().LoadData("1102").num == 0) {
+                FileData.GetInstance().WriteData("1102", _num);
+            } else if (FileData.GetInstance().LoadData("1097").num == 1 && FileData.GetInstance().LoadData("1103").num == 0) {
+                FileData.GetInstance().WriteData("1103", _num);
+            } else if (FileData.GetInstance().LoadData("1098").num > 0 && FileData.GetInstance().LoadData("1099").num > 0 && FileData.GetInstance().LoadData("1100").num > 0 && FileData.GetInstance().LoadData("1101").num > 0 && FileData.GetInstance().LoadData("1102").num > 0 && FileData.GetInstance().LoadData("1103").num > 0) {
                 GameUIManager._instance.ShowTishiMessage("装备槽全满，移除后可重新装备");
             } else {
                 // The vertical index is saved so that closing the prompt (showtishiFrom 3) puts
@@ -840,7 +840,7 @@ public class GameSelect : MonoBehaviour {
                 this.showtishiFrom = 3;
                 this.buyName = "daoju";
             }
-        } else if (FlileData.GetInstance().LoadData(_fuwenID).num == 2) {
+        } else if (FileData.GetInstance().LoadData(_fuwenID).num == 2) {
             GameUIManager._instance.ShowTishiMessage("已装备");
         }
     }
@@ -969,12 +969,12 @@ public class GameSelect : MonoBehaviour {
     public void ClickFuwenKong1() {
         if (this.gameUItype == GameUItype.buyDaojuUI) {
             this.publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1098").num > 0) {
+            if (FileData.GetInstance().LoadData("1098").num > 0) {
                 // A slot record holds 0 when empty, otherwise the rune's 1-based position in
                 // dateFuwenID, so value 3 maps back to dateFuwenID[2]; the rune's own record is
                 // set back to 1 (owned, not equipped) before the slot is cleared.
-                FlileData.GetInstance().WriteDate(this.dateFuwenID[FlileData.GetInstance().LoadData("1098").num - 1], 1);
-                FlileData.GetInstance().WriteDate("1098", 0);
+                FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1098").num - 1], 1);
+                FileData.GetInstance().WriteData("1098", 0);
             } else {
                 GameUIManager._instance.ShowTishiMessage("请先装备");
             }
@@ -985,9 +985,9 @@ public class GameSelect : MonoBehaviour {
     public void ClickFuwenKong2() {
         if (this.gameUItype == GameUItype.buyDaojuUI) {
             this.publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1099").num > 0) {
-                FlileData.GetInstance().WriteDate(this.dateFuwenID[FlileData.GetInstance().LoadData("1099").num - 1], 1);
-                FlileData.GetInstance().WriteDate("1099", 0);
+            if (FileData.GetInstance().LoadData("1099").num > 0) {
+                FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1099").num - 1], 1);
+                FileData.GetInstance().WriteData("1099", 0);
             } else {
                 GameUIManager._instance.ShowTishiMessage("请先装备");
             }
@@ -999,13 +999,13 @@ public class GameSelect : MonoBehaviour {
             // The third slot doubles as a buy button: while its unlock record is 0, selecting it
             // spends 8800 coins to unlock it; once unlocked, selecting it unequips whatever rune
             // it holds.
-            if (FlileData.GetInstance().LoadData("1094").num == 0) {
+            if (FileData.GetInstance().LoadData("1094").num == 0) {
                 /// <summary> 
                 /// 弹出购买装备界面.
                 /// </summary>
                 if (GameManager.GetInstance().GetAllCoinNum() >= 8800) {
                     GameManager.GetInstance().SetAllCoinNum(-8800);
-                    FlileData.GetInstance().WriteDate("1094", 1);
+                    FileData.GetInstance().WriteData("1094", 1);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("金币不足");
                     /// <summary>
@@ -1013,10 +1013,10 @@ public class GameSelect : MonoBehaviour {
                     /// </summary>
                     this.ClickFuwenCoin();
                 }
-            } else if (FlileData.GetInstance().LoadData("1094").num == 1) {
-                if (FlileData.GetInstance().LoadData("1100").num > 0) {
-                    FlileData.GetInstance().WriteDate(this.dateFuwenID[FlileData.GetInstance().LoadData("1100").num - 1], 1);
-                    FlileData.GetInstance().WriteDate("1100", 0);
+            } else if (FileData.GetInstance().LoadData("1094").num == 1) {
+                if (FileData.GetInstance().LoadData("1100").num > 0) {
+                    FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1100").num - 1], 1);
+                    FileData.GetInstance().WriteData("1100", 0);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("请先装备");
                 }
@@ -1026,13 +1026,13 @@ public class GameSelect : MonoBehaviour {
     public void ClickFuwenKong4() {
         if (this.gameUItype == GameUItype.buyDaojuUI) {
             this.publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1095").num == 0) {
+            if (FileData.GetInstance().LoadData("1095").num == 0) {
                 /// <summary> 
                 /// 弹出购买装备界面.
                 /// </summary>
                 if (GameManager.GetInstance().GetAllCoinNum() >= 8800) {
                     GameManager.GetInstance().SetAllCoinNum(-8800);
-                    FlileData.GetInstance().WriteDate("1095", 1);
+                    FileData.GetInstance().WriteData("1095", 1);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("金币不足");
                     /// <summary>
@@ -1040,10 +1040,10 @@ public class GameSelect : MonoBehaviour {
                     /// </summary>
                     this.ClickFuwenCoin();
                 }
-            } else if (FlileData.GetInstance().LoadData("1095").num == 1) {
-                if (FlileData.GetInstance().LoadData("1101").num > 0) {
-                    FlileData.GetInstance().WriteDate(this.dateFuwenID[FlileData.GetInstance().LoadData("1101").num - 1], 1);
-                    FlileData.GetInstance().WriteDate("1101", 0);
+            } else if (FileData.GetInstance().LoadData("1095").num == 1) {
+                if (FileData.GetInstance().LoadData("1101").num > 0) {
+                    FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1101").num - 1], 1);
+                    FileData.GetInstance().WriteData("1101", 0);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("请先装备");
                 }
@@ -1055,13 +1055,13 @@ public class GameSelect : MonoBehaviour {
             this.publicTimer = 0;
             // The fifth and sixth slots follow the same buy-then-unequip rule as slots three and
             // four, at 28000 coins instead of 8800.
-            if (FlileData.GetInstance().LoadData("1096").num == 0) {
+            if (FileData.GetInstance().LoadData("1096").num == 0) {
                 /// <summary> 
                 /// 弹出购买装备界面.
                 /// </summary>
                 if (GameManager.GetInstance().GetAllCoinNum() >= 28000) {
                     GameManager.GetInstance().SetAllCoinNum(-28000);
-                    FlileData.GetInstance().WriteDate("1096", 1);
+                    FileData.GetInstance().WriteData("1096", 1);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("金币不足");
                     /// <summary>
@@ -1069,10 +1069,10 @@ public class GameSelect : MonoBehaviour {
                     /// </summary>
                     this.ClickFuwenCoin();
                 }
-            } else if (FlileData.GetInstance().LoadData("1096").num == 1) {
-                if (FlileData.GetInstance().LoadData("1102").num > 0) {
-                    FlileData.GetInstance().WriteDate(this.dateFuwenID[FlileData.GetInstance().LoadData("1102").num - 1], 1);
-                    FlileData.GetInstance().WriteDate("1102", 0);
+            } else if (FileData.GetInstance().LoadData("1096").num == 1) {
+                if (FileData.GetInstance().LoadData("1102").num > 0) {
+                    FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1102").num - 1], 1);
+                    FileData.GetInstance().WriteData("1102", 0);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("请先装备");
                 }
@@ -1082,13 +1082,13 @@ public class GameSelect : MonoBehaviour {
     public void ClickFuwenKong6() {
         if (this.gameUItype == GameUItype.buyDaojuUI) {
             this.publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1097").num == 0) {
+            if (FileData.GetInstance().LoadData("1097").num == 0) {
                 /// <summary> 
                 /// 弹出购买装备界面.
                 /// </summary>
                 if (GameManager.GetInstance().GetAllCoinNum() >= 28000) {
                     GameManager.GetInstance().SetAllCoinNum(-28000);
-                    FlileData.GetInstance().WriteDate("1097", 1);
+                    FileData.GetInstance().WriteData("1097", 1);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("金币不足");
                     /// <summary>
@@ -1096,10 +1096,10 @@ public class GameSelect : MonoBehaviour {
                     /// </summary>
                     this.ClickFuwenCoin();
                 }
-            } else if (FlileData.GetInstance().LoadData("1097").num == 1) {
-                if (FlileData.GetInstance().LoadData("1103").num > 0) {
-                    FlileData.GetInstance().WriteDate(this.dateFuwenID[FlileData.GetInstance().LoadData("1103").num - 1], 1);
-                    FlileData.GetInstance().WriteDate("1103", 0);
+            } else if (FileData.GetInstance().LoadData("1097").num == 1) {
+                if (FileData.GetInstance().LoadData("1103").num > 0) {
+                    FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1103").num - 1], 1);
+                    FileData.GetInstance().WriteData("1103", 0);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("请先装备");
                 }
@@ -1113,7 +1113,7 @@ public class GameSelect : MonoBehaviour {
     private void PanduanBuydaoju() {
         // Unlocks the first locked slot in order: the first two cost 8800 coins, the last two
         // 28000. If none is locked nothing happens and the prompt stays open.
-        if (FlileData.GetInstance().LoadData("1094").num == 0) {
+        if (FileData.GetInstance().LoadData("1094").num == 0) {
             /// <summary> 
             /// 弹出购买装备界面.
             /// </summary>
@@ -1121,7 +1121,7 @@ public class GameSelect : MonoBehaviour {
                 this.CloseTishi();
                 GameUIManager._instance.ShowTishiMessage("购买成功");
                 GameManager.GetInstance().SetAllCoinNum(-8800);
-                FlileData.GetInstance().WriteDate("1094", 1);
+                FileData.GetInstance().WriteData("1094", 1);
             } else {
                 // On a shortfall the prompt is closed by hand and the state returned to the rune
                 // screen first, because ClickFuwenCoin only acts while gameUItype is buyDaojuUI.
@@ -1135,7 +1135,7 @@ public class GameSelect : MonoBehaviour {
                 /// </summary>
                 this.ClickFuwenCoin();
             }
-        } else if (FlileData.GetInstance().LoadData("1095").num == 0) {
+        } else if (FileData.GetInstance().LoadData("1095").num == 0) {
             /// <summary> 
             /// 弹出购买装备界面.
             /// </summary>
@@ -1143,7 +1143,7 @@ public class GameSelect : MonoBehaviour {
                 this.CloseTishi();
                 GameUIManager._instance.ShowTishiMessage("购买成功");
                 GameManager.GetInstance().SetAllCoinNum(-8800);
-                FlileData.GetInstance().WriteDate("1095", 1);
+                FileData.GetInstance().WriteData("1095", 1);
             } else {
                 GameUIManager._instance.ShowTishiMessage("金币不足");
                 this.gameUItype = GameUItype.buyDaojuUI;
@@ -1155,7 +1155,7 @@ public class GameSelect : MonoBehaviour {
                 /// </summary>
                 this.ClickFuwenCoin();
             }
-        } else if (FlileData.GetInstance().LoadData("1096").num == 0) {
+        } else if (FileData.GetInstance().LoadData("1096").num == 0) {
             /// <summary> 
             /// 弹出购买装备界面.
             /// </summary>
@@ -1163,7 +1163,7 @@ public class GameSelect : MonoBehaviour {
                 this.CloseTishi();
                 GameUIManager._instance.ShowTishiMessage("购买成功");
                 GameManager.GetInstance().SetAllCoinNum(-28000);
-                FlileData.GetInstance().WriteDate("1096", 1);
+                FileData.GetInstance().WriteData("1096", 1);
             } else {
                 GameUIManager._instance.ShowTishiMessage("金币不足");
                 this.gameUItype = GameUItype.buyDaojuUI;
@@ -1175,7 +1175,7 @@ public class GameSelect : MonoBehaviour {
                 /// </summary>
                 this.ClickFuwenCoin();
             }
-        } else if (FlileData.GetInstance().LoadData("1097").num == 0) {
+        } else if (FileData.GetInstance().LoadData("1097").num == 0) {
             /// <summary> 
             /// 弹出购买装备界面.
             /// </summary>
@@ -1183,7 +1183,7 @@ public class GameSelect : MonoBehaviour {
                 this.CloseTishi();
                 GameUIManager._instance.ShowTishiMessage("购买成功");
                 GameManager.GetInstance().SetAllCoinNum(-28000);
-                FlileData.GetInstance().WriteDate("1097", 1);
+                FileData.GetInstance().WriteData("1097", 1);
             } else {
                 GameUIManager._instance.ShowTishiMessage("金币不足");
                 this.gameUItype = GameUItype.buyDaojuUI;
@@ -1397,9 +1397,9 @@ public class GameSelect : MonoBehaviour {
             // Record "1035" marks that the first-time guide has been shown; on the first close in
             // GuanKa mode the guide appears instead of play starting, and play begins only when the
             // guide is dismissed.
-            if (FlileData.GetInstance().LoadData("1035").num == 0) {
+            if (FileData.GetInstance().LoadData("1035").num == 0) {
                 this.InItSelect();
-                FlileData.GetInstance().WriteDate("1035", 1);
+                FileData.GetInstance().WriteData("1035", 1);
                 GameUIManager._instance.ShowStartBuy(false);
                 GameUIManager._instance.xinshouTishiObj.SetActive(true);
                 GameUIManager._instance.caozuoTishiObj.SetActive(false);
@@ -2164,7 +2164,7 @@ public class GameSelect : MonoBehaviour {
         // it returns to this button.
         if (GameManager.GetInstance().GetAllCoinNum() >= Task.Getinstance().GetBuyNum()) {
             GameManager.GetInstance().SetAllCoinNum(-Task.Getinstance().GetBuyNum());
-            FlileData.GetInstance().WriteDate("1049", 1);
+            FileData.GetInstance().WriteData("1049", 1);
             this.InItSelect();
         } else {
             GameUIManager._instance.ShowBuyCoin(true);
@@ -2178,7 +2178,7 @@ public class GameSelect : MonoBehaviour {
         SoundManager._instance.Play("购买", this.selectAudio);
         if (GameManager.GetInstance().GetAllCoinNum() >= Task.Getinstance().GetBuyNum()) {
             GameManager.GetInstance().SetAllCoinNum(-Task.Getinstance().GetBuyNum());
-            FlileData.GetInstance().WriteDate("1050", 1);
+            FileData.GetInstance().WriteData("1050", 1);
             this.InItSelect();
         } else {
             GameUIManager._instance.ShowBuyCoin(true);
@@ -2192,7 +2192,7 @@ public class GameSelect : MonoBehaviour {
         SoundManager._instance.Play("购买", this.selectAudio);
         if (GameManager.GetInstance().GetAllCoinNum() >= Task.Getinstance().GetBuyNum()) {
             GameManager.GetInstance().SetAllCoinNum(-Task.Getinstance().GetBuyNum());
-            FlileData.GetInstance().WriteDate("1051", 1);
+            FileData.GetInstance().WriteData("1051", 1);
             this.InItSelect();
         } else {
             GameUIManager._instance.ShowBuyCoin(true);
@@ -2206,7 +2206,7 @@ public class GameSelect : MonoBehaviour {
         SoundManager._instance.Play("购买", this.selectAudio);
         if (GameManager.GetInstance().GetAllCoinNum() >= Task.Getinstance().GetBuyNum()) {
             GameManager.GetInstance().SetAllCoinNum(-Task.Getinstance().GetBuyNum());
-            FlileData.GetInstance().WriteDate("1052", 1);
+            FileData.GetInstance().WriteData("1052", 1);
             this.InItSelect();
         } else {
             GameUIManager._instance.ShowBuyCoin(true);
@@ -2820,10 +2820,10 @@ public class GameSelect : MonoBehaviour {
 
             // After the level-up, all four task records are reset to 0 so the next task set starts
             // unfinished, and the button turns into "nextBtn" so the next press closes the screen.
-            FlileData.GetInstance().WriteDate("1049", 0);
-            FlileData.GetInstance().WriteDate("1050", 0);
-            FlileData.GetInstance().WriteDate("1051", 0);
-            FlileData.GetInstance().WriteDate("1052", 0);
+            FileData.GetInstance().WriteData("1049", 0);
+            FileData.GetInstance().WriteData("1050", 0);
+            FileData.GetInstance().WriteData("1051", 0);
+            FileData.GetInstance().WriteData("1052", 0);
             return;
         }
         if (this.dachengBtnArrays[0].GetComponent<UISprite>().spriteName == "nextBtn") {
@@ -3066,7 +3066,7 @@ public class GameSelect : MonoBehaviour {
             // The button list is rebuilt before the task record is written, so it still uses the
             // previous frame's flags; the next frame's Update brings it up to date.
             this.ShowTishengTiaoguoBtn();
-            FlileData.GetInstance().WriteDate("1049", 1);
+            FileData.GetInstance().WriteData("1049", 1);
             this.InItSelect();
         } else {
             GameUIManager._instance.ShowBuyCoin(true);
@@ -3081,7 +3081,7 @@ public class GameSelect : MonoBehaviour {
         if (GameManager.GetInstance().GetAllCoinNum() >= Task.Getinstance().GetBuyNum()) {
             GameManager.GetInstance().SetAllCoinNum(-Task.Getinstance().GetBuyNum());
             this.ShowTishengTiaoguoBtn();
-            FlileData.GetInstance().WriteDate("1050", 1);
+            FileData.GetInstance().WriteData("1050", 1);
             this.InItSelect();
         } else {
             GameUIManager._instance.ShowBuyCoin(true);
@@ -3096,7 +3096,7 @@ public class GameSelect : MonoBehaviour {
         if (GameManager.GetInstance().GetAllCoinNum() >= Task.Getinstance().GetBuyNum()) {
             GameManager.GetInstance().SetAllCoinNum(-Task.Getinstance().GetBuyNum());
             this.ShowTishengTiaoguoBtn();
-            FlileData.GetInstance().WriteDate("1051", 1);
+            FileData.GetInstance().WriteData("1051", 1);
             this.InItSelect();
         } else {
             GameUIManager._instance.ShowBuyCoin(true);
@@ -3111,7 +3111,7 @@ public class GameSelect : MonoBehaviour {
         if (GameManager.GetInstance().GetAllCoinNum() >= Task.Getinstance().GetBuyNum()) {
             GameManager.GetInstance().SetAllCoinNum(-Task.Getinstance().GetBuyNum());
             this.ShowTishengTiaoguoBtn();
-            FlileData.GetInstance().WriteDate("1052", 1);
+            FileData.GetInstance().WriteData("1052", 1);
             this.InItSelect();
         } else {
             GameUIManager._instance.ShowBuyCoin(true);
@@ -3508,22 +3508,22 @@ public class GameSelect : MonoBehaviour {
     private void ShowDangqianTask() {
         // Task completion lives in save records "1049" to "1052"; a value of exactly 1 counts as
         // finished, anything else as not.
-        if (FlileData.GetInstance().LoadData("1049").num == 1) {
+        if (FileData.GetInstance().LoadData("1049").num == 1) {
             TaskManager._instance.isFinishshangjinTask1 = true;
         } else {
             TaskManager._instance.isFinishshangjinTask1 = false;
         }
-        if (FlileData.GetInstance().LoadData("1050").num == 1) {
+        if (FileData.GetInstance().LoadData("1050").num == 1) {
             TaskManager._instance.isFinishshangjinTask2 = true;
         } else {
             TaskManager._instance.isFinishshangjinTask2 = false;
         }
-        if (FlileData.GetInstance().LoadData("1051").num == 1) {
+        if (FileData.GetInstance().LoadData("1051").num == 1) {
             TaskManager._instance.isFinishshangjinTask3 = true;
         } else {
             TaskManager._instance.isFinishshangjinTask3 = false;
         }
-        if (FlileData.GetInstance().LoadData("1052").num == 1) {
+        if (FileData.GetInstance().LoadData("1052").num == 1) {
             TaskManager._instance.isFinishshangjinTask4 = true;
         } else {
             TaskManager._instance.isFinishshangjinTask4 = false;

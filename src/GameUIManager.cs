@@ -240,8 +240,8 @@ public class GameUIManager : MonoBehaviour
 
         // Restores the saved player and ship choices, stored under keys "1104" and "1105", into
         // GameManager before any menu is used.
-        GameManager.GetInstance().playerType = FlileData.GetInstance().LoadData("1104").num;
-        GameManager.GetInstance().shipType = FlileData.GetInstance().LoadData("1105").num;
+        GameManager.GetInstance().playerType = FileData.GetInstance().LoadData("1104").num;
+        GameManager.GetInstance().shipType = FileData.GetInstance().LoadData("1105").num;
 
         // Runs after buyCoinLabel so all price text uses the same unit string read in this Start.
         UseDanweiOne();

@@ -69,7 +69,7 @@ public class GongnengItemUI : MonoBehaviour {
 	void GetStar()
 	{
 		// Stars for levels 1 to 30 are stored under keys 1001 to 1030, in level order.
-		levelStar = new int[30]{FlileData.GetInstance().LoadData("1001").num,FlileData.GetInstance().LoadData("1002").num,FlileData.GetInstance().LoadData("1003").num,FlileData.GetInstance().LoadData("1004").num,FlileData.GetInstance().LoadData("1005").num,FlileData.GetInstance().LoadData("1006").num,FlileData.GetInstance().LoadData("1007").num,FlileData.GetInstance().LoadData("1008").num,FlileData.GetInstance().LoadData("1009").num,FlileData.GetInstance().LoadData("1010").num,FlileData.GetInstance().LoadData("1011").num,FlileData.GetInstance().LoadData("1012").num,FlileData.GetInstance().LoadData("1013").num,FlileData.GetInstance().LoadData("1014").num,FlileData.GetInstance().LoadData("1015").num,FlileData.GetInstance().LoadData("1016").num,FlileData.GetInstance().LoadData("1017").num,FlileData.GetInstance().LoadData("1018").num,FlileData.GetInstance().LoadData("1019").num,FlileData.GetInstance().LoadData("1020").num,FlileData.GetInstance().LoadData("1021").num,FlileData.GetInstance().LoadData("1022").num,FlileData.GetInstance().LoadData("1023").num,FlileData.GetInstance().LoadData("1024").num,FlileData.GetInstance().LoadData("1025").num,FlileData.GetInstance().LoadData("1026").num,FlileData.GetInstance().LoadData("1027").num,FlileData.GetInstance().LoadData("1028").num,FlileData.GetInstance().LoadData("1029").num,FlileData.GetInstance().LoadData("1030").num};
+		levelStar = new int[30]{FileData.GetInstance().LoadData("1001").num,FileData.GetInstance().LoadData("1002").num,FileData.GetInstance().LoadData("1003").num,FileData.GetInstance().LoadData("1004").num,FileData.GetInstance().LoadData("1005").num,FileData.GetInstance().LoadData("1006").num,FileData.GetInstance().LoadData("1007").num,FileData.GetInstance().LoadData("1008").num,FileData.GetInstance().LoadData("1009").num,FileData.GetInstance().LoadData("1010").num,FileData.GetInstance().LoadData("1011").num,FileData.GetInstance().LoadData("1012").num,FileData.GetInstance().LoadData("1013").num,FileData.GetInstance().LoadData("1014").num,FileData.GetInstance().LoadData("1015").num,FileData.GetInstance().LoadData("1016").num,FileData.GetInstance().LoadData("1017").num,FileData.GetInstance().LoadData("1018").num,FileData.GetInstance().LoadData("1019").num,FileData.GetInstance().LoadData("1020").num,FileData.GetInstance().LoadData("1021").num,FileData.GetInstance().LoadData("1022").num,FileData.GetInstance().LoadData("1023").num,FileData.GetInstance().LoadData("1024").num,FileData.GetInstance().LoadData("1025").num,FileData.GetInstance().LoadData("1026").num,FileData.GetInstance().LoadData("1027").num,FileData.GetInstance().LoadData("1028").num,FileData.GetInstance().LoadData("1029").num,FileData.GetInstance().LoadData("1030").num};
 	}
 
 	/// <summary>
@@ -97,8 +97,8 @@ public class GongnengItemUI : MonoBehaviour {
 	{
 		// The level shown is capped at 30. A stored value of 31, which can appear after the last
 		// level, displays as "30".
-		if(FlileData.GetInstance().LoadData("1069").num <= 30){
-			nowLevelLabel.text = FlileData.GetInstance().LoadData("1069").num + "";
+		if(FileData.GetInstance().LoadData("1069").num <= 30){
+			nowLevelLabel.text = FileData.GetInstance().LoadData("1069").num + "";
 		}else{
 			nowLevelLabel.text = "30";
 		}
@@ -120,7 +120,7 @@ public class GongnengItemUI : MonoBehaviour {
 	/// </summary>
 	void ShowNowTiliNum()
 	{
-		nowTiliNumLabel.text = FlileData.GetInstance().LoadData("1070").num + "";
+		nowTiliNumLabel.text = FileData.GetInstance().LoadData("1070").num + "";
 	}
 
 	/// <summary>
@@ -131,7 +131,7 @@ public class GongnengItemUI : MonoBehaviour {
 		// The refill countdown shows only while energy (key 1070) is below 10; at 10 or more the
 		// label is blank. A leading "0" is always added to the minutes, so 12 minutes would show
 		// as "012". Seconds are padded only below 10, for example 3:07.
-		if(FlileData.GetInstance().LoadData("1070").num < 10){
+		if(FileData.GetInstance().LoadData("1070").num < 10){
 			if(UI.GetInstance().sec >=10){
 				jishiLabel.text = "0" + UI.GetInstance().min + ":" + UI.GetInstance().sec;
 			}else{
@@ -149,47 +149,47 @@ public class GongnengItemUI : MonoBehaviour {
 		// Badges update only while the function menu is the active screen, and keep their last
 		// state otherwise. Most badges appear when any flag key equals exactly 1.
 		if(UIManager._instance.uitype == UIType.gongnengMenu){
-			if(FlileData.GetInstance().LoadData("1071").num == 1
-			   ||FlileData.GetInstance().LoadData("1072").num == 1
-			    ||FlileData.GetInstance().LoadData("1073").num == 1
-			    ||FlileData.GetInstance().LoadData("1074").num == 1){
+			if(FileData.GetInstance().LoadData("1071").num == 1
+			   ||FileData.GetInstance().LoadData("1072").num == 1
+			    ||FileData.GetInstance().LoadData("1073").num == 1
+			    ||FileData.GetInstance().LoadData("1074").num == 1){
 
 				renwuRed.enabled = true;
 			}else{
 				renwuRed.enabled = false;
 			}
-			if(FlileData.GetInstance().LoadData("1107").num == 1
-			   ||FlileData.GetInstance().LoadData("1108").num == 1
-			    ||FlileData.GetInstance().LoadData("1109").num == 1
-			    ||FlileData.GetInstance().LoadData("1110").num == 1
-			    ||FlileData.GetInstance().LoadData("1111").num == 1
-			    ||FlileData.GetInstance().LoadData("1112").num == 1
-			    ||FlileData.GetInstance().LoadData("1113").num == 1
-			    ||FlileData.GetInstance().LoadData("1114").num == 1
-			    ||FlileData.GetInstance().LoadData("1115").num == 1
-			    ||FlileData.GetInstance().LoadData("1116").num == 1
-				||FlileData.GetInstance().LoadData("1117").num == 1
-				||FlileData.GetInstance().LoadData("1118").num == 1
-				||FlileData.GetInstance().LoadData("1119").num == 1
-				||FlileData.GetInstance().LoadData("1120").num == 1
-				||FlileData.GetInstance().LoadData("1121").num == 1
-				||FlileData.GetInstance().LoadData("1122").num == 1
-				||FlileData.GetInstance().LoadData("1123").num == 1
-				||FlileData.GetInstance().LoadData("1124").num == 1
-				||FlileData.GetInstance().LoadData("1125").num == 1
-				||FlileData.GetInstance().LoadData("1126").num == 1
-				||FlileData.GetInstance().LoadData("1127").num == 1
-				||FlileData.GetInstance().LoadData("1128").num == 1
-				||FlileData.GetInstance().LoadData("1129").num == 1
-				||FlileData.GetInstance().LoadData("1130").num == 1
-				||FlileData.GetInstance().LoadData("1131").num == 1
-				||FlileData.GetInstance().LoadData("1132").num == 1
-				||FlileData.GetInstance().LoadData("1133").num == 1
-				||FlileData.GetInstance().LoadData("1134").num == 1
-				||FlileData.GetInstance().LoadData("1135").num == 1
-				||FlileData.GetInstance().LoadData("1136").num == 1
-				||FlileData.GetInstance().LoadData("1137").num == 1
-				||FlileData.GetInstance().LoadData("1138").num == 1){
+			if(FileData.GetInstance().LoadData("1107").num == 1
+			   ||FileData.GetInstance().LoadData("1108").num == 1
+			    ||FileData.GetInstance().LoadData("1109").num == 1
+			    ||FileData.GetInstance().LoadData("1110").num == 1
+			    ||FileData.GetInstance().LoadData("1111").num == 1
+			    ||FileData.GetInstance().LoadData("1112").num == 1
+			    ||FileData.GetInstance().LoadData("1113").num == 1
+			    ||FileData.GetInstance().LoadData("1114").num == 1
+			    ||FileData.GetInstance().LoadData("1115").num == 1
+			    ||FileData.GetInstance().LoadData("1116").num == 1
+				||FileData.GetInstance().LoadData("1117").num == 1
+				||FileData.GetInstance().LoadData("1118").num == 1
+				||FileData.GetInstance().LoadData("1119").num == 1
+				||FileData.GetInstance().LoadData("1120").num == 1
+				||FileData.GetInstance().LoadData("1121").num == 1
+				||FileData.GetInstance().LoadData("1122").num == 1
+				||FileData.GetInstance().LoadData("1123").num == 1
+				||FileData.GetInstance().LoadData("1124").num == 1
+				||FileData.GetInstance().LoadData("1125").num == 1
+				||FileData.GetInstance().LoadData("1126").num == 1
+				||FileData.GetInstance().LoadData("1127").num == 1
+				||FileData.GetInstance().LoadData("1128").num == 1
+				||FileData.GetInstance().LoadData("1129").num == 1
+				||FileData.GetInstance().LoadData("1130").num == 1
+				||FileData.GetInstance().LoadData("1131").num == 1
+				||FileData.GetInstance().LoadData("1132").num == 1
+				||FileData.GetInstance().LoadData("1133").num == 1
+				||FileData.GetInstance().LoadData("1134").num == 1
+				||FileData.GetInstance().LoadData("1135").num == 1
+				||FileData.GetInstance().LoadData("1136").num == 1
+				||FileData.GetInstance().LoadData("1137").num == 1
+				||FileData.GetInstance().LoadData("1138").num == 1){
 				
 				xunzhangRed.enabled = true;
 			}else{
@@ -197,13 +197,13 @@ public class GongnengItemUI : MonoBehaviour {
 			}
 			// The card badge counts pending items rather than reading a flag, so any value above 0
 			// lights it.
-			if(FlileData.GetInstance().LoadData("1106").num > 0){
+			if(FileData.GetInstance().LoadData("1106").num > 0){
 				cardRed.enabled = true;
 			}else{
 				cardRed.enabled = false;
 			}
 			// The VIP badge is reversed from the others: it shows while key 1077 is 0.
-			if(FlileData.GetInstance().LoadData("1077").num == 0){
+			if(FileData.GetInstance().LoadData("1077").num == 0){
 				vipRed.enabled = true;
 			}else{
 				vipRed.enabled = false;

@@ -1,5 +1,5 @@
 /// <summary>
-/// The save keys that the code names as constants; each is its own number, as FlileData keeps it.
+/// The save keys that the code names as constants; each is its own number, as FileData keeps it.
 /// </summary>
 public static class ID
 {

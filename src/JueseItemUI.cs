@@ -61,7 +61,7 @@ public class JueseItemUI : MonoBehaviour {
 	{
 		// Key "1104" holds the 1-based number of the deployed character. Character 1 has no
 		// purchase key and is never shown as buyable.
-		if(FlileData.GetInstance().LoadData("1104").num==1){
+		if(FileData.GetInstance().LoadData("1104").num==1){
 			btn1diaosi.spriteName="btnYichuzhan";		
 		}else{
 			btn1diaosi.spriteName="btnXiuxi";		
@@ -89,9 +89,9 @@ public class JueseItemUI : MonoBehaviour {
 		{
 			// _num must match the character's position in the grid, starting at 2 for "1079".
 			// Example: "1104" = 5 marks btn5duizhang.
-			if(FlileData.GetInstance().LoadData("1104").num==_num){
+			if(FileData.GetInstance().LoadData("1104").num==_num){
 				_sprite.spriteName="btnYichuzhan";		
-			}else if(FlileData.GetInstance().LoadData(_id).num==0){
+			}else if(FileData.GetInstance().LoadData(_id).num==0){
 				_sprite.spriteName="buy";
 			}else{
 				_sprite.spriteName="btnXiuxi";		
@@ -103,7 +103,7 @@ public class JueseItemUI : MonoBehaviour {
 		/// </summary>
 		private void PanduanCoin(string _id , GameObject _obj)
 		{
-				if(FlileData.GetInstance().LoadData(_id).num==0){
+				if(FileData.GetInstance().LoadData(_id).num==0){
 						_obj.SetActive(true);
 				}else{
 						_obj.SetActive(false);

@@ -63,7 +63,7 @@ public class MySelfTools {
 	public void jishi()
 	{
 		// Counting stops once the saved count reaches 10.
-		if(FlileData.GetInstance().LoadData("1070").num<10)
+		if(FileData.GetInstance().LoadData("1070").num<10)
 		{
 			min=fen;//初始化分钟
 			
@@ -88,7 +88,7 @@ public class MySelfTools {
 				shijianOneBoolfalse=false;
 				// With the start flag cleared, the next call restarts the countdown from the
 				// current time.
-				FlileData.GetInstance().WriteDate("1070",FlileData.GetInstance().LoadData("1070").num+1);//次数加1
+				FileData.GetInstance().WriteData("1070",FileData.GetInstance().LoadData("1070").num+1);//次数加1
 			}
 		}
 		else

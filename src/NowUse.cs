@@ -68,7 +68,7 @@ public class NowUse : MonoBehaviour {
                     // the order of the cases.
                     ship.sprite = ships[3];
                     nowUseShip = "qiting";
-                    FlileData.GetInstance().WriteDate(ID.id1105, 1);
+                    FileData.GetInstance().WriteData(ID.id1105, 1);
                     break;
                 case "hema":
                     shipObj.transform.localPosition = new Vector2(-0.2f, 1f);
@@ -153,7 +153,7 @@ public class NowUse : MonoBehaviour {
                 case "diaosi":
                     uiPlayer.playerID = 1;
                     nowUsePlayer = "diaosi";
-                    FlileData.GetInstance().WriteDate(ID.id1104, 1);
+                    FileData.GetInstance().WriteData(ID.id1104, 1);
                     break;
                 case "chaohei":
                     uiPlayer.playerID = 4;
@@ -188,9 +188,9 @@ public class NowUse : MonoBehaviour {
     /// </summary>
     void SetNowUseShip(string _id, int _useId)
     {
-        if (FlileData.GetInstance().LoadData(_id).num == 1)
+        if (FileData.GetInstance().LoadData(_id).num == 1)
         {
-            FlileData.GetInstance().WriteDate(ID.id1105, _useId);
+            FileData.GetInstance().WriteData(ID.id1105, _useId);
         }
     }
 
@@ -199,9 +199,9 @@ public class NowUse : MonoBehaviour {
     /// </summary>
     void SetNowUsePlayer(string _id, int _useId)
     {
-        if (FlileData.GetInstance().LoadData(_id).num == 1)
+        if (FileData.GetInstance().LoadData(_id).num == 1)
         {
-            FlileData.GetInstance().WriteDate(ID.id1104, _useId);
+            FileData.GetInstance().WriteData(ID.id1104, _useId);
         }
     }
     /// <summary>

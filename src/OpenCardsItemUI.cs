@@ -267,15 +267,15 @@ public class OpenCardsItemUI : MonoBehaviour
 		// Credit flags are set elsewhere and cleared here right after writing, so each set adds
 		// coins once. Key "1032" holds the saved coin count: load, add, write back.
 		if (isCanAdd1) {
-			int temNum = FlileData.GetInstance ().LoadData ("1032").num;
-			FlileData.GetInstance ().WriteDate ("1032", temNum + addCoin);
+			int temNum = FileData.GetInstance ().LoadData ("1032").num;
+			FileData.GetInstance ().WriteData ("1032", temNum + addCoin);
 			isCanAdd1 = false;
 		}
 
 		if (isCanAdd2) {
-			int temNum = FlileData.GetInstance ().LoadData ("1032").num;
+			int temNum = FileData.GetInstance ().LoadData ("1032").num;
 			// Adds the same 11900 total held in allCardsCoinNum.
-			FlileData.GetInstance ().WriteDate ("1032", temNum + jiangliNum [0] + jiangliNum [1] + jiangliNum [2] + jiangliNum [3] + jiangliNum [4] + jiangliNum [5]);
+			FileData.GetInstance ().WriteData ("1032", temNum + jiangliNum [0] + jiangliNum [1] + jiangliNum [2] + jiangliNum [3] + jiangliNum [4] + jiangliNum [5]);
 			isCanAdd2 = false;
 		}
 	}

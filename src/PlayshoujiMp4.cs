@@ -46,7 +46,7 @@ public class PlayshoujiMp4 : MonoBehaviour
 		yield return new WaitForSeconds (1f);
 		isPlay = true;
 		//解锁
-		FlileData.GetInstance ().WriteDate ("1140", 1);
+		FileData.GetInstance ().WriteData ("1140", 1);
 		//载入新场景
 		UnityEngine.SceneManagement.SceneManager.LoadScene ("UI");	
 	}

@@ -60,7 +60,7 @@ public class Qiandao : MonoBehaviour
         timer = 1f;
         // The same key that a stamina prize adds to decides the odds. Below 10, every roll lands
         // in the fourth band, which holds all 100.
-        if (FlileData.GetInstance().LoadData("1070").num < 10)
+        if (FileData.GetInstance().LoadData("1070").num < 10)
         {
             gailv = new float[] { 0, 0, 0, 100, 0 };
         }
@@ -169,7 +169,7 @@ public class Qiandao : MonoBehaviour
 
             // This marks that the wheel has reached its stopping phase. ZidongBack watches this
             // key to close the screen by itself.
-            FlileData.GetInstance().WriteDate("1075",1);
+            FileData.GetInstance().WriteData("1075",1);
             if (_a == 1 && _jiangpin <= gailv[0])
             {
                 //金币
@@ -177,7 +177,7 @@ public class Qiandao : MonoBehaviour
                 isStart = false; 
                 UIManager._instance.ShowOrHideScal(6, true);
                 // VIP is decided by key "1076" equal to 1. Any other value pays the normal table.
-                if(FlileData.GetInstance().LoadData("1076").num == 1)
+                if(FileData.GetInstance().LoadData("1076").num == 1)
                 {
                     ShowJiangli(coinNumVIP[0], "bigCoins");
                     GameManager.GetInstance().SetAllCoinNum(coinNumVIP[0]);
@@ -197,15 +197,15 @@ public class Qiandao : MonoBehaviour
                 isStart = false;  
                 UIManager._instance.ShowOrHideScal(6, true);
                 UIManager._instance.ShowOrHideScal(6, true);
-                if (FlileData.GetInstance().LoadData("1076").num == 1)
+                if (FileData.GetInstance().LoadData("1076").num == 1)
                 {
                     ShowJiangli(coinNumVIP[1], "zhadan");
-                    FlileData.GetInstance().WriteDate("1034", FlileData.GetInstance().LoadData("1034").num + coinNumVIP[1]);
+                    FileData.GetInstance().WriteData("1034", FileData.GetInstance().LoadData("1034").num + coinNumVIP[1]);
                 }
                 else
                 {
                     ShowJiangli(coinNum[1], "zhadan");
-                    FlileData.GetInstance().WriteDate("1034", FlileData.GetInstance().LoadData("1034").num + coinNum[1]);
+                    FileData.GetInstance().WriteData("1034", FileData.GetInstance().LoadData("1034").num + coinNum[1]);
                 }
                 ShowLabel();
             }
@@ -215,7 +215,7 @@ public class Qiandao : MonoBehaviour
                 isCanMove = false;
                 isStart = false;
                 UIManager._instance.ShowOrHideScal(6, true);
-                if (FlileData.GetInstance().LoadData("1076").num == 1)
+                if (FileData.GetInstance().LoadData("1076").num == 1)
                 {
                     ShowJiangli(coinNumVIP[2], "bigCoins");
                     GameManager.GetInstance().SetAllCoinNum(coinNumVIP[2]);
@@ -234,15 +234,15 @@ public class Qiandao : MonoBehaviour
                 isCanMove = false;
                 isStart = false;
                 UIManager._instance.ShowOrHideScal(6, true);
-                if (FlileData.GetInstance().LoadData("1076").num == 1)
+                if (FileData.GetInstance().LoadData("1076").num == 1)
                 {
                     ShowJiangli(coinNumVIP[3], "tili");
-                    FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + coinNumVIP[3]);
+                    FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + coinNumVIP[3]);
                 }
                 else
                 {
                     ShowJiangli(coinNum[3],"tili");
-                    FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + coinNum[3]);
+                    FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + coinNum[3]);
                 }
              
                 ShowLabel();
@@ -255,15 +255,15 @@ public class Qiandao : MonoBehaviour
                 isStart = false;   
                 UIManager._instance.ShowOrHideScal(6, true);
                  
-                if (FlileData.GetInstance().LoadData("1076").num == 1)
+                if (FileData.GetInstance().LoadData("1076").num == 1)
                 {
                     ShowJiangli(coinNumVIP[4], "hudun");
-                    FlileData.GetInstance().WriteDate("1033", FlileData.GetInstance().LoadData("1033").num + coinNumVIP[4]);
+                    FileData.GetInstance().WriteData("1033", FileData.GetInstance().LoadData("1033").num + coinNumVIP[4]);
                 }
                 else
                 {
                     ShowJiangli(coinNum[4], "hudun");
-                    FlileData.GetInstance().WriteDate("1033", FlileData.GetInstance().LoadData("1033").num + coinNum[4]);
+                    FileData.GetInstance().WriteData("1033", FileData.GetInstance().LoadData("1033").num + coinNum[4]);
                 }
                 ShowLabel();
             }
@@ -278,7 +278,7 @@ public class Qiandao : MonoBehaviour
     {
         if (UIManager._instance.uitype == UIType.qiandao)
         {
-            if (FlileData.GetInstance().LoadData("1075").num != 0)
+            if (FileData.GetInstance().LoadData("1075").num != 0)
             {
                 zidongBackTime += Time.deltaTime;
                 if (zidongBackTime >= 5f)

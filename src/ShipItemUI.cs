@@ -77,7 +77,7 @@ public class ShipItemUI : MonoBehaviour {
 			// The first ship has no ownership check, so it is always shown as owned and its price
 			// object is never moved.
 			case ShipItemUI.ShipUIType.a1:
-			if(FlileData.GetInstance().LoadData("1105").num==1)
+			if(FileData.GetInstance().LoadData("1105").num==1)
 			{
 				btnSprite.spriteName="btnYichuzhan";
 			}else
@@ -86,7 +86,7 @@ public class ShipItemUI : MonoBehaviour {
 			}
 			break;
 			case ShipItemUI.ShipUIType.a2:
-			if(FlileData.GetInstance().LoadData("1090").num==0)
+			if(FileData.GetInstance().LoadData("1090").num==0)
 			{
 				// At y = -78 the price sits beside the buy button; at y = -250 it is pushed out of
 				// the visible area once the ship is owned.
@@ -95,7 +95,7 @@ public class ShipItemUI : MonoBehaviour {
 			}else
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-250,0);
-				if(FlileData.GetInstance().LoadData("1105").num==2)
+				if(FileData.GetInstance().LoadData("1105").num==2)
 				{
 					btnSprite.spriteName="btnYichuzhan";
 				}else
@@ -105,14 +105,14 @@ public class ShipItemUI : MonoBehaviour {
 			}
 			break;
 			case ShipItemUI.ShipUIType.a3:
-			if(FlileData.GetInstance().LoadData("1087").num==0)
+			if(FileData.GetInstance().LoadData("1087").num==0)
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-78,0);
 				btnSprite.spriteName="buy";
 			}else
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-250,0);
-				if(FlileData.GetInstance().LoadData("1105").num==3)
+				if(FileData.GetInstance().LoadData("1105").num==3)
 				{
 					btnSprite.spriteName="btnYichuzhan";
 				}else
@@ -122,14 +122,14 @@ public class ShipItemUI : MonoBehaviour {
 			}
 			break;
 			case ShipItemUI.ShipUIType.a4:
-			if(FlileData.GetInstance().LoadData("1088").num==0)
+			if(FileData.GetInstance().LoadData("1088").num==0)
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-78,0);
 				btnSprite.spriteName="buy";
 			}else
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-250,0);
-				if(FlileData.GetInstance().LoadData("1105").num==4)
+				if(FileData.GetInstance().LoadData("1105").num==4)
 				{
 					btnSprite.spriteName="btnYichuzhan";
 				}else
@@ -139,14 +139,14 @@ public class ShipItemUI : MonoBehaviour {
 			}
 			break;
 			case ShipItemUI.ShipUIType.a5:
-			if(FlileData.GetInstance().LoadData("1086").num==0)
+			if(FileData.GetInstance().LoadData("1086").num==0)
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-78,0);
 				btnSprite.spriteName="buy";
 			}else
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-250,0);
-				if(FlileData.GetInstance().LoadData("1105").num==5)
+				if(FileData.GetInstance().LoadData("1105").num==5)
 				{
 					btnSprite.spriteName="btnYichuzhan";
 				}else
@@ -156,14 +156,14 @@ public class ShipItemUI : MonoBehaviour {
 			}
 			break;
 			case ShipItemUI.ShipUIType.a6:
-			if(FlileData.GetInstance().LoadData("1093").num==0)
+			if(FileData.GetInstance().LoadData("1093").num==0)
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-78,0);
 				btnSprite.spriteName="buy";
 			}else
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-250,0);
-				if(FlileData.GetInstance().LoadData("1105").num==6)
+				if(FileData.GetInstance().LoadData("1105").num==6)
 				{
 					btnSprite.spriteName="btnYichuzhan";
 				}else
@@ -173,14 +173,14 @@ public class ShipItemUI : MonoBehaviour {
 			}
 			break;
 			case ShipItemUI.ShipUIType.a7:
-			if(FlileData.GetInstance().LoadData("1089").num==0)
+			if(FileData.GetInstance().LoadData("1089").num==0)
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-78,0);
 				btnSprite.spriteName="buy";
 			}else
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-250,0);
-				if(FlileData.GetInstance().LoadData("1105").num==7)
+				if(FileData.GetInstance().LoadData("1105").num==7)
 				{
 					btnSprite.spriteName="btnYichuzhan";
 				}else
@@ -190,14 +190,14 @@ public class ShipItemUI : MonoBehaviour {
 			}
 			break;
 			case ShipItemUI.ShipUIType.a8:
-			if(FlileData.GetInstance().LoadData("1092").num==0)
+			if(FileData.GetInstance().LoadData("1092").num==0)
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-78,0);
 				btnSprite.spriteName="buy";
 			}else
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-250,0);
-				if(FlileData.GetInstance().LoadData("1105").num==8)
+				if(FileData.GetInstance().LoadData("1105").num==8)
 				{
 					btnSprite.spriteName="btnYichuzhan";
 				}else
@@ -207,14 +207,14 @@ public class ShipItemUI : MonoBehaviour {
 			}
 			break;
 			case ShipItemUI.ShipUIType.a9:
-			if(FlileData.GetInstance().LoadData("1091").num==0)
+			if(FileData.GetInstance().LoadData("1091").num==0)
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-78,0);
 				btnSprite.spriteName="buy";
 			}else
 			{
 				jiageObj.transform.localPosition=new Vector3(-15,-250,0);
-				if(FlileData.GetInstance().LoadData("1105").num==9)
+				if(FileData.GetInstance().LoadData("1105").num==9)
 				{
 					btnSprite.spriteName="btnYichuzhan";
 				}else

@@ -144,31 +144,31 @@ public class StartBuyOneItem : MonoBehaviour
         zidian.Add(4, "sandanqiang");
         // A weapon from key 5 to 11 is added only when its saved flag equals 1. Without the flag,
         // its key is absent and random draws skip it.
-        if(FlileData.GetInstance().LoadData("1079").num==1)
+        if(FileData.GetInstance().LoadData("1079").num==1)
         {
             zidian.Add(5, "shoulei");
         }
-        if (FlileData.GetInstance().LoadData("1080").num == 1)
+        if (FileData.GetInstance().LoadData("1080").num == 1)
         {
             zidian.Add(6, "zhuizongdaodan");                      
         }
-        if (FlileData.GetInstance().LoadData("1081").num == 1)
+        if (FileData.GetInstance().LoadData("1081").num == 1)
         {
             zidian.Add(7, "jiguangqiang");            
         }
-        if (FlileData.GetInstance().LoadData("1082").num == 1)
+        if (FileData.GetInstance().LoadData("1082").num == 1)
         {
             zidian.Add(8, "zuqiudan");
         }
-        if (FlileData.GetInstance().LoadData("1083").num == 1)
+        if (FileData.GetInstance().LoadData("1083").num == 1)
         {
             zidian.Add(9, "jianongpao");            
         }
-        if (FlileData.GetInstance().LoadData("1084").num == 1)
+        if (FileData.GetInstance().LoadData("1084").num == 1)
         {
             zidian.Add(10, "liziqiang");
         }
-        if (FlileData.GetInstance().LoadData("1085").num == 1)
+        if (FileData.GetInstance().LoadData("1085").num == 1)
         {
             zidian.Add(11, "hongsejiguang");
         }

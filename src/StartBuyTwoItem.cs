@@ -170,31 +170,31 @@ public class StartBuyTwoItem : MonoBehaviour
         zidian.Add(4, "sandanqiang");
         // Keys 5 to 11 exist only for weapons whose saved flag equals 1. Keys 1 to 4 are always
         // present.
-        if (FlileData.GetInstance().LoadData("1079").num == 1)
+        if (FileData.GetInstance().LoadData("1079").num == 1)
         {
             zidian.Add(5, "shoulei");
         }
-        if (FlileData.GetInstance().LoadData("1080").num == 1)
+        if (FileData.GetInstance().LoadData("1080").num == 1)
         {
             zidian.Add(6, "zhuizongdaodan");
         }
-        if (FlileData.GetInstance().LoadData("1081").num == 1)
+        if (FileData.GetInstance().LoadData("1081").num == 1)
         {
             zidian.Add(7, "jiguangqiang");
         }
-        if (FlileData.GetInstance().LoadData("1082").num == 1)
+        if (FileData.GetInstance().LoadData("1082").num == 1)
         {
             zidian.Add(8, "zuqiudan");
         }
-        if (FlileData.GetInstance().LoadData("1083").num == 1)
+        if (FileData.GetInstance().LoadData("1083").num == 1)
         {
             zidian.Add(9, "jianongpao");
         }
-        if (FlileData.GetInstance().LoadData("1084").num == 1)
+        if (FileData.GetInstance().LoadData("1084").num == 1)
         {
             zidian.Add(10, "liziqiang");
         }
-        if (FlileData.GetInstance().LoadData("1085").num == 1)
+        if (FileData.GetInstance().LoadData("1085").num == 1)
         {
             zidian.Add(11, "hongsejiguang");
         }

@@ -539,19 +539,19 @@ public class TaskManager : MonoBehaviour
                         // first key, the second goal the second key, and so on. What a key means
                         // therefore depends on the stage that wrote it. Stage 1 here writes its
                         // kill goal under the same key that stage 2 uses for its paobing goal.
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_jump >= 3)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 50)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_eatFish >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 2:
@@ -560,153 +560,153 @@ public class TaskManager : MonoBehaviour
                     // the matching key here must be kept the same.
                     if (Task.Getinstance().shangjinKill_paobing >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_down >= 3)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_choumaNum >= 1)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     // The run distance target rises from 3000 in stage 9 up to 80000 in stage 29.
                     // It does not grow steadily from stage to stage.
                     if (Task.Getinstance().shangjin_runDistance >= 5000)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 3:
                     if (Task.Getinstance().shangjinKill_qianting >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 80)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     // The no-damage distance is a separate counter from shangjin_runDistance.
                     // Stages 3, 10, 13, 20, 23 and 30 use it for the third goal.
                     if (Task.Getinstance().shangjin_noDamageDistance >= 1000)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     // The linked kill count is compared with >=, so a streak longer than the
                     // target also counts. For example, 4 meets the target of 3.
                     if (Task.Getinstance().shangjin_lianshaNum >= 3)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 4:
                     if (Task.Getinstance().shangjinKill_zhishengji >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 50)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_lianshaNum >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_yingxiongNum >= 2)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 5:
                     if (Task.Getinstance().shangjinKill_hongzhaji >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_jump >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     // The item-use goals are small numbers, 2 to 6, so a single use can decide the
                     // goal.
                     if (Task.Getinstance().shangjin_usedaojuNum >= 2)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_eatFish >= 15)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 6:
                     if (Task.Getinstance().shangjinKill_sanbing >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_usedaojuNum >= 2)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_choumaNum >= 2)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_eatFish >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 7:
                     if (Task.Getinstance().shangjinKill_npc >= 30)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_jump >= 3)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_usedaojuNum >= 2)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 100)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 8:
                     if (Task.Getinstance().shangjinKill_hongzhaji >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_down >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_yingxiongNum >= 3)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_lianshaNum >= 4)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 9:
                     if (Task.Getinstance().shangjinKill_shuilei >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_down >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_runDistance >= 3000)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_yingxiongNum >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 10:
@@ -714,127 +714,127 @@ public class TaskManager : MonoBehaviour
                     // targets do not rise steadily across the stages.
                     if (Task.Getinstance().shangjinKill_shuilei >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 100)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_noDamageDistance >= 1500)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_eatFish >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 11:
                     if (Task.Getinstance().shangjinKill_npc >= 100)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_jump >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 100)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_eatFish >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 12:
                     if (Task.Getinstance().shangjinKill_paobing >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_down >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_choumaNum >= 2)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_runDistance >= 10000)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 13:
                     if (Task.Getinstance().shangjinKill_qianting >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 130)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_noDamageDistance >= 2000)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_lianshaNum >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 14:
                     if (Task.Getinstance().shangjinKill_zhishengji >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 100)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_lianshaNum >= 6)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_yingxiongNum >= 4)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 15:
                     if (Task.Getinstance().shangjinKill_hongzhaji >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_jump >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_usedaojuNum >= 3)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_eatFish >= 30)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 16:
                     if (Task.Getinstance().shangjinKill_sanbing >= 50)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_usedaojuNum >= 4)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_choumaNum >= 3)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_eatFish >= 40)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 17:
@@ -842,256 +842,256 @@ public class TaskManager : MonoBehaviour
                     // 11, 17, 21 and 27.
                     if (Task.Getinstance().shangjinKill_npc >= 150)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
 
                     if (Task.Getinstance().shangjin_jump >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_usedaojuNum >= 2)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 120)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 18:
                     if (Task.Getinstance().shangjinKill_hongzhaji >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_down >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_yingxiongNum >= 8)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_lianshaNum >= 4)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 19:
                     if (Task.Getinstance().shangjinKill_shuilei >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_down >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_runDistance >= 5000)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_yingxiongNum >= 8)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 20:
                     if (Task.Getinstance().shangjinKill_shuilei >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 150)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_noDamageDistance >= 2500)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_eatFish >= 50)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 21:
                     if (Task.Getinstance().shangjinKill_npc >= 500)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_jump >= 30)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 200)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_eatFish >= 50)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 22:
                     if (Task.Getinstance().shangjinKill_paobing >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_down >= 30)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_choumaNum >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     // Stage 22 has a run target of 50000, which is ten times the 5000 of stage 19.
                     if (Task.Getinstance().shangjin_runDistance >= 50000)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 23:
                     if (Task.Getinstance().shangjinKill_qianting >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 230)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_noDamageDistance >= 5000)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_lianshaNum >= 8)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 24:
                     if (Task.Getinstance().shangjinKill_zhishengji >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 300)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_lianshaNum >= 7)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_yingxiongNum >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 25:
                     if (Task.Getinstance().shangjinKill_hongzhaji >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_jump >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_usedaojuNum >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_eatFish >= 80)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 26:
                     if (Task.Getinstance().shangjinKill_sanbing >= 100)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_usedaojuNum >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_choumaNum >= 5)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_eatFish >= 100)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 27:
                     if (Task.Getinstance().shangjinKill_npc >= 1000)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_jump >= 40)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_usedaojuNum >= 6)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 300)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 28:
                     if (Task.Getinstance().shangjinKill_hongzhaji >= 30)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_down >= 40)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_yingxiongNum >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_lianshaNum >= 10)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 29:
                     if (Task.Getinstance().shangjinKill_shuilei >= 50)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_down >= 50)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_runDistance >= 80000)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     if (Task.Getinstance().shangjin_yingxiongNum >= 20)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 case 30:
                     if (Task.Getinstance().shangjinKill_shuilei >= 30)
                     {
-                        FlileData.GetInstance().WriteDate("1049", 1);
+                        FileData.GetInstance().WriteData("1049", 1);
                     }
                     if (Task.Getinstance().shangjin_coinNum >= 350)
                     {
-                        FlileData.GetInstance().WriteDate("1050", 1);
+                        FileData.GetInstance().WriteData("1050", 1);
                     }
                     if (Task.Getinstance().shangjin_noDamageDistance >= 8000)
                     {
-                        FlileData.GetInstance().WriteDate("1051", 1);
+                        FileData.GetInstance().WriteData("1051", 1);
                     }
                     // Stage 30 has the highest fish target of the mode, 200.
                     if (Task.Getinstance().shangjin_eatFish >= 200)
                     {
-                        FlileData.GetInstance().WriteDate("1052", 1);
+                        FileData.GetInstance().WriteData("1052", 1);
                     }
                     break;
                 // An unknown stage leaves all four keys untouched.

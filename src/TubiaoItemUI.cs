@@ -86,7 +86,7 @@ public class TubiaoItemUI : MonoBehaviour {
     /// </summary>
     void Show(string _id)
     {
-        if (FlileData.GetInstance().LoadData(_id).num == 0)
+        if (FileData.GetInstance().LoadData(_id).num == 0)
         {
             suo.enabled = true;
         }

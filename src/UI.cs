@@ -56,7 +56,7 @@ public class UI  {
     /// </summary>
     public void jishi()
     {
-        int ss = FlileData.GetInstance().LoadData("1070").num;
+        int ss = FileData.GetInstance().LoadData("1070").num;
         if (ss < 10)
         {
             if (!shijianOneBoolfalse)
@@ -79,7 +79,7 @@ public class UI  {
                 if ((int)min == 0 && (int)sec == 0)
                 {
                     shijianOneBoolfalse = false;
-                    FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + 1);
+                    FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + 1);
                 }
             }
         }

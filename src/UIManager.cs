@@ -273,7 +273,7 @@ public class UIManager : MonoBehaviour {
 			uiArrays[12].GetComponent<UIPanel>().enabled = true;
 			uiArrays[12].transform.Find("level").GetComponent<TweenPosition>().PlayForward();
 			// 每次滚动到最近一关
-			_gird.transform.localPosition = new Vector3(_pos[FlileData.GetInstance().LoadData("1069").num-1],0,0);
+			_gird.transform.localPosition = new Vector3(_pos[FileData.GetInstance().LoadData("1069").num-1],0,0);
 		}else {
 			uiArrays[12].GetComponent<UIPanel>().enabled = false;
 			uiArrays[12].transform.Find("level").GetComponent<TweenPosition>().PlayReverse();
@@ -378,9 +378,9 @@ public class UIManager : MonoBehaviour {
 	/// 显示VIP领取按钮
 	/// </summary>
 	private void ShowVipBtn(){
-		if (FlileData.GetInstance().LoadData("1077").num == 0) {
+		if (FileData.GetInstance().LoadData("1077").num == 0) {
 			uiArrays[11].transform.Find("SpriteBg/Btn-lingqu").GetComponent<UISprite>().spriteName = "领取";
-		}else if(FlileData.GetInstance().LoadData("1077").num == 1){
+		}else if(FileData.GetInstance().LoadData("1077").num == 1){
 			uiArrays[11].transform.Find("SpriteBg/Btn-lingqu").GetComponent<UISprite>().spriteName = "已领取";
 		}
 	}
@@ -402,18 +402,18 @@ public class UIManager : MonoBehaviour {
 		// The day is kept as year * 1000 + DayOfYear, so the same day number of a later year still
 		// resets.
 		int today = System.DateTime.Now.Year * 1000 + System.DateTime.Now.DayOfYear;
-		if (FlileData.GetInstance().LoadData("1139").num != today) {
-			FlileData.GetInstance().WriteDate("1168",0);
-			FlileData.GetInstance().WriteDate("1075",0);
-			FlileData.GetInstance().WriteDate("1077",0);
-			FlileData.GetInstance().WriteDate("1071",0);
-			FlileData.GetInstance().WriteDate("1072",0);
-			FlileData.GetInstance().WriteDate("1073",0);
-			FlileData.GetInstance().WriteDate("1074",0);
+		if (FileData.GetInstance().LoadData("1139").num != today) {
+			FileData.GetInstance().WriteData("1168",0);
+			FileData.GetInstance().WriteData("1075",0);
+			FileData.GetInstance().WriteData("1077",0);
+			FileData.GetInstance().WriteData("1071",0);
+			FileData.GetInstance().WriteData("1072",0);
+			FileData.GetInstance().WriteData("1073",0);
+			FileData.GetInstance().WriteData("1074",0);
 			// The day stamp is written last, after all the daily keys are cleared. If it were
 			// written first, a failure partway through would leave some keys uncleared with no
 			// reset on the next start.
-			FlileData.GetInstance().WriteDate("1139",today);
+			FileData.GetInstance().WriteData("1139",today);
 		}
 	}
 	/// <summary>
@@ -422,176 +422,176 @@ public class UIManager : MonoBehaviour {
 	private void PanduanXunzhang(){
 		// The thresholds 2, 6, 11, 16, 21, 26 and 31 are checked independently. A value of 12
 		// raises the flags for 2, 6 and 11 in the same call.
-		if (FlileData.GetInstance().LoadData("1069").num >= 2) {
-			if (FlileData.GetInstance().LoadData("1107").num == 0) {
-				FlileData.GetInstance().WriteDate("1107",1);
+		if (FileData.GetInstance().LoadData("1069").num >= 2) {
+			if (FileData.GetInstance().LoadData("1107").num == 0) {
+				FileData.GetInstance().WriteData("1107",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1069").num >= 6) {
-			if (FlileData.GetInstance().LoadData("1108").num == 0) {
-				FlileData.GetInstance().WriteDate("1108",1);
+		if (FileData.GetInstance().LoadData("1069").num >= 6) {
+			if (FileData.GetInstance().LoadData("1108").num == 0) {
+				FileData.GetInstance().WriteData("1108",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1069").num >= 11) {
-			if (FlileData.GetInstance().LoadData("1109").num == 0) {
-				FlileData.GetInstance().WriteDate("1109",1);
+		if (FileData.GetInstance().LoadData("1069").num >= 11) {
+			if (FileData.GetInstance().LoadData("1109").num == 0) {
+				FileData.GetInstance().WriteData("1109",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1069").num >= 16) {
-			if (FlileData.GetInstance().LoadData("1110").num == 0) {
-				FlileData.GetInstance().WriteDate("1110",1);
+		if (FileData.GetInstance().LoadData("1069").num >= 16) {
+			if (FileData.GetInstance().LoadData("1110").num == 0) {
+				FileData.GetInstance().WriteData("1110",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1069").num >= 21) {
-			if (FlileData.GetInstance().LoadData("1111").num == 0) {
-				FlileData.GetInstance().WriteDate("1111",1);
+		if (FileData.GetInstance().LoadData("1069").num >= 21) {
+			if (FileData.GetInstance().LoadData("1111").num == 0) {
+				FileData.GetInstance().WriteData("1111",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1069").num >= 26) {
-			if (FlileData.GetInstance().LoadData("1112").num == 0) {
-				FlileData.GetInstance().WriteDate("1112",1);
+		if (FileData.GetInstance().LoadData("1069").num >= 26) {
+			if (FileData.GetInstance().LoadData("1112").num == 0) {
+				FileData.GetInstance().WriteData("1112",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1069").num >= 31) {
-			if (FlileData.GetInstance().LoadData("1113").num == 0) {
-				FlileData.GetInstance().WriteDate("1113",1);
+		if (FileData.GetInstance().LoadData("1069").num >= 31) {
+			if (FileData.GetInstance().LoadData("1113").num == 0) {
+				FileData.GetInstance().WriteData("1113",1);
 			}
 		}
 		
 		// playerID and shipID are filled in Start, so this method must not run before Start.
 		// Update runs only after Start, which guarantees that.
-		if (FlileData.GetInstance().LoadData(playerID[0]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1114").num == 0) {
-				FlileData.GetInstance().WriteDate("1114",1);
+		if (FileData.GetInstance().LoadData(playerID[0]).num == 1) {
+			if (FileData.GetInstance().LoadData("1114").num == 0) {
+				FileData.GetInstance().WriteData("1114",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(playerID[1]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1115").num == 0) {
-				FlileData.GetInstance().WriteDate("1115",1);
+		if (FileData.GetInstance().LoadData(playerID[1]).num == 1) {
+			if (FileData.GetInstance().LoadData("1115").num == 0) {
+				FileData.GetInstance().WriteData("1115",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(playerID[2]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1116").num == 0) {
-				FlileData.GetInstance().WriteDate("1116",1);
+		if (FileData.GetInstance().LoadData(playerID[2]).num == 1) {
+			if (FileData.GetInstance().LoadData("1116").num == 0) {
+				FileData.GetInstance().WriteData("1116",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(playerID[3]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1117").num == 0) {
-				FlileData.GetInstance().WriteDate("1117",1);
+		if (FileData.GetInstance().LoadData(playerID[3]).num == 1) {
+			if (FileData.GetInstance().LoadData("1117").num == 0) {
+				FileData.GetInstance().WriteData("1117",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(playerID[4]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1118").num == 0) {
-				FlileData.GetInstance().WriteDate("1118",1);
+		if (FileData.GetInstance().LoadData(playerID[4]).num == 1) {
+			if (FileData.GetInstance().LoadData("1118").num == 0) {
+				FileData.GetInstance().WriteData("1118",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(playerID[5]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1119").num == 0) {
-				FlileData.GetInstance().WriteDate("1119",1);
+		if (FileData.GetInstance().LoadData(playerID[5]).num == 1) {
+			if (FileData.GetInstance().LoadData("1119").num == 0) {
+				FileData.GetInstance().WriteData("1119",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(playerID[6]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1120").num == 0) {
-				FlileData.GetInstance().WriteDate("1120",1);
+		if (FileData.GetInstance().LoadData(playerID[6]).num == 1) {
+			if (FileData.GetInstance().LoadData("1120").num == 0) {
+				FileData.GetInstance().WriteData("1120",1);
 			}
 		}
 
 
-		if (FlileData.GetInstance().LoadData(shipID[0]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1121").num == 0) {
-				FlileData.GetInstance().WriteDate("1121",1);
+		if (FileData.GetInstance().LoadData(shipID[0]).num == 1) {
+			if (FileData.GetInstance().LoadData("1121").num == 0) {
+				FileData.GetInstance().WriteData("1121",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(shipID[1]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1122").num == 0) {
-				FlileData.GetInstance().WriteDate("1122",1);
+		if (FileData.GetInstance().LoadData(shipID[1]).num == 1) {
+			if (FileData.GetInstance().LoadData("1122").num == 0) {
+				FileData.GetInstance().WriteData("1122",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(shipID[2]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1123").num == 0) {
-				FlileData.GetInstance().WriteDate("1123",1);
+		if (FileData.GetInstance().LoadData(shipID[2]).num == 1) {
+			if (FileData.GetInstance().LoadData("1123").num == 0) {
+				FileData.GetInstance().WriteData("1123",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(shipID[3]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1124").num == 0) {
-				FlileData.GetInstance().WriteDate("1124",1);
+		if (FileData.GetInstance().LoadData(shipID[3]).num == 1) {
+			if (FileData.GetInstance().LoadData("1124").num == 0) {
+				FileData.GetInstance().WriteData("1124",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(shipID[4]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1125").num == 0) {
-				FlileData.GetInstance().WriteDate("1125",1);
+		if (FileData.GetInstance().LoadData(shipID[4]).num == 1) {
+			if (FileData.GetInstance().LoadData("1125").num == 0) {
+				FileData.GetInstance().WriteData("1125",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(shipID[5]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1126").num == 0) {
-				FlileData.GetInstance().WriteDate("1126",1);
+		if (FileData.GetInstance().LoadData(shipID[5]).num == 1) {
+			if (FileData.GetInstance().LoadData("1126").num == 0) {
+				FileData.GetInstance().WriteData("1126",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(shipID[6]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1127").num == 0) {
-				FlileData.GetInstance().WriteDate("1127",1);
+		if (FileData.GetInstance().LoadData(shipID[6]).num == 1) {
+			if (FileData.GetInstance().LoadData("1127").num == 0) {
+				FileData.GetInstance().WriteData("1127",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData(shipID[7]).num == 1) {
-			if (FlileData.GetInstance().LoadData("1128").num == 0) {
-				FlileData.GetInstance().WriteDate("1128",1);
+		if (FileData.GetInstance().LoadData(shipID[7]).num == 1) {
+			if (FileData.GetInstance().LoadData("1128").num == 0) {
+				FileData.GetInstance().WriteData("1128",1);
 			}
 		}
 
 
 		// This is an exact match on 5, not 5 or more. A stored value above 5 never raises the
 		// paired flag.
-		if (FlileData.GetInstance().LoadData("1036").num == 5) {
-			if (FlileData.GetInstance().LoadData("1129").num == 0) {
-				FlileData.GetInstance().WriteDate("1129",1);
+		if (FileData.GetInstance().LoadData("1036").num == 5) {
+			if (FileData.GetInstance().LoadData("1129").num == 0) {
+				FileData.GetInstance().WriteData("1129",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1037").num == 5) {
-			if (FlileData.GetInstance().LoadData("1130").num == 0) {
-				FlileData.GetInstance().WriteDate("1130",1);
+		if (FileData.GetInstance().LoadData("1037").num == 5) {
+			if (FileData.GetInstance().LoadData("1130").num == 0) {
+				FileData.GetInstance().WriteData("1130",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1038").num == 5) {
-			if (FlileData.GetInstance().LoadData("1131").num == 0) {
-				FlileData.GetInstance().WriteDate("1131",1);
+		if (FileData.GetInstance().LoadData("1038").num == 5) {
+			if (FileData.GetInstance().LoadData("1131").num == 0) {
+				FileData.GetInstance().WriteData("1131",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1039").num == 5) {
-			if (FlileData.GetInstance().LoadData("1132").num == 0) {
-				FlileData.GetInstance().WriteDate("1132",1);
+		if (FileData.GetInstance().LoadData("1039").num == 5) {
+			if (FileData.GetInstance().LoadData("1132").num == 0) {
+				FileData.GetInstance().WriteData("1132",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1040").num == 5) {
-			if (FlileData.GetInstance().LoadData("1133").num == 0) {
-				FlileData.GetInstance().WriteDate("1133",1);
+		if (FileData.GetInstance().LoadData("1040").num == 5) {
+			if (FileData.GetInstance().LoadData("1133").num == 0) {
+				FileData.GetInstance().WriteData("1133",1);
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1047").num == 5) {
-			if (FlileData.GetInstance().LoadData("1134").num == 0) {
-				FlileData.GetInstance().WriteDate("1134",1);
+		if (FileData.GetInstance().LoadData("1047").num == 5) {
+			if (FileData.GetInstance().LoadData("1134").num == 0) {
+				FileData.GetInstance().WriteData("1134",1);
 			}
 		}
 
 
 		// The flag is raised only when every key from "1054" to "1068" equals 1. Any single key
 		// that is not 1 stops the chain.
-		if (FlileData.GetInstance().LoadData("1054").num == 1) {
-			if (FlileData.GetInstance().LoadData("1055").num == 1) {
-				if (FlileData.GetInstance().LoadData("1056").num == 1) {
-					if (FlileData.GetInstance().LoadData("1057").num == 1) {
-						if (FlileData.GetInstance().LoadData("1058").num == 1) {
-							if (FlileData.GetInstance().LoadData("1059").num == 1) {
-								if (FlileData.GetInstance().LoadData("1060").num == 1) {
-									if (FlileData.GetInstance().LoadData("1061").num == 1) {
-										if (FlileData.GetInstance().LoadData("1062").num == 1) {
-											if (FlileData.GetInstance().LoadData("1063").num == 1) {
-												if (FlileData.GetInstance().LoadData("1064").num == 1) {
-													if (FlileData.GetInstance().LoadData("1065").num == 1) {
-														if (FlileData.GetInstance().LoadData("1066").num == 1) {
-															if (FlileData.GetInstance().LoadData("1067").num == 1) {
-																if (FlileData.GetInstance().LoadData("1068").num == 1) {
-																	if (FlileData.GetInstance().LoadData("1135").num == 0) {
-																		FlileData.GetInstance().WriteDate("1135",1);
+		if (FileData.GetInstance().LoadData("1054").num == 1) {
+			if (FileData.GetInstance().LoadData("1055").num == 1) {
+				if (FileData.GetInstance().LoadData("1056").num == 1) {
+					if (FileData.GetInstance().LoadData("1057").num == 1) {
+						if (FileData.GetInstance().LoadData("1058").num == 1) {
+							if (FileData.GetInstance().LoadData("1059").num == 1) {
+								if (FileData.GetInstance().LoadData("1060").num == 1) {
+									if (FileData.GetInstance().LoadData("1061").num == 1) {
+										if (FileData.GetInstance().LoadData("1062").num == 1) {
+											if (FileData.GetInstance().LoadData("1063").num == 1) {
+												if (FileData.GetInstance().LoadData("1064").num == 1) {
+													if (FileData.GetInstance().LoadData("1065").num == 1) {
+														if (FileData.GetInstance().LoadData("1066").num == 1) {
+															if (FileData.GetInstance().LoadData("1067").num == 1) {
+																if (FileData.GetInstance().LoadData("1068").num == 1) {
+																	if (FileData.GetInstance().LoadData("1135").num == 0) {
+																		FileData.GetInstance().WriteData("1135",1);
 																	}
 																}
 															}
@@ -609,26 +609,26 @@ public class UIManager : MonoBehaviour {
 			}
 		}
 		// The flag under "1136" needs all four keys from "1094" to "1097" set to 1.
-		if (FlileData.GetInstance().LoadData("1094").num == 1) {
-			if (FlileData.GetInstance().LoadData("1095").num == 1) {
-				if (FlileData.GetInstance().LoadData("1096").num == 1) {
-					if (FlileData.GetInstance().LoadData("1097").num == 1) {
-						if (FlileData.GetInstance().LoadData("1136").num == 0) {
-							FlileData.GetInstance().WriteDate("1136",1);
+		if (FileData.GetInstance().LoadData("1094").num == 1) {
+			if (FileData.GetInstance().LoadData("1095").num == 1) {
+				if (FileData.GetInstance().LoadData("1096").num == 1) {
+					if (FileData.GetInstance().LoadData("1097").num == 1) {
+						if (FileData.GetInstance().LoadData("1136").num == 0) {
+							FileData.GetInstance().WriteData("1136",1);
 						}
 					}
 				}
 			}
 		}
-		if (FlileData.GetInstance().LoadData("1076").num == 1) {
-			if (FlileData.GetInstance().LoadData("1137").num == 0) {
-				FlileData.GetInstance().WriteDate("1137",1);
+		if (FileData.GetInstance().LoadData("1076").num == 1) {
+			if (FileData.GetInstance().LoadData("1137").num == 0) {
+				FileData.GetInstance().WriteData("1137",1);
 			}
 		}
 		// This is a threshold test, so any value of 30 or more raises the flag.
-		if (FlileData.GetInstance().LoadData("1048").num >= 30) {
-			if (FlileData.GetInstance().LoadData("1138").num == 0) {
-				FlileData.GetInstance().WriteDate("1138",1);
+		if (FileData.GetInstance().LoadData("1048").num >= 30) {
+			if (FileData.GetInstance().LoadData("1138").num == 0) {
+				FileData.GetInstance().WriteData("1138",1);
 			}
 		}
 	
@@ -641,7 +641,7 @@ public class UIManager : MonoBehaviour {
 			break;
 		case 1://start 进入
 			// 7日签到
-			if (FlileData.GetInstance().LoadData("1075").num == 0) {
+			if (FileData.GetInstance().LoadData("1075").num == 0) {
 				ShowHuoDong(false);
 				// Indices 0 and 1 are slid in for both branches of case 1. Case 2 slides in only
 				// index 0 before the store.

@@ -15,22 +15,22 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.everyDayTask)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1074").num==1)
+            if (FileData.GetInstance().LoadData("1074").num==1)
             {
                 // Shows the reward popup first, then grants 1000 coins and adds 2 to the value
                 // under "1070".
                 ShowJiangli2(1000, "bigCoins", 2, "tili");
                 GameManager.GetInstance().SetAllCoinNum(1000);
-                FlileData.GetInstance().WriteDate("1070",FlileData.GetInstance().LoadData("1070").num+2);
+                FileData.GetInstance().WriteData("1070",FileData.GetInstance().LoadData("1070").num+2);
                 // Setting the flag to 2 last makes a second press show the "已领取" reminder instead
                 // of paying again.
-                FlileData.GetInstance().WriteDate("1074",2);
+                FileData.GetInstance().WriteData("1074",2);
             }
-            else if (FlileData.GetInstance().LoadData("1074").num == 0)
+            else if (FileData.GetInstance().LoadData("1074").num == 0)
             {
                 ShowTixing("未完成");
             }
-            else if (FlileData.GetInstance().LoadData("1074").num == 2)
+            else if (FileData.GetInstance().LoadData("1074").num == 2)
             {
                 ShowTixing("已领取");
             }
@@ -70,13 +70,13 @@ public partial class UISelect : MonoBehaviour
     {
         if (UIManager._instance.uitype == UIType.everyDayTask)
         {
-            if (FlileData.GetInstance().LoadData("1071").num != 1)
+            if (FileData.GetInstance().LoadData("1071").num != 1)
             {
-                if (FlileData.GetInstance().LoadData("1072").num != 1)
+                if (FileData.GetInstance().LoadData("1072").num != 1)
                 {
-                    if (FlileData.GetInstance().LoadData("1073").num != 1)
+                    if (FileData.GetInstance().LoadData("1073").num != 1)
                     {
-                        if (FlileData.GetInstance().LoadData("1074").num != 1)
+                        if (FileData.GetInstance().LoadData("1074").num != 1)
                         {
                             everyTaskTimer += Time.deltaTime;
                             if (everyTaskTimer>5)
@@ -291,7 +291,7 @@ public partial class UISelect : MonoBehaviour
     {
         // Only the value 1 under "1076" counts as VIP active. This only changes the sprite; it
         // does not change behaviour.
-        if (FlileData.GetInstance().LoadData("1076").num == 1)
+        if (FileData.GetInstance().LoadData("1076").num == 1)
         {
             vipBtnArrays[0].GetComponent<UISprite>().spriteName = "已激活";
         }
@@ -305,7 +305,7 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.VIP)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1076").num==0)
+            if (FileData.GetInstance().LoadData("1076").num==0)
             {
                 showtishiFrom = 1;
                 fromBtnNum = 0;
@@ -332,17 +332,17 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.VIP)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1076").num == 1)
+            if (FileData.GetInstance().LoadData("1076").num == 1)
             {
-                if (FlileData.GetInstance().LoadData("1077").num == 0)
+                if (FileData.GetInstance().LoadData("1077").num == 0)
                 {
                     GameManager.GetInstance().SetAllCoinNum(1000);
-                    FlileData.GetInstance().WriteDate("1033", FlileData.GetInstance().LoadData("1033").num+3);
-                    FlileData.GetInstance().WriteDate("1034", FlileData.GetInstance().LoadData("1034").num+3);
+                    FileData.GetInstance().WriteData("1033", FileData.GetInstance().LoadData("1033").num+3);
+                    FileData.GetInstance().WriteData("1034", FileData.GetInstance().LoadData("1034").num+3);
                     ShowTixing("领取成功");
                     // "1077" is set to 1 only after the grants, so a second claim shows the "已领取"
                     // reminder.
-                    FlileData.GetInstance().WriteDate("1077", 1);
+                    FileData.GetInstance().WriteData("1077", 1);
                     UIManager._instance.ShowVIPCoin();
                     // The VIP screen closes by itself 5 seconds after a successful claim.
                     StartCoroutine(VipZidongBack());
@@ -408,7 +408,7 @@ public partial class UISelect : MonoBehaviour
     /// </summary>
     public void SuccessOpenVIP()
     {
-        FlileData.GetInstance().WriteDate("1076", 1);
+        FileData.GetInstance().WriteData("1076", 1);
         vipBtnArrays[0].GetComponent<UISprite>().spriteName = "已激活";
         ShowTixing("成功激活VIP");
     }
@@ -800,7 +800,7 @@ public partial class UISelect : MonoBehaviour
         // be locked.
         UIManager._instance.NowLevel = _level;
         
-        if (_level - FlileData.GetInstance().LoadData("1069").num < 1)
+        if (_level - FileData.GetInstance().LoadData("1069").num < 1)
         {
             ShowNowUse();
 
@@ -1034,8 +1034,8 @@ public partial class UISelect : MonoBehaviour
     /// </summary>
     private void ShowNowUse()
     {
-        ShuaxinSHip(FlileData.GetInstance().LoadData("1105").num);
-        ShuaxinPlayer(FlileData.GetInstance().LoadData("1104").num);
+        ShuaxinSHip(FileData.GetInstance().LoadData("1105").num);
+        ShuaxinPlayer(FileData.GetInstance().LoadData("1104").num);
       
     }
     #endregion
@@ -1254,17 +1254,17 @@ public partial class UISelect : MonoBehaviour
     /// <param name="_id"></param>
     private void BuyShip(int _id)
     {
-        if (FlileData.GetInstance().LoadData(UIManager._instance.shipID[_id]).num == 0)
+        if (FileData.GetInstance().LoadData(UIManager._instance.shipID[_id]).num == 0)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= UIManager._instance.shipJiage[_id])
             {
-                FlileData.GetInstance().WriteDate(UIManager._instance.shipID[_id], 1);
+                FileData.GetInstance().WriteData(UIManager._instance.shipID[_id], 1);
                 // SetAllCoinNum takes a signed amount to add: a negative price deducts it, and a
                 // positive amount (as in the reward handlers) adds.
                 GameManager.GetInstance().SetAllCoinNum(-UIManager._instance.shipJiage[_id]);
                 // The purchase also selects the ship: "1105" stores _id + 2. For example, buying
                 // index 0 stores 2.
-                FlileData.GetInstance().WriteDate("1105",_id+2);
+                FileData.GetInstance().WriteData("1105",_id+2);
                 ShowTixing("购买成功");
             }
             else
@@ -1285,14 +1285,14 @@ public partial class UISelect : MonoBehaviour
     /// </summary>
     /// <param name="_id"></param>
     private void BuyPlayer(int _id) {
-        if (FlileData.GetInstance().LoadData(UIManager._instance.playerID[_id]).num== 0)
+        if (FileData.GetInstance().LoadData(UIManager._instance.playerID[_id]).num== 0)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= UIManager._instance.playerJiage[_id])
             {
                 
-                FlileData.GetInstance().WriteDate(UIManager._instance.playerID[_id], 1);
+                FileData.GetInstance().WriteData(UIManager._instance.playerID[_id], 1);
                 GameManager.GetInstance().SetAllCoinNum(-UIManager._instance.playerJiage[_id]);
-                FlileData.GetInstance().WriteDate("1104",_id+2);
+                FileData.GetInstance().WriteData("1104",_id+2);
                 ShowTixing("购买成功");
             }
             else
@@ -1448,10 +1448,10 @@ public partial class UISelect : MonoBehaviour
             {
 
                 //扣取奖杯数量
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num - 1);
-                if (FlileData.GetInstance().LoadData("1074").num==0)
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num - 1);
+                if (FileData.GetInstance().LoadData("1074").num==0)
                 {
-                    FlileData.GetInstance().WriteDate("1074", 1);
+                    FileData.GetInstance().WriteData("1074", 1);
                 }
                
                    

@@ -43,7 +43,7 @@ public partial class UISelect : MonoBehaviour
                             GameManager.GetInstance().TIli = 1;
                             // Writing the claim key is the only thing that records this reward as
                             // taken; the label text alone is not saved.
-                            FlileData.GetInstance().WriteDate("1141", 1);
+                            FileData.GetInstance().WriteData("1141", 1);
                         }
                         else if (huodong1BtnArray[0].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -61,7 +61,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(1000, "bigCoins", 1, "筹码");
                             GameManager.GetInstance().SetAllCoinNum(1000);
                             GameManager.GetInstance().AllChouma= 1;
-                            FlileData.GetInstance().WriteDate("1142", 1);
+                            FileData.GetInstance().WriteData("1142", 1);
                         }
                         else if (huodong1BtnArray[1].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -80,10 +80,10 @@ public partial class UISelect : MonoBehaviour
                             // success message and sets 1087, with no coins. The coin branch runs
                             // only when 1087 is already non-zero. Either way the entry's own key,
                             // 1143, is set, so the entry is claimed once.
-                            if (FlileData.GetInstance().LoadData("1087").num == 0)
+                            if (FileData.GetInstance().LoadData("1087").num == 0)
                             {
                                 ShowTixing("领取成功");
-                                FlileData.GetInstance().WriteDate("1087", 1);
+                                FileData.GetInstance().WriteData("1087", 1);
                             }
                             else
                             {
@@ -92,7 +92,7 @@ public partial class UISelect : MonoBehaviour
                             }
                             // Written on both paths, so a claim that took the message-only branch
                             // is still recorded as claimed.
-                            FlileData.GetInstance().WriteDate("1143", 1);
+                            FileData.GetInstance().WriteData("1143", 1);
                         }
                         else if (huodong1BtnArray[2].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -110,7 +110,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(3, "zhadan", 3, "hudun");
                             GameManager.GetInstance().HuDunNum = 3;
                             GameManager.GetInstance().QingpingNum = 3;
-                            FlileData.GetInstance().WriteDate("1144", 1);
+                            FileData.GetInstance().WriteData("1144", 1);
                         }
                         else if (huodong1BtnArray[3].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -128,7 +128,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(3000, "bigCoins", 5, "zhadan");
                             GameManager.GetInstance().SetAllCoinNum(3000);
                             GameManager.GetInstance().QingpingNum = 5;
-                            FlileData.GetInstance().WriteDate("1145", 1);
+                            FileData.GetInstance().WriteData("1145", 1);
                         }
                         else if (huodong1BtnArray[4].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -146,17 +146,17 @@ public partial class UISelect : MonoBehaviour
                             // Key 1079 is also read and written by tab 3, entry 2. Whichever of
                             // the two is claimed first takes the message-only branch; the other
                             // then pays 888 coins.
-                            if (FlileData.GetInstance().LoadData("1079").num == 0)
+                            if (FileData.GetInstance().LoadData("1079").num == 0)
                             {
                                 ShowTixing("领取成功");
-                                FlileData.GetInstance().WriteDate("1079", 1);
+                                FileData.GetInstance().WriteData("1079", 1);
                             }
                             else
                             {
                                 ShowJiangli(888, "bigCoins");
                                 GameManager.GetInstance().SetAllCoinNum(888);
                             }
-                            FlileData.GetInstance().WriteDate("1146", 1);
+                            FileData.GetInstance().WriteData("1146", 1);
                         }
                         else if (huodong1BtnArray[5].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -174,7 +174,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(5000, "bigCoins", 10, "hudun");
                             GameManager.GetInstance().SetAllCoinNum(5000);
                             GameManager.GetInstance().HuDunNum = 10;
-                            FlileData.GetInstance().WriteDate("1147", 1);
+                            FileData.GetInstance().WriteData("1147", 1);
                         }
                         else if (huodong1BtnArray[6].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -191,17 +191,17 @@ public partial class UISelect : MonoBehaviour
                         {
                             // Key 1080 is shared with tab 2, entry 7. Only the first of the two
                             // claims takes the message-only branch.
-                            if (FlileData.GetInstance().LoadData("1080").num == 0)
+                            if (FileData.GetInstance().LoadData("1080").num == 0)
                             {
                                 ShowTixing("领取成功");
-                                FlileData.GetInstance().WriteDate("1080", 1);
+                                FileData.GetInstance().WriteData("1080", 1);
                             }
                             else
                             {
                                 ShowJiangli(3888, "bigCoins");
                                 GameManager.GetInstance().SetAllCoinNum(3888);
                             }
-                            FlileData.GetInstance().WriteDate("1148", 1);
+                            FileData.GetInstance().WriteData("1148", 1);
                         }
                         else if (huodong1BtnArray[7].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -225,18 +225,18 @@ public partial class UISelect : MonoBehaviour
                     {
                         // 1149 == 0 means the package has not been claimed yet. Any other value
                         // falls through to the already-claimed reminder.
-                        if (FlileData.GetInstance().LoadData("1149").num == 0)
+                        if (FileData.GetInstance().LoadData("1149").num == 0)
                         {
                             // Only when 1076 is exactly 1 is the package granted. Otherwise the
                             // VIP purchase prompt opens instead, and 1149 stays 0 so the package
                             // can still be claimed later.
-                            if (FlileData.GetInstance().LoadData("1076").num == 1)
+                            if (FileData.GetInstance().LoadData("1076").num == 1)
                             {
                                 ShowJiangli3("豪华大礼包", "火力");
                                 GameManager.GetInstance().SetAllCoinNum(1999);
                                 GameManager.GetInstance().TIli = 5;
                                 GameManager.GetInstance().AllChouma = 5;
-                                FlileData.GetInstance().WriteDate("1149", 1);
+                                FileData.GetInstance().WriteData("1149", 1);
                             }
                             else
                             {
@@ -281,7 +281,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(500, "bigCoins", 1, "tili");
                             GameManager.GetInstance().SetAllCoinNum(500);
                             GameManager.GetInstance().TIli = 1;
-                            FlileData.GetInstance().WriteDate("1151", 1);
+                            FileData.GetInstance().WriteData("1151", 1);
                         }
                         else if (huodong3BtnArray[0].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -300,7 +300,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(1000, "bigCoins", 1, "筹码");
                             GameManager.GetInstance().SetAllCoinNum(1000);
                             GameManager.GetInstance().AllChouma = 1;
-                            FlileData.GetInstance().WriteDate("1152", 1);
+                            FileData.GetInstance().WriteData("1152", 1);
                         }
                         else if (huodong3BtnArray[1].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -318,17 +318,17 @@ public partial class UISelect : MonoBehaviour
                             // Key 1090 is the one-time gate here. The first claim shows only a
                             // message; later claims pay 2000 coins. Key 1153 records the claim in
                             // both cases.
-                            if (FlileData.GetInstance().LoadData("1090").num == 0)
+                            if (FileData.GetInstance().LoadData("1090").num == 0)
                             {
                                 ShowTixing("领取成功");
-                                FlileData.GetInstance().WriteDate("1090", 1);
+                                FileData.GetInstance().WriteData("1090", 1);
                             }
                             else
                             {
                                 ShowJiangli(2000, "bigCoins");
                                 GameManager.GetInstance().SetAllCoinNum(2000);
                             }
-                            FlileData.GetInstance().WriteDate("1153", 1);
+                            FileData.GetInstance().WriteData("1153", 1);
                         }
                         else if (huodong3BtnArray[2].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -346,7 +346,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(3000, "bigCoins", 3, "zhadan");
                             GameManager.GetInstance().SetAllCoinNum(3000);
                             GameManager.GetInstance().QingpingNum = 3;
-                            FlileData.GetInstance().WriteDate("1154", 1);
+                            FileData.GetInstance().WriteData("1154", 1);
                         }
                         else if (huodong3BtnArray[3].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -364,7 +364,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(5, "zhadan", 5, "hudun");
                             GameManager.GetInstance().HuDunNum = 5;
                             GameManager.GetInstance().QingpingNum = 5;
-                            FlileData.GetInstance().WriteDate("1155", 1);
+                            FileData.GetInstance().WriteData("1155", 1);
                         }
                         else if (huodong3BtnArray[4].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -381,17 +381,17 @@ public partial class UISelect : MonoBehaviour
                         {
                             // Same one-time gate pattern, using key 1086. The coin branch pays
                             // 26666.
-                            if (FlileData.GetInstance().LoadData("1086").num == 0)
+                            if (FileData.GetInstance().LoadData("1086").num == 0)
                             {
                                 ShowTixing("领取成功");
-                                FlileData.GetInstance().WriteDate("1086", 1);
+                                FileData.GetInstance().WriteData("1086", 1);
                             }
                             else
                             {
                                 ShowJiangli(26666, "bigCoins");
                                 GameManager.GetInstance().SetAllCoinNum(26666);
                             }
-                            FlileData.GetInstance().WriteDate("1156", 1);
+                            FileData.GetInstance().WriteData("1156", 1);
                         }
                         else if (huodong3BtnArray[5].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -409,7 +409,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(5000, "bigCoins", 10, "tili");
                             GameManager.GetInstance().SetAllCoinNum(5000);
                             GameManager.GetInstance().TIli = 10;
-                            FlileData.GetInstance().WriteDate("1157", 1);
+                            FileData.GetInstance().WriteData("1157", 1);
                         }
                         else if (huodong3BtnArray[6].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -425,17 +425,17 @@ public partial class UISelect : MonoBehaviour
                         else if (huodong3BtnArray[7].transform.Find("Label").GetComponent<UILabel>().text == "领取")
                         {
                             // Key 1080 is shared with tab 0, entry 7; see the note there.
-                            if (FlileData.GetInstance().LoadData("1080").num == 0)
+                            if (FileData.GetInstance().LoadData("1080").num == 0)
                             {
                                 ShowTixing("领取成功");
-                                FlileData.GetInstance().WriteDate("1080", 1);
+                                FileData.GetInstance().WriteData("1080", 1);
                             }
                             else
                             {
                                 ShowJiangli(3888, "bigCoins");
                                 GameManager.GetInstance().SetAllCoinNum(3888);
                             }
-                            FlileData.GetInstance().WriteDate("1158", 1);
+                            FileData.GetInstance().WriteData("1158", 1);
                         }
                         else if (huodong3BtnArray[7].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -454,21 +454,21 @@ public partial class UISelect : MonoBehaviour
                         // Key 1168 allows this entry to add to 1150 once. After it is set to 1,
                         // further presses only show the "明天在来哦" reminder. This code never sets
                         // 1168 back to 0.
-                        if (FlileData.GetInstance().LoadData("1168").num == 0)
+                        if (FileData.GetInstance().LoadData("1168").num == 0)
                         {
                             // The increment depends on key 1076. Example: 1150 at 3 becomes 5 when
                             // 1076 is 1, and 4 otherwise.
-                            if (FlileData.GetInstance().LoadData("1076").num == 1)
+                            if (FileData.GetInstance().LoadData("1076").num == 1)
                             {
                                 // The read and the write of 1150 are separate calls; the new value
                                 // is the loaded value plus the step.
-                                FlileData.GetInstance().WriteDate("1150", FlileData.GetInstance().LoadData("1150").num + 2);
+                                FileData.GetInstance().WriteData("1150", FileData.GetInstance().LoadData("1150").num + 2);
                             }
                             else
                             {
-                                FlileData.GetInstance().WriteDate("1150", FlileData.GetInstance().LoadData("1150").num + 1);
+                                FileData.GetInstance().WriteData("1150", FileData.GetInstance().LoadData("1150").num + 1);
                             }
-                            FlileData.GetInstance().WriteDate("1168", 1);
+                            FileData.GetInstance().WriteData("1168", 1);
                         }
                         else
                         {
@@ -493,7 +493,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(500, "bigCoins", 1, "tili");
                             GameManager.GetInstance().SetAllCoinNum(500);
                             GameManager.GetInstance().TIli = 1;
-                            FlileData.GetInstance().WriteDate("1159", 1);
+                            FileData.GetInstance().WriteData("1159", 1);
                         }
                         else if (huodong4BtnArray[0].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -511,7 +511,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(1000, "bigCoins", 1, "筹码");
                             GameManager.GetInstance().SetAllCoinNum(1000);
                             GameManager.GetInstance().AllChouma = 1;
-                            FlileData.GetInstance().WriteDate("1160", 1);
+                            FileData.GetInstance().WriteData("1160", 1);
                         }
                         else if (huodong4BtnArray[1].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -528,17 +528,17 @@ public partial class UISelect : MonoBehaviour
                         {
                             // Key 1079 is shared with tab 0, entry 5. Only the first of the two
                             // claims takes the message-only branch.
-                            if (FlileData.GetInstance().LoadData("1079").num == 0)
+                            if (FileData.GetInstance().LoadData("1079").num == 0)
                             {
                                 ShowTixing("领取成功");
-                                FlileData.GetInstance().WriteDate("1079", 1);
+                                FileData.GetInstance().WriteData("1079", 1);
                             }
                             else
                             {
                                 ShowJiangli(888, "bigCoins");
                                 GameManager.GetInstance().SetAllCoinNum(888);
                             }
-                            FlileData.GetInstance().WriteDate("1161", 1);
+                            FileData.GetInstance().WriteData("1161", 1);
                         }
                         else if (huodong4BtnArray[2].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -556,7 +556,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(3000, "bigCoins", 3, "zhadan");
                             GameManager.GetInstance().SetAllCoinNum(3000);
                             GameManager.GetInstance().QingpingNum = 3;
-                            FlileData.GetInstance().WriteDate("1162", 1);
+                            FileData.GetInstance().WriteData("1162", 1);
                         }
                         else if (huodong4BtnArray[3].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -574,7 +574,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(5, "zhadan", 5, "tili");
                             GameManager.GetInstance().TIli = 5;
                             GameManager.GetInstance().QingpingNum = 5;
-                            FlileData.GetInstance().WriteDate("1163", 1);
+                            FileData.GetInstance().WriteData("1163", 1);
                         }
                         else if (huodong4BtnArray[4].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -591,17 +591,17 @@ public partial class UISelect : MonoBehaviour
                         {
                             // One-time gate on key 1083. After the first claim, this entry pays
                             // 28000 coins.
-                            if (FlileData.GetInstance().LoadData("1083").num == 0)
+                            if (FileData.GetInstance().LoadData("1083").num == 0)
                             {
                                 ShowTixing("领取成功");
-                                FlileData.GetInstance().WriteDate("1083", 1);
+                                FileData.GetInstance().WriteData("1083", 1);
                             }
                             else
                             {
                                 ShowJiangli(28000, "bigCoins");
                                 GameManager.GetInstance().SetAllCoinNum(28000);
                             }
-                            FlileData.GetInstance().WriteDate("1164", 1);
+                            FileData.GetInstance().WriteData("1164", 1);
                         }
                         else if (huodong4BtnArray[5].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -619,7 +619,7 @@ public partial class UISelect : MonoBehaviour
                             ShowJiangli2(8, "hudun", 8, "chouma");
                             GameManager.GetInstance().HuDunNum = 8;
                             GameManager.GetInstance().AllChouma = 8;
-                            FlileData.GetInstance().WriteDate("1165", 1);
+                            FileData.GetInstance().WriteData("1165", 1);
                         }
                         else if (huodong4BtnArray[6].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -636,17 +636,17 @@ public partial class UISelect : MonoBehaviour
                         {
                             // One-time gate on key 1093. After the first claim, this entry pays
                             // 12000 coins.
-                            if (FlileData.GetInstance().LoadData("1093").num == 0)
+                            if (FileData.GetInstance().LoadData("1093").num == 0)
                             {
                                 ShowTixing("领取成功");
-                                FlileData.GetInstance().WriteDate("1093", 1);
+                                FileData.GetInstance().WriteData("1093", 1);
                             }
                             else
                             {
                                 ShowJiangli(12000, "bigCoins");
                                 GameManager.GetInstance().SetAllCoinNum(12000);
                             }
-                            FlileData.GetInstance().WriteDate("1166", 1);
+                            FileData.GetInstance().WriteData("1166", 1);
                         }
                         else if (huodong4BtnArray[7].transform.Find("Label").GetComponent<UILabel>().text == "已领取")
                         {
@@ -707,17 +707,17 @@ public partial class UISelect : MonoBehaviour
         numbtnShu = 0;
         // The column is one less than the stored value, except at 29 and 30, which map to 30 and
         // 31. Examples: 5 gives 4, 29 gives 30, 30 gives 31. A stored 0 gives -1.
-        if (FlileData.GetInstance().LoadData("1069").num == 29)
+        if (FileData.GetInstance().LoadData("1069").num == 29)
         {
             numbtnHeng = 30;
         }
-        else if (FlileData.GetInstance().LoadData("1069").num == 30)
+        else if (FileData.GetInstance().LoadData("1069").num == 30)
         {
             numbtnHeng = 31;
         }
         else
         {
-            numbtnHeng = FlileData.GetInstance().LoadData("1069").num - 1;
+            numbtnHeng = FileData.GetInstance().LoadData("1069").num - 1;
         }
     }
     /// <summary>
@@ -755,14 +755,14 @@ public partial class UISelect : MonoBehaviour
     /// </summary>
     void ShowNowFinishLV()
     {
-        huodongLabelArrays1[0].text = "解锁关卡(" + FlileData.GetInstance().LoadData("1069").num + "/" + " 1)";
-        huodongLabelArrays1[1].text = "解锁关卡(" + FlileData.GetInstance().LoadData("1069").num + "/" + " 3)";
-        huodongLabelArrays1[2].text = "解锁关卡(" + FlileData.GetInstance().LoadData("1069").num + "/" + " 5)";
-        huodongLabelArrays1[3].text = "解锁关卡(" + FlileData.GetInstance().LoadData("1069").num + "/" + " 10)";
-        huodongLabelArrays1[4].text = "解锁关卡(" + FlileData.GetInstance().LoadData("1069").num + "/" + " 15)";
-        huodongLabelArrays1[5].text = "解锁关卡(" + FlileData.GetInstance().LoadData("1069").num + "/" + " 20)";
-        huodongLabelArrays1[6].text = "解锁关卡(" + FlileData.GetInstance().LoadData("1069").num + "/" + " 25)";
-        huodongLabelArrays1[7].text = "解锁关卡(" + FlileData.GetInstance().LoadData("1069").num + "/" + " 30)";
+        huodongLabelArrays1[0].text = "解锁关卡(" + FileData.GetInstance().LoadData("1069").num + "/" + " 1)";
+        huodongLabelArrays1[1].text = "解锁关卡(" + FileData.GetInstance().LoadData("1069").num + "/" + " 3)";
+        huodongLabelArrays1[2].text = "解锁关卡(" + FileData.GetInstance().LoadData("1069").num + "/" + " 5)";
+        huodongLabelArrays1[3].text = "解锁关卡(" + FileData.GetInstance().LoadData("1069").num + "/" + " 10)";
+        huodongLabelArrays1[4].text = "解锁关卡(" + FileData.GetInstance().LoadData("1069").num + "/" + " 15)";
+        huodongLabelArrays1[5].text = "解锁关卡(" + FileData.GetInstance().LoadData("1069").num + "/" + " 20)";
+        huodongLabelArrays1[6].text = "解锁关卡(" + FileData.GetInstance().LoadData("1069").num + "/" + " 25)";
+        huodongLabelArrays1[7].text = "解锁关卡(" + FileData.GetInstance().LoadData("1069").num + "/" + " 30)";
     }
     /// <summary>
     /// Only refreshed while the events screen is the active UI, so calls from other screens leave
@@ -774,14 +774,14 @@ public partial class UISelect : MonoBehaviour
         {
             // Shows key 1167 against thresholds 5, 10, 15, 20, 25, 30, 40 and 50. The unit comes
             // from UI.Danwei. Example: "累计消费(12/ 10<unit>)" once 12 is recorded.
-            huodongLabelArrays4[0].text = "累计消费(" + FlileData.GetInstance().LoadData("1167").num + "/" + " 5" + UI.GetInstance().Danwei + ")";
-            huodongLabelArrays4[1].text = "累计消费(" + FlileData.GetInstance().LoadData("1167").num + "/" + " 10" + UI.GetInstance().Danwei + ")";
-            huodongLabelArrays4[2].text = "累计消费(" + FlileData.GetInstance().LoadData("1167").num + "/" + " 15" + UI.GetInstance().Danwei + ")";
-            huodongLabelArrays4[3].text = "累计消费(" + FlileData.GetInstance().LoadData("1167").num + "/" + " 20" + UI.GetInstance().Danwei + ")";
-            huodongLabelArrays4[4].text = "累计消费(" + FlileData.GetInstance().LoadData("1167").num + "/" + " 25" + UI.GetInstance().Danwei + ")";
-            huodongLabelArrays4[5].text = "累计消费(" + FlileData.GetInstance().LoadData("1167").num + "/" + " 30" + UI.GetInstance().Danwei + ")";
-            huodongLabelArrays4[6].text = "累计消费(" + FlileData.GetInstance().LoadData("1167").num + "/" + " 40" + UI.GetInstance().Danwei + ")";
-            huodongLabelArrays4[7].text = "累计消费(" + FlileData.GetInstance().LoadData("1167").num + "/" + " 50" + UI.GetInstance().Danwei + ")";
+            huodongLabelArrays4[0].text = "累计消费(" + FileData.GetInstance().LoadData("1167").num + "/" + " 5" + UI.GetInstance().Danwei + ")";
+            huodongLabelArrays4[1].text = "累计消费(" + FileData.GetInstance().LoadData("1167").num + "/" + " 10" + UI.GetInstance().Danwei + ")";
+            huodongLabelArrays4[2].text = "累计消费(" + FileData.GetInstance().LoadData("1167").num + "/" + " 15" + UI.GetInstance().Danwei + ")";
+            huodongLabelArrays4[3].text = "累计消费(" + FileData.GetInstance().LoadData("1167").num + "/" + " 20" + UI.GetInstance().Danwei + ")";
+            huodongLabelArrays4[4].text = "累计消费(" + FileData.GetInstance().LoadData("1167").num + "/" + " 25" + UI.GetInstance().Danwei + ")";
+            huodongLabelArrays4[5].text = "累计消费(" + FileData.GetInstance().LoadData("1167").num + "/" + " 30" + UI.GetInstance().Danwei + ")";
+            huodongLabelArrays4[6].text = "累计消费(" + FileData.GetInstance().LoadData("1167").num + "/" + " 40" + UI.GetInstance().Danwei + ")";
+            huodongLabelArrays4[7].text = "累计消费(" + FileData.GetInstance().LoadData("1167").num + "/" + " 50" + UI.GetInstance().Danwei + ")";
         }
     }
     /// <summary>
@@ -906,7 +906,7 @@ public partial class UISelect : MonoBehaviour
     /// </summary>
     void ChuShPlayer()   // 初始化人物
     {
-        switch (FlileData.GetInstance().LoadData("1104").num)
+        switch (FileData.GetInstance().LoadData("1104").num)
         {
             case 1:
                 ShuaxinPlayer(1);
@@ -941,7 +941,7 @@ public partial class UISelect : MonoBehaviour
     /// </summary>
     void ChuShShip()   // 初始化飞船
     {
-        switch (FlileData.GetInstance().LoadData("1105").num)
+        switch (FileData.GetInstance().LoadData("1105").num)
         {
             case 1:
                 ShuaxinSHip(1);

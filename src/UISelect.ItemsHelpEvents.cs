@@ -10,7 +10,7 @@ public partial class UISelect : MonoBehaviour
     {
         // Only the first unowned rune among 1094, 1095, 1096 and 1097 is bought on each call, in
         // that order. A value of 0 means not owned. When all four are owned, nothing happens.
-        if (FlileData.GetInstance().LoadData("1094").num == 0)
+        if (FileData.GetInstance().LoadData("1094").num == 0)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 8800)
             {
@@ -21,7 +21,7 @@ public partial class UISelect : MonoBehaviour
                 GameManager.GetInstance().SetAllCoinNum(-8800);
                 // Writing 1 marks the rune as owned, so the next call moves on to the next key in
                 // the chain.
-                FlileData.GetInstance().WriteDate("1094", 1);
+                FileData.GetInstance().WriteData("1094", 1);
             }
             else
             {
@@ -35,14 +35,14 @@ public partial class UISelect : MonoBehaviour
                 ClickFuwenCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData("1095").num == 0)
+        else if (FileData.GetInstance().LoadData("1095").num == 0)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 8800)
             {
                 ClickSureClose();
                 ShowTixing("购买成功");
                 GameManager.GetInstance().SetAllCoinNum(-8800);
-                FlileData.GetInstance().WriteDate("1095", 1);
+                FileData.GetInstance().WriteData("1095", 1);
             }
             else
             {
@@ -53,14 +53,14 @@ public partial class UISelect : MonoBehaviour
                 ClickFuwenCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData("1096").num == 0)
+        else if (FileData.GetInstance().LoadData("1096").num == 0)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 28000)
             {
                 ClickSureClose();
                 ShowTixing("购买成功");
                 GameManager.GetInstance().SetAllCoinNum(-28000);
-                FlileData.GetInstance().WriteDate("1096", 1);
+                FileData.GetInstance().WriteData("1096", 1);
             }
             else
             {
@@ -71,14 +71,14 @@ public partial class UISelect : MonoBehaviour
                 ClickFuwenCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData("1097").num == 0)
+        else if (FileData.GetInstance().LoadData("1097").num == 0)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 28000)
             {
                 ClickSureClose();
                 ShowTixing("购买成功");
                 GameManager.GetInstance().SetAllCoinNum(-28000);
-                FlileData.GetInstance().WriteDate("1097", 1);
+                FileData.GetInstance().WriteData("1097", 1);
             }
             else
             {
@@ -395,7 +395,7 @@ public partial class UISelect : MonoBehaviour
             case 2:
                 // Tab 2 shows the stored progress count 1150, the same value its reward thresholds
                 // are checked against.
-                shuNumLabel.text = FlileData.GetInstance().LoadData("1150").num + string.Empty;
+                shuNumLabel.text = FileData.GetInstance().LoadData("1150").num + string.Empty;
                 leftLiangkuang.transform.position = huodongBtnArrayLeft[2].transform.position;
                 rightHuodong3.SetActive(true);
                 huodongGrid1.SetActive(false);
@@ -498,9 +498,9 @@ public partial class UISelect : MonoBehaviour
     {
         // A reward shows "前往" while the count is below the threshold. Once reached, it shows "领取",
         // or "已领取" when its claimed key holds exactly 1.
-        if (FlileData.GetInstance().LoadData(_cunchuAll).num >= _renwu)
+        if (FileData.GetInstance().LoadData(_cunchuAll).num >= _renwu)
         {
-            if (FlileData.GetInstance().LoadData(_cunchuID).num != 1)
+            if (FileData.GetInstance().LoadData(_cunchuID).num != 1)
             {
                 // The button needs a child named "Label" carrying a UILabel.
                 _btn.transform.Find("Label").GetComponent<UILabel>().text = "领取";
@@ -535,9 +535,9 @@ public partial class UISelect : MonoBehaviour
             case 1:
                 // Tab 1 has one reward. 1149 set to any value other than 0 means claimed.
                 // Otherwise 1076 equal to 1 makes it claimable.
-                if (FlileData.GetInstance().LoadData("1149").num == 0)
+                if (FileData.GetInstance().LoadData("1149").num == 0)
                 {
-                    if (FlileData.GetInstance().LoadData("1076").num == 1)
+                    if (FileData.GetInstance().LoadData("1076").num == 1)
                     {
                         huodong2BtnArray[0].transform.Find("Label").GetComponent<UILabel>().text = "领取";
                     }

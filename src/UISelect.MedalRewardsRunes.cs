@@ -24,107 +24,107 @@ public partial class UISelect : MonoBehaviour
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[2]);
                 // Stamina is stored as a plain number under "1070". It is read and written back as
                 // old value plus reward, for example 5 + 3 = 8.
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[2]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[2]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[2], "bigCoins", UIManager._instance.chengjiuJiangliTili[2], "tili");
                 break;
             case "1109":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[3]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[3]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[3]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[3], "bigCoins", UIManager._instance.chengjiuJiangliTili[3], "tili");
                 break;
             case "1110":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[4]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[4]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[4]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[4], "bigCoins", UIManager._instance.chengjiuJiangliTili[4], "tili");
                 break;
             case "1111":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[5]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[5]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[5]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[5], "bigCoins", UIManager._instance.chengjiuJiangliTili[5], "tili");
                 break;
             case "1112":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[6]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[6]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[6]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[6], "bigCoins", UIManager._instance.chengjiuJiangliTili[6], "tili");
                 break;
             case "1113":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[7]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[7]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[7]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[7], "bigCoins", UIManager._instance.chengjiuJiangliTili[7], "tili");
                 break;
             case "1114":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[8]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[8]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[8]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[8], "bigCoins", UIManager._instance.chengjiuJiangliTili[8], "tili");
                 break;
             case "1115":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[9]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[9]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[9]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[9], "bigCoins", UIManager._instance.chengjiuJiangliTili[9], "tili");
                 break;
             case "1116":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[10]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[10]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[10]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[10], "bigCoins", UIManager._instance.chengjiuJiangliTili[10], "tili");
                 break;
             case "1117":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[11]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[11]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[11]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[11], "bigCoins", UIManager._instance.chengjiuJiangliTili[11], "tili");
                 break;
             case "1118":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[12]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[12]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[12]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[12], "bigCoins", UIManager._instance.chengjiuJiangliTili[12], "tili");
                 break;
             case "1119":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[13]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[13]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[13]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[13], "bigCoins", UIManager._instance.chengjiuJiangliTili[13], "tili");
                 break;
             case "1120":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[14]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[14]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[14]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[14], "bigCoins", UIManager._instance.chengjiuJiangliTili[14], "tili");
                 break;
             case "1121":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[15]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[15]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[15]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[15], "bigCoins", UIManager._instance.chengjiuJiangliTili[15], "tili");
                 break;
             case "1122":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[16]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[16]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[16]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[16], "bigCoins", UIManager._instance.chengjiuJiangliTili[16], "tili");
                 break;
             case "1123":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[17]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[17]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[17]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[17], "bigCoins", UIManager._instance.chengjiuJiangliTili[17], "tili");
                 break;
             case "1124":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[18]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[18]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[18]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[18], "bigCoins", UIManager._instance.chengjiuJiangliTili[18], "tili");
                 break;
             case "1125":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[19]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[19]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[19]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[19], "bigCoins", UIManager._instance.chengjiuJiangliTili[19], "tili");
                 break;
             case "1126":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[20]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[20]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[20]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[20], "bigCoins", UIManager._instance.chengjiuJiangliTili[20], "tili");
                 break;
             case "1127":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[21]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[21]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[21]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[21], "bigCoins", UIManager._instance.chengjiuJiangliTili[21], "tili");
                 break;
             case "1128":
                 GameManager.GetInstance().SetAllCoinNum(UIManager._instance.chengjiuJiangliCoin[22]);
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[22]);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + UIManager._instance.chengjiuJiangliTili[22]);
                 ShowJiangli2(UIManager._instance.chengjiuJiangliCoin[22], "bigCoins", UIManager._instance.chengjiuJiangliTili[22], "tili");
                 break;
             case "1129":
@@ -524,7 +524,7 @@ public partial class UISelect : MonoBehaviour
     {
         // A purchase only records ownership, which is 1. It does not fit the rune, so the player
         // presses again to fit it.
-        if (FlileData.GetInstance().LoadData(_fuwenID).num == 0)
+        if (FileData.GetInstance().LoadData(_fuwenID).num == 0)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= _jiage)
             {
@@ -532,7 +532,7 @@ public partial class UISelect : MonoBehaviour
                 // SetAllCoinNum takes a delta, not a total. Passing -_jiage spends coins. For
                 // example, with 12000 coins, buying at 10000 leaves 2000.
                 GameManager.GetInstance().SetAllCoinNum(-_jiage);
-                FlileData.GetInstance().WriteDate(_fuwenID, 1);
+                FileData.GetInstance().WriteData(_fuwenID, 1);
             }
             else
             {
@@ -541,36 +541,36 @@ public partial class UISelect : MonoBehaviour
                 ClickFuwenCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData(_fuwenID).num == 1)
+        else if (FileData.GetInstance().LoadData(_fuwenID).num == 1)
         {
             // Slots "1098" and "1099" are always open. Slots "1100" to "1103" are only used once
             // their unlock flags "1094" to "1097" are 1. Slots are filled in this fixed order,
             // first free slot first.
-            if (FlileData.GetInstance().LoadData("1098").num == 0)
+            if (FileData.GetInstance().LoadData("1098").num == 0)
             {
-                FlileData.GetInstance().WriteDate("1098", _num);
+                FileData.GetInstance().WriteData("1098", _num);
             }
-            else if (FlileData.GetInstance().LoadData("1099").num == 0)
+            else if (FileData.GetInstance().LoadData("1099").num == 0)
             {
-                FlileData.GetInstance().WriteDate("1099", _num);
+                FileData.GetInstance().WriteData("1099", _num);
             }
-            else if (FlileData.GetInstance().LoadData("1094").num == 1 && FlileData.GetInstance().LoadData("1100").num == 0)
+            else if (FileData.GetInstance().LoadData("1094").num == 1 && FileData.GetInstance().LoadData("1100").num == 0)
             {
-                FlileData.GetInstance().WriteDate("1100", _num);
+                FileData.GetInstance().WriteData("1100", _num);
             }
-            else if (FlileData.GetInstance().LoadData("1095").num == 1 && FlileData.GetInstance().LoadData("1101").num == 0)
+            else if (FileData.GetInstance().LoadData("1095").num == 1 && FileData.GetInstance().LoadData("1101").num == 0)
             {
-                FlileData.GetInstance().WriteDate("1101", _num);
+                FileData.GetInstance().WriteData("1101", _num);
             }
-            else if (FlileData.GetInstance().LoadData("1096").num == 1 && FlileData.GetInstance().LoadData("1102").num == 0)
+            else if (FileData.GetInstance().LoadData("1096").num == 1 && FileData.GetInstance().LoadData("1102").num == 0)
             {
-                FlileData.GetInstance().WriteDate("1102", _num);
+                FileData.GetInstance().WriteData("1102", _num);
             }
-            else if (FlileData.GetInstance().LoadData("1097").num == 1 && FlileData.GetInstance().LoadData("1103").num == 0)
+            else if (FileData.GetInstance().LoadData("1097").num == 1 && FileData.GetInstance().LoadData("1103").num == 0)
             {
-                FlileData.GetInstance().WriteDate("1103", _num);
+                FileData.GetInstance().WriteData("1103", _num);
             }
-            else if (FlileData.GetInstance().LoadData("1098").num > 0 && FlileData.GetInstance().LoadData("1099").num > 0 && FlileData.GetInstance().LoadData("1100").num > 0 && FlileData.GetInstance().LoadData("1101").num > 0 && FlileData.GetInstance().LoadData("1102").num > 0 && FlileData.GetInstance().LoadData("1103").num > 0)
+            else if (FileData.GetInstance().LoadData("1098").num > 0 && FileData.GetInstance().LoadData("1099").num > 0 && FileData.GetInstance().LoadData("1100").num > 0 && FileData.GetInstance().LoadData("1101").num > 0 && FileData.GetInstance().LoadData("1102").num > 0 && FileData.GetInstance().LoadData("1103").num > 0)
             {
                 ShowTixing("装备槽全满，移除后可重新装备");//饰品槽已满
             }
@@ -587,7 +587,7 @@ public partial class UISelect : MonoBehaviour
                 buyType = BuyType.daoju;
             }
         }
-        else if (FlileData.GetInstance().LoadData(_fuwenID).num == 2)
+        else if (FileData.GetInstance().LoadData(_fuwenID).num == 2)
         {
             // This notice is the only result here. Fitted runes are not touched, and freeing a
             // slot is left to the Kong handlers.
@@ -759,10 +759,10 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.fuwen)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1098").num > 0)
+            if (FileData.GetInstance().LoadData("1098").num > 0)
             {
-                FlileData.GetInstance().WriteDate(dateFuwenID[FlileData.GetInstance().LoadData("1098").num - 1], 1);
-                FlileData.GetInstance().WriteDate("1098", 0);
+                FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1098").num - 1], 1);
+                FileData.GetInstance().WriteData("1098", 0);
             }
             else
             {
@@ -775,10 +775,10 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.fuwen)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1099").num > 0)
+            if (FileData.GetInstance().LoadData("1099").num > 0)
             {
-                FlileData.GetInstance().WriteDate(dateFuwenID[FlileData.GetInstance().LoadData("1099").num - 1], 1);
-                FlileData.GetInstance().WriteDate("1099", 0);
+                FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1099").num - 1], 1);
+                FileData.GetInstance().WriteData("1099", 0);
             }
             else
             {
@@ -796,12 +796,12 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.fuwen)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1094").num == 0)
+            if (FileData.GetInstance().LoadData("1094").num == 0)
             {
                 if (GameManager.GetInstance().GetAllCoinNum() >= 8800)
                 {
                     GameManager.GetInstance().SetAllCoinNum(-8800);
-                    FlileData.GetInstance().WriteDate("1094", 1);
+                    FileData.GetInstance().WriteData("1094", 1);
                 }
                 else
                 {
@@ -809,12 +809,12 @@ public partial class UISelect : MonoBehaviour
                     ClickFuwenCoin();
                 }
             }
-            else if (FlileData.GetInstance().LoadData("1094").num == 1)
+            else if (FileData.GetInstance().LoadData("1094").num == 1)
             {
-                if (FlileData.GetInstance().LoadData("1100").num > 0)
+                if (FileData.GetInstance().LoadData("1100").num > 0)
                 {
-                    FlileData.GetInstance().WriteDate(dateFuwenID[FlileData.GetInstance().LoadData("1100").num - 1], 1);
-                    FlileData.GetInstance().WriteDate("1100", 0);
+                    FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1100").num - 1], 1);
+                    FileData.GetInstance().WriteData("1100", 0);
                 }
                 else
                 {
@@ -828,12 +828,12 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.fuwen)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1095").num == 0)
+            if (FileData.GetInstance().LoadData("1095").num == 0)
             {
                 if (GameManager.GetInstance().GetAllCoinNum() >= 8800)
                 {
                     GameManager.GetInstance().SetAllCoinNum(-8800);
-                    FlileData.GetInstance().WriteDate("1095", 1);
+                    FileData.GetInstance().WriteData("1095", 1);
                 }
                 else
                 {
@@ -841,12 +841,12 @@ public partial class UISelect : MonoBehaviour
                     ClickFuwenCoin();
                 }
             }
-            else if (FlileData.GetInstance().LoadData("1095").num == 1)
+            else if (FileData.GetInstance().LoadData("1095").num == 1)
             {
-                if (FlileData.GetInstance().LoadData("1101").num > 0)
+                if (FileData.GetInstance().LoadData("1101").num > 0)
                 {
-                    FlileData.GetInstance().WriteDate(dateFuwenID[FlileData.GetInstance().LoadData("1101").num - 1], 1);
-                    FlileData.GetInstance().WriteDate("1101", 0);
+                    FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1101").num - 1], 1);
+                    FileData.GetInstance().WriteData("1101", 0);
                 }
                 else
                 {
@@ -863,12 +863,12 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.fuwen)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1096").num == 0)
+            if (FileData.GetInstance().LoadData("1096").num == 0)
             {
                 if (GameManager.GetInstance().GetAllCoinNum() >= 28000)
                 {
                     GameManager.GetInstance().SetAllCoinNum(-28000);
-                    FlileData.GetInstance().WriteDate("1096", 1);
+                    FileData.GetInstance().WriteData("1096", 1);
                 }
                 else
                 {
@@ -876,12 +876,12 @@ public partial class UISelect : MonoBehaviour
                     ClickFuwenCoin();
                 }
             }
-            else if (FlileData.GetInstance().LoadData("1096").num == 1)
+            else if (FileData.GetInstance().LoadData("1096").num == 1)
             {
-                if (FlileData.GetInstance().LoadData("1102").num > 0)
+                if (FileData.GetInstance().LoadData("1102").num > 0)
                 {
-                    FlileData.GetInstance().WriteDate(dateFuwenID[FlileData.GetInstance().LoadData("1102").num - 1], 1);
-                    FlileData.GetInstance().WriteDate("1102", 0);
+                    FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1102").num - 1], 1);
+                    FileData.GetInstance().WriteData("1102", 0);
                 }
                 else
                 {
@@ -895,12 +895,12 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.fuwen)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1097").num == 0)
+            if (FileData.GetInstance().LoadData("1097").num == 0)
             {
                 if (GameManager.GetInstance().GetAllCoinNum() >= 28000)
                 {
                     GameManager.GetInstance().SetAllCoinNum(-28000);
-                    FlileData.GetInstance().WriteDate("1097", 1);
+                    FileData.GetInstance().WriteData("1097", 1);
                 }
                 else
                 {
@@ -908,12 +908,12 @@ public partial class UISelect : MonoBehaviour
                     ClickFuwenCoin();
                 }
             }
-            else if (FlileData.GetInstance().LoadData("1097").num == 1)
+            else if (FileData.GetInstance().LoadData("1097").num == 1)
             {
-                if (FlileData.GetInstance().LoadData("1103").num > 0)
+                if (FileData.GetInstance().LoadData("1103").num > 0)
                 {
-                    FlileData.GetInstance().WriteDate(dateFuwenID[FlileData.GetInstance().LoadData("1103").num - 1], 1);
-                    FlileData.GetInstance().WriteDate("1103", 0);
+                    FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1103").num - 1], 1);
+                    FileData.GetInstance().WriteData("1103", 0);
                 }
                 else
                 {

@@ -126,7 +126,7 @@ public partial class UISelect : MonoBehaviour {
 
         // Adds 30 to the current count under id 1070 rather than overwriting it, so earlier stock
         // is kept.
-        FlileData.GetInstance().WriteDate("1070",FlileData.GetInstance().LoadData("1070").num+30);
+        FileData.GetInstance().WriteData("1070",FileData.GetInstance().LoadData("1070").num+30);
 		GameManager.GetInstance ().SetAllCoinNum(3000);
 	}
 
@@ -142,7 +142,7 @@ public partial class UISelect : MonoBehaviour {
         ShowJiangli2(20, "zhadan", 5000, "bigCoins");
         UIManager._instance.ShowOrHideScal(6, true);
 
-		FlileData.GetInstance ().WriteDate ("1034", FlileData.GetInstance ().LoadData ("1034").num + 20);
+		FileData.GetInstance ().WriteData ("1034", FileData.GetInstance ().LoadData ("1034").num + 20);
 		GameManager.GetInstance ().SetAllCoinNum (5000);
 	}
 
@@ -151,7 +151,7 @@ public partial class UISelect : MonoBehaviour {
         ShowJiangli2(25, "hudun", 2000, "bigCoins");
         UIManager._instance.ShowOrHideScal(6, true);
 
-		FlileData.GetInstance ().WriteDate ("1033", FlileData.GetInstance ().LoadData ("1033").num + 25);
+		FileData.GetInstance ().WriteData ("1033", FileData.GetInstance ().LoadData ("1033").num + 25);
 		GameManager.GetInstance ().SetAllCoinNum (2000);
 	}
 
@@ -162,8 +162,8 @@ public partial class UISelect : MonoBehaviour {
 
         // These ids are set to 1, not added to, so buying the pack again grants nothing more for
         // them.
-        FlileData.GetInstance().WriteDate("1084",1);
-		FlileData.GetInstance ().WriteDate ("1092", 1);
+        FileData.GetInstance().WriteData("1084",1);
+		FileData.GetInstance ().WriteData ("1092", 1);
 		GameManager.GetInstance ().SetAllCoinNum (15000);
 	}
 
@@ -172,9 +172,9 @@ public partial class UISelect : MonoBehaviour {
         ShowJiangli3("高级道具礼包",storeSprite[5]);
         UIManager._instance.ShowOrHideScal(6, true);
 
-		FlileData.GetInstance ().WriteDate ("1057", 1);
-		FlileData.GetInstance ().WriteDate ("1060", 1);
-		FlileData.GetInstance ().WriteDate ("1063", 1);
+		FileData.GetInstance ().WriteData ("1057", 1);
+		FileData.GetInstance ().WriteData ("1060", 1);
+		FileData.GetInstance ().WriteData ("1063", 1);
 	}
 
 	public void SuccessBuyStore7()
@@ -183,13 +183,13 @@ public partial class UISelect : MonoBehaviour {
         UIManager._instance.ShowOrHideScal(6, true);
 
 		// All seven ids are set to 1. Repeating the purchase leaves them unchanged.
-		FlileData.GetInstance ().WriteDate ("1094", 1);
-		FlileData.GetInstance ().WriteDate ("1095", 1);
-		FlileData.GetInstance ().WriteDate ("1096", 1);
-		FlileData.GetInstance ().WriteDate ("1097", 1);
-		FlileData.GetInstance ().WriteDate ("1056", 1);
-		FlileData.GetInstance ().WriteDate ("1059", 1);
-		FlileData.GetInstance ().WriteDate ("1062", 1);
+		FileData.GetInstance ().WriteData ("1094", 1);
+		FileData.GetInstance ().WriteData ("1095", 1);
+		FileData.GetInstance ().WriteData ("1096", 1);
+		FileData.GetInstance ().WriteData ("1097", 1);
+		FileData.GetInstance ().WriteData ("1056", 1);
+		FileData.GetInstance ().WriteData ("1059", 1);
+		FileData.GetInstance ().WriteData ("1062", 1);
     }
 	#endregion
 
@@ -419,9 +419,9 @@ public partial class UISelect : MonoBehaviour {
 		isDingweiPai = false;
 
         // Id 1072 is written once, on the first draw, and is never changed back here.
-        if (FlileData.GetInstance().LoadData("1072").num == 0)
+        if (FileData.GetInstance().LoadData("1072").num == 0)
         {
-            FlileData.GetInstance().WriteDate("1072", 1);
+            FileData.GetInstance().WriteData("1072", 1);
         }
 	}
 	
@@ -438,12 +438,12 @@ public partial class UISelect : MonoBehaviour {
 
 			if(!UIManager._instance.isHaveMoPai)
             {
-				if(FlileData.GetInstance().LoadData("1106").num >0)
+				if(FileData.GetInstance().LoadData("1106").num >0)
                 {
 					SuccessMOpai();
 					// The free-draw count is reduced only after SuccessMOpai, and only while it is
 					// above 0, so it never goes negative.
-					FlileData.GetInstance().WriteDate("1106",FlileData.GetInstance().LoadData("1106").num-1);
+					FileData.GetInstance().WriteData("1106",FileData.GetInstance().LoadData("1106").num-1);
 				}
                 else
                 {
@@ -1251,16 +1251,16 @@ public partial class UISelect : MonoBehaviour {
 	/// </summary>
 	private void Panduan(string _id)
     {
-		if(FlileData.GetInstance().LoadData(_id).num ==0)
+		if(FileData.GetInstance().LoadData(_id).num ==0)
         {
 			ShowTixing("未完成");
 		}
-        else if(FlileData.GetInstance().LoadData(_id).num ==1)
+        else if(FileData.GetInstance().LoadData(_id).num ==1)
         {
 			Jiangli(_id);
-			FlileData.GetInstance().WriteDate(_id,2);
+			FileData.GetInstance().WriteData(_id,2);
 		}
-        else if(FlileData.GetInstance().LoadData(_id).num ==2)
+        else if(FileData.GetInstance().LoadData(_id).num ==2)
         {
 			ShowTixing("已领取");
 		}

@@ -213,25 +213,25 @@ public partial class UISelect : MonoBehaviour {
 	{
 		// Keys 1049 to 1052 each hold one task's finished flag. Only a stored value of exactly 1
 		// counts as finished; any other value clears the flag.
-		if(FlileData.GetInstance().LoadData("1049").num == 1)
+		if(FileData.GetInstance().LoadData("1049").num == 1)
 		{
 			TaskManager._instance.isFinishshangjinTask1 = true;
 		}else{
 			TaskManager._instance.isFinishshangjinTask1 = false;
 		}
-		if(FlileData.GetInstance().LoadData("1050").num == 1)
+		if(FileData.GetInstance().LoadData("1050").num == 1)
 		{
 			TaskManager._instance.isFinishshangjinTask2 = true;
 		}else{
 			TaskManager._instance.isFinishshangjinTask2 = false;
 		}
-		if(FlileData.GetInstance().LoadData("1051").num == 1)
+		if(FileData.GetInstance().LoadData("1051").num == 1)
 		{
 			TaskManager._instance.isFinishshangjinTask3 = true;
 		}else{
 			TaskManager._instance.isFinishshangjinTask3 = false;
 		}
-		if(FlileData.GetInstance().LoadData("1052").num == 1)
+		if(FileData.GetInstance().LoadData("1052").num == 1)
 		{
 			TaskManager._instance.isFinishshangjinTask4 = true;
 		}else{

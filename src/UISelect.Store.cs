@@ -87,7 +87,7 @@ public partial class UISelect : MonoBehaviour {
     /// </summary>
     void Ship(string _id, int _num)
     {
-        if (FlileData.GetInstance().LoadData(_id).num == 0)
+        if (FileData.GetInstance().LoadData(_id).num == 0)
         {//判断解锁
             GameManager.GetInstance().shipType = 1;
         }
@@ -102,7 +102,7 @@ public partial class UISelect : MonoBehaviour {
     /// </summary>
     void Player(string _id, int _num)
     {
-        if (FlileData.GetInstance().LoadData(_id).num == 0)
+        if (FileData.GetInstance().LoadData(_id).num == 0)
         {//判断解锁
             GameManager.GetInstance().playerType = 1;
         }
@@ -728,13 +728,13 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1105").num == 1)
+            if (FileData.GetInstance().LoadData("1105").num == 1)
             {
                 ShowTixing("已出战");
             }
             else
             {
-                FlileData.GetInstance().WriteDate("1105", 1);
+                FileData.GetInstance().WriteData("1105", 1);
 
             }
         }
@@ -746,7 +746,7 @@ public partial class UISelect : MonoBehaviour {
     /// </summary>
     void BuyShip(int _nowUse, int _id)
     { //当前使用，飞船id范围
-        if (FlileData.GetInstance().LoadData("1105").num == _nowUse)
+        if (FileData.GetInstance().LoadData("1105").num == _nowUse)
         {
             ShowTixing("已出战");
             ShuaxinSHip(_nowUse);
@@ -756,13 +756,13 @@ public partial class UISelect : MonoBehaviour {
             // An ownership record of 0 means locked. In a purchase the order is: unlock, subtract
             // the price, then equip. If coins run short, nothing is written and the coin purchase
             // screen opens.
-            if (FlileData.GetInstance().LoadData(UIManager._instance.shipID[_id]).num == 0)
+            if (FileData.GetInstance().LoadData(UIManager._instance.shipID[_id]).num == 0)
             {
                 if (GameManager.GetInstance().GetAllCoinNum() >= UIManager._instance.shipJiage[_id])
                 {
-                    FlileData.GetInstance().WriteDate(UIManager._instance.shipID[_id], 1);
+                    FileData.GetInstance().WriteData(UIManager._instance.shipID[_id], 1);
                     GameManager.GetInstance().SetAllCoinNum(-UIManager._instance.shipJiage[_id]);
-                    FlileData.GetInstance().WriteDate("1105", _nowUse);
+                    FileData.GetInstance().WriteData("1105", _nowUse);
                     ShowTixing("购买成功");
                     ShuaxinSHip(_nowUse);
                 }
@@ -775,7 +775,7 @@ public partial class UISelect : MonoBehaviour {
             else
             {
                 // Already owned, so it only equips, at no cost.
-                FlileData.GetInstance().WriteDate("1105", _nowUse);
+                FileData.GetInstance().WriteData("1105", _nowUse);
                 ShuaxinSHip(_nowUse);
             }
         }
@@ -857,11 +857,11 @@ public partial class UISelect : MonoBehaviour {
     /// </summary>
     void Up1(string _id)
     {
-        if (FlileData.GetInstance().LoadData(_id).num == 0)
+        if (FileData.GetInstance().LoadData(_id).num == 0)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 800)
             {
-                FlileData.GetInstance().WriteDate(_id, 1);
+                FileData.GetInstance().WriteData(_id, 1);
                 GameManager.GetInstance().SetAllCoinNum(-800);
             }
             else
@@ -870,11 +870,11 @@ public partial class UISelect : MonoBehaviour {
                 ClickStoreCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData(_id).num == 1)
+        else if (FileData.GetInstance().LoadData(_id).num == 1)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 1500)
             {
-                FlileData.GetInstance().WriteDate(_id, 2);
+                FileData.GetInstance().WriteData(_id, 2);
                 GameManager.GetInstance().SetAllCoinNum(-1500);
             }
             else
@@ -883,11 +883,11 @@ public partial class UISelect : MonoBehaviour {
                 ClickStoreCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData(_id).num == 2)
+        else if (FileData.GetInstance().LoadData(_id).num == 2)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 5000)
             {
-                FlileData.GetInstance().WriteDate(_id, 3);
+                FileData.GetInstance().WriteData(_id, 3);
                 GameManager.GetInstance().SetAllCoinNum(-5000);
             }
             else
@@ -896,11 +896,11 @@ public partial class UISelect : MonoBehaviour {
                 ClickStoreCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData(_id).num == 3)
+        else if (FileData.GetInstance().LoadData(_id).num == 3)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 10000)
             {
-                FlileData.GetInstance().WriteDate(_id, 4);
+                FileData.GetInstance().WriteData(_id, 4);
                 GameManager.GetInstance().SetAllCoinNum(-10000);
             }
             else
@@ -909,11 +909,11 @@ public partial class UISelect : MonoBehaviour {
                 ClickStoreCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData(_id).num == 4)
+        else if (FileData.GetInstance().LoadData(_id).num == 4)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 20000)
             {
-                FlileData.GetInstance().WriteDate(_id, 5);
+                FileData.GetInstance().WriteData(_id, 5);
                 GameManager.GetInstance().SetAllCoinNum(-20000);
             }
             else
@@ -922,7 +922,7 @@ public partial class UISelect : MonoBehaviour {
                 ClickStoreCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData(_id).num == 5)
+        else if (FileData.GetInstance().LoadData(_id).num == 5)
         {
             ShowTixing("已满级");
         }
@@ -935,11 +935,11 @@ public partial class UISelect : MonoBehaviour {
     /// </summary>
     void UpAll(string _id)//超级升级
     {
-        if (FlileData.GetInstance().LoadData(_id).num == 0)
+        if (FileData.GetInstance().LoadData(_id).num == 0)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 33570)
             {
-                FlileData.GetInstance().WriteDate(_id, 5);
+                FileData.GetInstance().WriteData(_id, 5);
                 GameManager.GetInstance().SetAllCoinNum(-33570);
             }
             else
@@ -948,11 +948,11 @@ public partial class UISelect : MonoBehaviour {
                 ClickStoreCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData(_id).num == 1)
+        else if (FileData.GetInstance().LoadData(_id).num == 1)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 32850)
             {
-                FlileData.GetInstance().WriteDate(_id, 5);
+                FileData.GetInstance().WriteData(_id, 5);
                 GameManager.GetInstance().SetAllCoinNum(-32850);
             }
             else
@@ -961,11 +961,11 @@ public partial class UISelect : MonoBehaviour {
                 ClickStoreCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData(_id).num == 2)
+        else if (FileData.GetInstance().LoadData(_id).num == 2)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 31500)
             {
-                FlileData.GetInstance().WriteDate(_id, 5);
+                FileData.GetInstance().WriteData(_id, 5);
                 GameManager.GetInstance().SetAllCoinNum(-31500);
             }
             else
@@ -974,11 +974,11 @@ public partial class UISelect : MonoBehaviour {
                 ClickStoreCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData(_id).num == 3)
+        else if (FileData.GetInstance().LoadData(_id).num == 3)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 27000)
             {
-                FlileData.GetInstance().WriteDate(_id, 5);
+                FileData.GetInstance().WriteData(_id, 5);
                 GameManager.GetInstance().SetAllCoinNum(-27000);
             }
             else
@@ -987,11 +987,11 @@ public partial class UISelect : MonoBehaviour {
                 ClickStoreCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData(_id).num == 4)
+        else if (FileData.GetInstance().LoadData(_id).num == 4)
         {
             if (GameManager.GetInstance().GetAllCoinNum() >= 18000)
             {
-                FlileData.GetInstance().WriteDate(_id, 5);
+                FileData.GetInstance().WriteData(_id, 5);
                 GameManager.GetInstance().SetAllCoinNum(-18000);
             }
             else
@@ -1000,7 +1000,7 @@ public partial class UISelect : MonoBehaviour {
                 ClickStoreCoin();
             }
         }
-        else if (FlileData.GetInstance().LoadData(_id).num == 5)
+        else if (FileData.GetInstance().LoadData(_id).num == 5)
         {
             ShowTixing("已满级");
         }
@@ -1211,20 +1211,20 @@ public partial class UISelect : MonoBehaviour {
     /// </summary>
     void BuyPlayer(int _nowUse, int _id)
     { //当前使用，玩家id范围
-        if (FlileData.GetInstance().LoadData("1104").num == _nowUse)
+        if (FileData.GetInstance().LoadData("1104").num == _nowUse)
         {
             ShowTixing("已出战");
             ShuaxinPlayer(_nowUse);
         }
         else
         {
-            if (FlileData.GetInstance().LoadData(UIManager._instance.playerID[_id]).num == 0)
+            if (FileData.GetInstance().LoadData(UIManager._instance.playerID[_id]).num == 0)
             {
                 if (GameManager.GetInstance().GetAllCoinNum() >= UIManager._instance.playerJiage[_id])
                 {
-                    FlileData.GetInstance().WriteDate(UIManager._instance.playerID[_id], 1);
+                    FileData.GetInstance().WriteData(UIManager._instance.playerID[_id], 1);
                     GameManager.GetInstance().SetAllCoinNum(-UIManager._instance.playerJiage[_id]);
-                    FlileData.GetInstance().WriteDate("1104", _nowUse);
+                    FileData.GetInstance().WriteData("1104", _nowUse);
                     ShowTixing("购买成功");
                     ShuaxinPlayer(_nowUse);
                 }
@@ -1236,7 +1236,7 @@ public partial class UISelect : MonoBehaviour {
             }
             else
             {
-                FlileData.GetInstance().WriteDate("1104", _nowUse);
+                FileData.GetInstance().WriteData("1104", _nowUse);
                 ShuaxinPlayer(_nowUse);
             }
         }
@@ -1249,13 +1249,13 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1104").num == 1)
+            if (FileData.GetInstance().LoadData("1104").num == 1)
             {
                 ShowTixing("已出战");
             }
             else
             {
-                FlileData.GetInstance().WriteDate("1104", 1);
+                FileData.GetInstance().WriteData("1104", 1);
             }
         }
     }

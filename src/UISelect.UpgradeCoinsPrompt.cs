@@ -375,7 +375,7 @@ public partial class UISelect : MonoBehaviour
                 GameManager.GetInstance().SetAllCoinNum(-Task.Getinstance().GetBuyNum());
                 ShowTishengTiaoguoBtn();
                 // The value 1 stored under this key marks this task as skipped in saved data.
-                FlileData.GetInstance().WriteDate("1049", 1);
+                FileData.GetInstance().WriteData("1049", 1);
                 // InItSelect runs last, after zidian has been rebuilt, so the cursor starts from
                 // the new layout.
                 InItSelect();
@@ -394,7 +394,7 @@ public partial class UISelect : MonoBehaviour
             {
                 GameManager.GetInstance().SetAllCoinNum(-Task.Getinstance().GetBuyNum());
                 ShowTishengTiaoguoBtn();
-                FlileData.GetInstance().WriteDate("1050", 1);
+                FileData.GetInstance().WriteData("1050", 1);
                 InItSelect();
             }
             else
@@ -411,7 +411,7 @@ public partial class UISelect : MonoBehaviour
             {
                 GameManager.GetInstance().SetAllCoinNum(-Task.Getinstance().GetBuyNum());
                 ShowTishengTiaoguoBtn();
-                FlileData.GetInstance().WriteDate("1051", 1);
+                FileData.GetInstance().WriteData("1051", 1);
                 InItSelect();
             }
             else
@@ -428,7 +428,7 @@ public partial class UISelect : MonoBehaviour
             {
                 GameManager.GetInstance().SetAllCoinNum(-Task.Getinstance().GetBuyNum());
                 ShowTishengTiaoguoBtn();
-                FlileData.GetInstance().WriteDate("1052", 1);
+                FileData.GetInstance().WriteData("1052", 1);
                 InItSelect();
             }
             else
@@ -1152,19 +1152,19 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.everyDayTask)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1071").num == 1)
+            if (FileData.GetInstance().LoadData("1071").num == 1)
             {
                 // The reward is paid before the value is set to 2. The 2 is what stops a second
                 // claim.
                 ShowJiangli(100, "bigCoins");
                 GameManager.GetInstance().SetAllCoinNum(100);
-                FlileData.GetInstance().WriteDate("1071", 2);
+                FileData.GetInstance().WriteData("1071", 2);
             }
-            else if (FlileData.GetInstance().LoadData("1071").num == 0)
+            else if (FileData.GetInstance().LoadData("1071").num == 0)
             {
                 ShowTixing("未完成");
             }
-            else if (FlileData.GetInstance().LoadData("1071").num == 2)
+            else if (FileData.GetInstance().LoadData("1071").num == 2)
             {
                 ShowTixing("已领取");
             }
@@ -1175,17 +1175,17 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.everyDayTask)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1072").num == 1)
+            if (FileData.GetInstance().LoadData("1072").num == 1)
             {
                 ShowJiangli(1000, "bigCoins");
                 GameManager.GetInstance().SetAllCoinNum(1000);
-                FlileData.GetInstance().WriteDate("1072", 2);
+                FileData.GetInstance().WriteData("1072", 2);
             }
-            else if (FlileData.GetInstance().LoadData("1072").num == 0)
+            else if (FileData.GetInstance().LoadData("1072").num == 0)
             {
                 ShowTixing("未完成");
             }
-            else if (FlileData.GetInstance().LoadData("1072").num == 2)
+            else if (FileData.GetInstance().LoadData("1072").num == 2)
             {
                 ShowTixing("已领取");
             }
@@ -1197,20 +1197,20 @@ public partial class UISelect : MonoBehaviour
         if (UIManager._instance.uitype == UIType.everyDayTask)
         {
             publicTimer = 0;
-            if (FlileData.GetInstance().LoadData("1073").num == 1)
+            if (FileData.GetInstance().LoadData("1073").num == 1)
             {
                 ShowJiangli2(100, "bigCoins", 1, "tili");
                 GameManager.GetInstance().SetAllCoinNum(100);
                 // Besides coins, this reward adds 1 to the count stored under "1070", reading the
                 // current value first so earlier amounts are kept.
-                FlileData.GetInstance().WriteDate("1070", FlileData.GetInstance().LoadData("1070").num + 1);
-                FlileData.GetInstance().WriteDate("1073", 2);
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + 1);
+                FileData.GetInstance().WriteData("1073", 2);
             }
-            else if (FlileData.GetInstance().LoadData("1073").num == 0)
+            else if (FileData.GetInstance().LoadData("1073").num == 0)
             {
                 ShowTixing("未完成");
             }
-            else if (FlileData.GetInstance().LoadData("1073").num == 2)
+            else if (FileData.GetInstance().LoadData("1073").num == 2)
             {
                 ShowTixing("已领取");
             }

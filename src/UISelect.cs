@@ -199,7 +199,7 @@ public partial class UISelect : MonoBehaviour {
         if (Input.GetKeyDown(KeyCode.Delete))
         {
 
-            FlileData.GetInstance().DeleteFile();
+            FileData.GetInstance().DeleteFile();
            
         }
         // Order matters here: each MoveFor call places the cursor before the matching ClickAll
@@ -325,7 +325,7 @@ public partial class UISelect : MonoBehaviour {
             // to the main menu.
             if (UI.GetInstance().QiandaoNum==0)
             {
-                if (FlileData.GetInstance().LoadData("1075").num == 0)
+                if (FileData.GetInstance().LoadData("1075").num == 0)
                 {
                     UIManager._instance.ShowOrHidePos((int)UIType.startMenu, true);
                     UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, true);
@@ -336,7 +336,7 @@ public partial class UISelect : MonoBehaviour {
                 }
                 else { UI.GetInstance().QiandaoNum = 1;
                     publicTimer = 0;
-                    if (FlileData.GetInstance().LoadData("1077").num == 0)
+                    if (FileData.GetInstance().LoadData("1077").num == 0)
                     {
                         UIManager._instance.ShowOrHidePos((int)UIType.startMenu, true);
                         UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, true);
@@ -344,7 +344,7 @@ public partial class UISelect : MonoBehaviour {
                         UIManager._instance.uitype = UIType.VIP;
                         				        // When entry "1076" is nonzero, the VIP cursor
                         				        // starts on row 1 instead of row 0.
-                        				        if (FlileData.GetInstance().LoadData("1076").num == 0)
+                        				        if (FileData.GetInstance().LoadData("1076").num == 0)
 				        {
 					    InItSelect();
 				        }
@@ -690,13 +690,13 @@ public partial class UISelect : MonoBehaviour {
             numbtnShu = 0;
 			// Sets the starting level cursor from saved entry "1069". For example, 5 gives column
 			// 4; the values 29 and 30 instead give 30 and 31.
-			if(FlileData.GetInstance().LoadData("1069").num==29){
+			if(FileData.GetInstance().LoadData("1069").num==29){
                 numbtnHeng = 30;
-			}else if(FlileData.GetInstance().LoadData("1069").num==30){
+			}else if(FileData.GetInstance().LoadData("1069").num==30){
 				numbtnHeng = 31;
             }else
             {
-                numbtnHeng = FlileData.GetInstance().LoadData("1069").num - 1;
+                numbtnHeng = FileData.GetInstance().LoadData("1069").num - 1;
             }
         }
     }
@@ -707,7 +707,7 @@ public partial class UISelect : MonoBehaviour {
             publicTimer = 0;
             // Bounty mode needs entry "1070" to be at least 1. Otherwise a "not enough stamina"
             // notice is shown and no panel opens.
-            if (FlileData.GetInstance().LoadData("1070").num >= 1)
+            if (FileData.GetInstance().LoadData("1070").num >= 1)
             {
                 GameManager.GetInstance().game_Type = GameManager.Game_Type.ShangJin;
                 UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
@@ -850,7 +850,7 @@ public partial class UISelect : MonoBehaviour {
             publicTimer = 0;
             UIManager._instance.ShowVip(true);
             UIManager._instance.uitype = UIType.VIP;
-            if (FlileData.GetInstance().LoadData("1076").num == 0)
+            if (FileData.GetInstance().LoadData("1076").num == 0)
             {
                 InItSelect();
             }

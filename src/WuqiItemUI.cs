@@ -222,7 +222,7 @@ public class WuqiItemUI : MonoBehaviour {
 	/// </summary>
 	private void Panduan(string _id)
 	{
-		switch(FlileData.GetInstance().LoadData(_id).num)
+		switch(FileData.GetInstance().LoadData(_id).num)
 		{
 		case 0:
 			nextLabel1.text="下级：升级战力";

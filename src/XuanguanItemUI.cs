@@ -208,7 +208,7 @@ public class XuanguanItemUI : MonoBehaviour {
     /// </summary>
     void Star(string _id)
     {
-        switch (FlileData.GetInstance().LoadData(_id).num)
+        switch (FileData.GetInstance().LoadData(_id).num)
         {
             case 0:
                 levelStar1.enabled = false;
@@ -240,7 +240,7 @@ public class XuanguanItemUI : MonoBehaviour {
         
 
         // Any value above 0 unlocks, so even one star on the previous level opens this one.
-        if (FlileData.GetInstance().LoadData(_id).num>0)
+        if (FileData.GetInstance().LoadData(_id).num>0)
         {
             suo.enabled = false;
         }

@@ -155,7 +155,7 @@ public class XunzhangItemUI : MonoBehaviour {
 	/// </summary>
 	void PanduanBtnState(GameObject _obj,string _id)
 	{
-		switch(FlileData.GetInstance().LoadData(_id).num)
+		switch(FileData.GetInstance().LoadData(_id).num)
 		{
 		case 0:
 			_obj.GetComponent<UISprite>().spriteName = "未完成";

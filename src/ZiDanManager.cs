@@ -303,18 +303,18 @@ public class ZiDanManager : MonoBehaviour
 	//载入武器等级数据
 	private void InItZDlv()
 	{
-		shouqiangLv=FlileData.GetInstance().LoadData("1036").num;
-		jiguanqiangLv=FlileData.GetInstance().LoadData("1037").num;
-		huojiantongLv=FlileData.GetInstance().LoadData("1038").num;
-		huoyanLv=FlileData.GetInstance().LoadData("1039").num;
-		sandanqiangLv=FlileData.GetInstance().LoadData("1040").num;
-		honjiguangLv=FlileData.GetInstance().LoadData("1041").num;
-		zhuizongLv=FlileData.GetInstance().LoadData("1042").num;
-		lanjiguangLv=FlileData.GetInstance().LoadData("1043").num;
-		shouleiLv=FlileData.GetInstance().LoadData("1044").num;
-		jianongpaoLv=FlileData.GetInstance().LoadData("1045").num;
-		zuqiuLv=FlileData.GetInstance().LoadData("1046").num;
-		liziqiangLv=FlileData.GetInstance().LoadData("1047").num;
+		shouqiangLv=FileData.GetInstance().LoadData("1036").num;
+		jiguanqiangLv=FileData.GetInstance().LoadData("1037").num;
+		huojiantongLv=FileData.GetInstance().LoadData("1038").num;
+		huoyanLv=FileData.GetInstance().LoadData("1039").num;
+		sandanqiangLv=FileData.GetInstance().LoadData("1040").num;
+		honjiguangLv=FileData.GetInstance().LoadData("1041").num;
+		zhuizongLv=FileData.GetInstance().LoadData("1042").num;
+		lanjiguangLv=FileData.GetInstance().LoadData("1043").num;
+		shouleiLv=FileData.GetInstance().LoadData("1044").num;
+		jianongpaoLv=FileData.GetInstance().LoadData("1045").num;
+		zuqiuLv=FileData.GetInstance().LoadData("1046").num;
+		liziqiangLv=FileData.GetInstance().LoadData("1047").num;
 	}
 	/// <summary>
 	//玩家发射子弹

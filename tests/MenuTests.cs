@@ -16,7 +16,7 @@ public class MenuTests
 		typeof(UI).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Play.Start();
-		foreach ((string key, int value) in saved) FlileData.GetInstance().WriteDate(key, value);
+		foreach ((string key, int value) in saved) FileData.GetInstance().WriteData(key, value);
 		Play.Frames(35);
 		Debug.Logged.Clear();
 		Play.Keys("wait 20");

@@ -22,7 +22,7 @@ public static class Play
 	/// </summary>
 	public static void Start()
 	{
-		FlileData.GetInstance().DeleteFile();
+		FileData.GetInstance().DeleteFile();
 		UnityEngine.Random.InitState(1);
 		typeof(Time).GetProperty("time").SetValue(null, 0f);
 		typeof(Time).GetProperty("frameCount").SetValue(null, 0);
@@ -42,6 +42,6 @@ public static class Play
 
 	public static int Saved(string id)
 	{
-		return FlileData.GetInstance().LoadData(id).num;
+		return FileData.GetInstance().LoadData(id).num;
 	}
 }

@@ -19,9 +19,9 @@ public class PlayTests
 		foreach (System.Type t in new[] { typeof(GameManager), typeof(Task), typeof(AllPlayerValue) })
 			t.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Play.Start();
-		FlileData.GetInstance().WriteDate("1032", coins);
-		FlileData.GetInstance().WriteDate("1105", ship);
-		FlileData.GetInstance().WriteDate("1035", guide ? 0 : 1);
+		FileData.GetInstance().WriteData("1032", coins);
+		FileData.GetInstance().WriteData("1105", ship);
+		FileData.GetInstance().WriteData("1035", guide ? 0 : 1);
 		Gm.PLAY_LEVEL = level;
 		Gm.game_Type = bounty ? GameManager.Game_Type.ShangJin : GameManager.Game_Type.GuanKa;
 		Time.timeScale = 1;
@@ -102,7 +102,7 @@ public class PlayTests
 	public void PreRunShopShowsTheCharactersOwnWeaponAtItsLevel(bool bounty)
 	{
 		Load(1, bounty: bounty);
-		foreach ((string key, int value) in new[] { ("1104", 7), ("1084", 1), ("1047", 3) }) FlileData.GetInstance().WriteDate(key, value);
+		foreach ((string key, int value) in new[] { ("1104", 7), ("1084", 1), ("1047", 3) }) FileData.GetInstance().WriteData(key, value);
 		Engine.LoadFirstScene("Game");
 		Play.Keys("wait 40");
 		string slot = "UI Root/PanelStartBuy/buyMenu/titleSprite" + (bounty ? 2 : 1) + "/Sprite1/";
@@ -217,7 +217,7 @@ public class PlayTests
 	public void BombBoughtWithCoinsAndShieldTakenFromStock()
 	{
 		Run(1, 2000);
-		FlileData.GetInstance().WriteDate("1033", 1);
+		FileData.GetInstance().WriteData("1033", 1);
 		Assert.True(Until(() => GameObject.FindGameObjectsWithTag("Enemy").Length > 0, 300));
 		GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
 		Play.Keys("left", "enter", "wait 20");
@@ -268,8 +268,8 @@ public class PlayTests
 		Assert.Equal(0, Gm.RunDistance);
 		NoErrors();
 		// Signed in yesterday: home on a new day opens the sign-in.
-		FlileData.GetInstance().WriteDate("1139", MenuTests.Today - 1);
-		FlileData.GetInstance().WriteDate("1075", 1);
+		FileData.GetInstance().WriteData("1139", MenuTests.Today - 1);
+		FileData.GetInstance().WriteData("1075", 1);
 		Play.Keys("up", "enter", "wait 20", "esc", "wait 10", "right", "enter", "wait 5");
 		Assert.Equal("UI", Engine.SceneName);
 		Assert.Equal(1, UI.GetInstance().StartFrom);
@@ -465,7 +465,7 @@ public class PlayTests
 
 		// A shorter run on the same save, at a level whose enemies hit harder, keeps the best.
 		Run(30, 0, true);
-		FlileData.GetInstance().WriteDate("1053", best);
+		FileData.GetInstance().WriteData("1053", best);
 		Assert.True(Until(Dead, 1150));
 		Play.Keys("wait 20", "right", "enter");
 		Assert.True(Gm.RunDistance < best);

@@ -25,7 +25,7 @@ public class TaskTextTests
 
 	static TaskManager Manager()
 	{
-		FlileData.GetInstance().DeleteFile();
+		FileData.GetInstance().DeleteFile();
 		Engine.LoadFirstScene("Tasks");
 		TaskManager manager = new GameObject("TaskManager").AddComponent<TaskManager>();
 		Engine.Frame();
@@ -81,7 +81,7 @@ public class TaskTextTests
 				Count(bountyCounters, Task.Getinstance().ShangjinTaskLabel(n), 0);
 				Play.Frames(5);
 				Assert.Equal(1, Play.Saved(key));
-				FlileData.GetInstance().WriteDate(key, 0);
+				FileData.GetInstance().WriteData(key, 0);
 			}
 		}
 		GameManager.GetInstance().game_Type = GameManager.Game_Type.GuanKa;
@@ -94,24 +94,24 @@ public class PlayerValueTests
 	[Fact]
 	public void WeaponLevelAndEquippedRunesChangeTheStatsTheyName()
 	{
-		FlileData.GetInstance().DeleteFile();
+		FileData.GetInstance().DeleteFile();
 		AllPlayerValue value = AllPlayerValue.GetInstance();
 		GameManager.GetInstance().zidanType = 1;
 		float damage = value.GetPlayerDamage(), distance = value.GetShootDistance(), interval = value.GetShootSpeed();
 
-		FlileData.GetInstance().WriteDate("1036", 3);
+		FileData.GetInstance().WriteData("1036", 3);
 		Assert.True(value.GetPlayerDamage() > damage);
 
-		FlileData.GetInstance().WriteDate("1066", 1);
-		FlileData.GetInstance().WriteDate("1055", 1);
+		FileData.GetInstance().WriteData("1066", 1);
+		FileData.GetInstance().WriteData("1055", 1);
 		Assert.Equal(distance, value.GetShootDistance());
 		Assert.Equal(interval, value.GetShootSpeed());
 
-		FlileData.GetInstance().WriteDate("1066", 2);
-		FlileData.GetInstance().WriteDate("1055", 2);
+		FileData.GetInstance().WriteData("1066", 2);
+		FileData.GetInstance().WriteData("1055", 2);
 		Assert.True(value.GetShootDistance() > distance);
 		Assert.True(value.GetShootSpeed() < interval);
-		FlileData.GetInstance().DeleteFile();
+		FileData.GetInstance().DeleteFile();
 	}
 }
 
@@ -139,7 +139,7 @@ public class GameManagerTests
 	[Fact]
 	public void SpendingCoinsTakesThemOffAndMarksTheSpendingTask()
 	{
-		FlileData.GetInstance().DeleteFile();
+		FileData.GetInstance().DeleteFile();
 		typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		GameManager.GetInstance().SetAllCoinNum(1500);
 		GameManager.GetInstance().SetAllCoinNum(-200);
@@ -152,7 +152,7 @@ public class GameManagerTests
 	[Fact]
 	public void ChipsAndStockAddToWhatIsSaved()
 	{
-		FlileData.GetInstance().DeleteFile();
+		FileData.GetInstance().DeleteFile();
 		GameManager.GetInstance().AllChouma = 2;
 		GameManager.GetInstance().AllChouma = 3;
 		Assert.Equal(5, GameManager.GetInstance().AllChouma);

@@ -17,18 +17,18 @@ public class StartTests
 	}
 }
 
-public class FlileDataTests
+public class FileDataTests
 {
-	static FlileData LoadedAgain()
+	static FileData LoadedAgain()
 	{
-		return (FlileData)Activator.CreateInstance(typeof(FlileData), true);
+		return (FileData)Activator.CreateInstance(typeof(FileData), true);
 	}
 
 	[Fact]
 	public void FreshSaveHoldsTheStartingValues()
 	{
-		FlileData.GetInstance().DeleteFile();
-		FlileData data = LoadedAgain();
+		FileData.GetInstance().DeleteFile();
+		FileData data = LoadedAgain();
 		Assert.Equal(1, data.LoadData("1069").num);
 		Assert.Equal(1, data.LoadData("1104").num);
 		Assert.Equal(1, data.LoadData("1105").num);
@@ -40,14 +40,14 @@ public class FlileDataTests
 	[Fact]
 	public void WrittenKeyIsReadBackFromTheFileAndDeleteBringsBackFreshValues()
 	{
-		FlileData.GetInstance().DeleteFile();
-		FlileData.GetInstance().WriteDate("1032", 345);
-		FlileData.GetInstance().WriteDate("1069", 7);
+		FileData.GetInstance().DeleteFile();
+		FileData.GetInstance().WriteData("1032", 345);
+		FileData.GetInstance().WriteData("1069", 7);
 		Assert.Equal(345, LoadedAgain().LoadData("1032").num);
 		Assert.Equal(7, LoadedAgain().LoadData("1069").num);
 
-		FlileData.GetInstance().DeleteFile();
-		Assert.Equal(0, FlileData.GetInstance().LoadData("1032").num);
+		FileData.GetInstance().DeleteFile();
+		Assert.Equal(0, FileData.GetInstance().LoadData("1032").num);
 		Assert.Equal(1, LoadedAgain().LoadData("1069").num);
 	}
 }

@@ -4,9 +4,9 @@ using UnityEngine;
 /// Keeps a static reference to the newest instance and exposes the version label for other code to
 /// set.
 /// </summary>
-public class SrartMenus : MonoBehaviour {
+public class StartMenus : MonoBehaviour {
 
-	public static SrartMenus _instance;
+	public static StartMenus _instance;
 
 	[HideInInspector]
 	public UILabel versionsLabel;

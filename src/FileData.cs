@@ -7,21 +7,21 @@ using LitJson;
 /// The saved data: one count under each numeric key "1001".."1168", kept in one json file under
 /// Application.persistentDataPath. Every write saves the file.
 /// </summary>
-public class FlileData {
+public class FileData {
 
-	private static FlileData instance;
+	private static FileData instance;
 	private const int firstID = 1001;
 	private const int lastID = 1168;
 	private Dictionary<string, DataValue> datas = new Dictionary<string, DataValue>();
 
-	public static FlileData GetInstance(){
+	public static FileData GetInstance(){
 		if(instance == null){
-			instance = new FlileData();
+			instance = new FileData();
 		}
 		return instance;
 	}
 
-	private FlileData(){
+	private FileData(){
 		if(File.Exists(FilePath)){
 			foreach(DataValue value in JsonMapper.ToObject<DataValue[]>(File.ReadAllText(FilePath))){
 				datas[value.id] = value;
@@ -64,7 +64,7 @@ public class FlileData {
 		return new DataValue{id = _id, num = 0};
 	}
 
-	public void WriteDate(string _id, int _num){
+	public void WriteData(string _id, int _num){
 		Set(_id, _num);
 		Save();
 	}

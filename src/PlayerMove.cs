@@ -7,12 +7,12 @@ using UnityEngine.SceneManagement;
 /// Moves the boat through its lane: speed-up while held, auto drift back when idle, dive and jump
 /// along iTween paths, and slow motion near enemies on a high jump.
 /// </summary>
-public class PlayeMove : MonoBehaviour 
+public class PlayerMove : MonoBehaviour 
 {
     /// <summary>
-    /// Set in Awake, so the last PlayeMove woken wins; other code reaches the boat through this.
+    /// Set in Awake, so the last PlayerMove woken wins; other code reaches the boat through this.
     /// </summary>
-    public static PlayeMove _instance;
+    public static PlayerMove _instance;
 
 	#region 运动范围
 	/// <summary>

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Writes the hard-coded version string into the banbenhao label.
 /// </summary>
-public class SrartMenu : MonoBehaviour {
+public class StartMenu : MonoBehaviour {
 
 	UILabel versionsLabel;
 
