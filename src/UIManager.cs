@@ -645,20 +645,20 @@ public class UIManager : MonoBehaviour {
 				ShowHuoDong(false);
 				// Indices 0 and 1 are slid in for both branches of case 1. Case 2 slides in only
 				// index 0 before the store.
-				ShowOrHidePos(0,true);
-				ShowOrHidePos(1,true);
+				ShowOrHidePos((int)UIType.startMenu,true);
+				ShowOrHidePos((int)UIType.gongnengMenu,true);
 				ShowQiandao(true);
 				uitype = UIType.qiandao;
 			}else {
 				ShowHuoDong(false);
-				ShowOrHidePos(0,true);
-				ShowOrHidePos(1,true);
+				ShowOrHidePos((int)UIType.startMenu,true);
+				ShowOrHidePos((int)UIType.gongnengMenu,true);
 				uitype = UIType.gongnengMenu;
 			}
 			break;
 		case 2://金币商店
 			ShowHuoDong(false);
-			ShowOrHidePos(0,true);
+			ShowOrHidePos((int)UIType.startMenu,true);
 			ShowStore(true);
 			uitype = UIType.store;
 			break;

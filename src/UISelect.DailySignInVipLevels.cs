@@ -42,7 +42,7 @@ public partial class UISelect : MonoBehaviour
         {
             publicTimer = 0;
 
-            UIManager._instance.ShowOrHideScal(4, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, true);
             //购物界面添加
             UIManager._instance.uitype = UIType.buyCoin;
             InItSelect();
@@ -194,7 +194,7 @@ public partial class UISelect : MonoBehaviour
             // showBuyCoinFrom records which screen opened the coin shop: 1 daily task, 2 sign-in,
             // 3 VIP, 4 level info.
             showBuyCoinFrom = 2;
-            UIManager._instance.ShowOrHideScal(4, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, true);
             UIManager._instance.uitype = UIType.buyCoin;
            
         }
@@ -311,7 +311,7 @@ public partial class UISelect : MonoBehaviour
                 fromBtnNum = 0;
                 buyType = BuyType.VIP;
                 ShowTishiLabel("VIP", buyCoinLabel[7], 1);
-                UIManager._instance.ShowOrHideScal(5, true);
+                UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
                 UIManager._instance.uitype = UIType.tishiMenu;
                
             }
@@ -369,7 +369,7 @@ public partial class UISelect : MonoBehaviour
 
             publicTimer = 0;
             showBuyCoinFrom = 3;
-            UIManager._instance.ShowOrHideScal(4, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, true);
             //购物界面添加
             UIManager._instance.uitype = UIType.buyCoin;
             InItSelect();
@@ -1010,7 +1010,7 @@ public partial class UISelect : MonoBehaviour
     }//事件1
 
     /// <summary>
-    /// Restores the function menu through ShowOrHidePos(1) and resets the page counter so the grid
+    /// Restores the function menu and resets the page counter so the grid
     /// reopens on page 0.
     /// </summary>
     public void ClickLevelClose() {
@@ -1019,7 +1019,7 @@ public partial class UISelect : MonoBehaviour
             publicTimer = 0;
 
             UIManager._instance.ShowXuanguan(false, xuanguanBntClose[3], xuanguanGirdPos);
-            UIManager._instance.ShowOrHidePos(1, true);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, true);
             UIManager._instance.uitype = UIType.gongnengMenu;
             //初始化当前UI界面的初始值
             xuanguanNum = 0;
@@ -1476,7 +1476,7 @@ public partial class UISelect : MonoBehaviour
             publicTimer = 0;
 
             showBuyCoinFrom = 4;
-            UIManager._instance.ShowOrHideScal(4, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, true);
             //购物界面添加
             UIManager._instance.uitype = UIType.buyCoin;
             InItSelect();
@@ -1495,7 +1495,7 @@ public partial class UISelect : MonoBehaviour
 
 
             UIManager._instance.ShowGuankaMessage(false);
-            UIManager._instance.ShowOrHidePos(1, true);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, true);
             UIManager._instance.uitype = UIType.gongnengMenu;
             //初始化当前UI界面的初始值
             if (GameManager.GetInstance().game_Type == GameManager.Game_Type.GuanKa)

@@ -246,7 +246,7 @@ public partial class UISelect : MonoBehaviour
                                 showtishiFrom = 4;
                                 buyType = BuyType.VIP;
                                 ShowTishiLabel("VIP", buyCoinLabel[7], 1);
-                                UIManager._instance.ShowOrHideScal(5, true);
+                                UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
                                 UIManager._instance.uitype = UIType.tishiMenu;
                             }
                         }
@@ -700,8 +700,8 @@ public partial class UISelect : MonoBehaviour
         UIManager._instance.ShowHuoDong(false);
         publicTimer = 0;
         GameManager.GetInstance().game_Type = GameManager.Game_Type.GuanKa;
-        UIManager._instance.ShowOrHidePos(0, true);
-        UIManager._instance.ShowOrHidePos(1, false);
+        UIManager._instance.ShowOrHidePos((int)UIType.startMenu, true);
+        UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
         UIManager._instance.ShowXuanguan(true, xuanguanBntClose[3], xuanguanGirdPos);
         UIManager._instance.uitype = UIType.xuanguan;
         numbtnShu = 0;
@@ -742,7 +742,7 @@ public partial class UISelect : MonoBehaviour
     {
         publicTimer = 0;
         showBuyCoinFrom = 9;
-        UIManager._instance.ShowOrHideScal(4, true);
+        UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, true);
         UIManager._instance.uitype = UIType.buyCoin;
         // Re-initialises the selection after uitype has changed, so the cursor is set up for the
         // shop rather than the events list.

@@ -30,7 +30,7 @@ public partial class UISelect : MonoBehaviour
                 // hidden. The selection is reinitialised before the coin shop opens, so the cursor
                 // starts from a known place.
                 UIManager._instance.uitype = UIType.fuwen;
-                UIManager._instance.ShowOrHideScal(5, false);
+                UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, false);
                 InItSelect();
                 ClickFuwenCoin();
             }
@@ -48,7 +48,7 @@ public partial class UISelect : MonoBehaviour
             {
                 ShowTixing("金币不足");
                 UIManager._instance.uitype = UIType.fuwen;
-                UIManager._instance.ShowOrHideScal(5, false);
+                UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, false);
                 InItSelect();
                 ClickFuwenCoin();
             }
@@ -66,7 +66,7 @@ public partial class UISelect : MonoBehaviour
             {
                 ShowTixing("金币不足");
                 UIManager._instance.uitype = UIType.fuwen;
-                UIManager._instance.ShowOrHideScal(5, false);
+                UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, false);
                 InItSelect();
                 ClickFuwenCoin();
             }
@@ -84,7 +84,7 @@ public partial class UISelect : MonoBehaviour
             {
                 ShowTixing("金币不足");
                 UIManager._instance.uitype = UIType.fuwen;
-                UIManager._instance.ShowOrHideScal(5, false);
+                UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, false);
                 InItSelect();
                 ClickFuwenCoin();
             }

@@ -22,7 +22,7 @@ public partial class UISelect : MonoBehaviour {
 			// Each pack uses its own store sprite, and its price label starts at buyCoinLabel
 			// index 8 for pack 1 and goes up to 14 for pack 7.
 			ShowTishiLabel2(storeSprite[0], buyCoinLabel [8], "体力大礼包");
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
 		}
 	}
@@ -36,7 +36,7 @@ public partial class UISelect : MonoBehaviour {
             fromBtnNum = 1;
             buyType = BuyType.stor2;
 			ShowTishiLabel2(storeSprite[1],buyCoinLabel [9],"金币大礼包");
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
 		}
 	}
@@ -50,7 +50,7 @@ public partial class UISelect : MonoBehaviour {
             fromBtnNum = 1;
             buyType = BuyType.stor3;
 			ShowTishiLabel2(storeSprite[2],buyCoinLabel [10],"火力大礼包");
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
 		}
 	}
@@ -64,7 +64,7 @@ public partial class UISelect : MonoBehaviour {
             fromBtnNum = 1;
             buyType = BuyType.stor4;
 			ShowTishiLabel2(storeSprite[3],buyCoinLabel [11],"防护大礼包");
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
 		}
         
@@ -79,7 +79,7 @@ public partial class UISelect : MonoBehaviour {
             fromBtnNum = 1;
 			buyType = BuyType.stor5;
 			ShowTishiLabel2(storeSprite[4],buyCoinLabel [12],"至尊礼包");
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
 		}
 	}
@@ -93,7 +93,7 @@ public partial class UISelect : MonoBehaviour {
             fromBtnNum = 1;
 			buyType = BuyType.stor6;
 			ShowTishiLabel2(storeSprite[5],buyCoinLabel [13],"高级道具礼包");
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
 		}
 	}
@@ -107,7 +107,7 @@ public partial class UISelect : MonoBehaviour {
             fromBtnNum = 1;
 			buyType = BuyType.stor7;
 			ShowTishiLabel2(storeSprite[6],buyCoinLabel [14],"道具槽全解锁");
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
 		}
 	}
@@ -479,7 +479,7 @@ public partial class UISelect : MonoBehaviour {
             showBuyCoinFrom = 7;
 
 
-            UIManager._instance.ShowOrHideScal(4, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, true);
             UIManager._instance.uitype = UIType.buyCoin;
             InItSelect();
         }
@@ -495,7 +495,7 @@ public partial class UISelect : MonoBehaviour {
             {
                 publicTimer = 0;
                 UIManager._instance.ShowPuke(false);
-                UIManager._instance.ShowOrHidePos(1, true);
+                UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, true);
                 UIManager._instance.uitype = UIType.gongnengMenu;
 
                 numbtnHeng = 2;
@@ -927,7 +927,7 @@ public partial class UISelect : MonoBehaviour {
             publicTimer = 0;
             showBuyCoinFrom = 6;
 
-            UIManager._instance.ShowOrHideScal(4, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, true);
             UIManager._instance.uitype = UIType.buyCoin;
             InItSelect();
         }

@@ -692,7 +692,7 @@ public partial class UISelect : MonoBehaviour {
             // showBuyCoinFrom = 5 marks the store as the screen that opened the coin purchase.
             // storeLinshiHeng saves the current tab so it can be restored on return.
             showBuyCoinFrom = 5;
-            UIManager._instance.ShowOrHideScal(4, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, true);
             UIManager._instance.uitype = UIType.buyCoin;
 
             storeLinshiHeng = numbtnHeng;//设置临时的
@@ -707,7 +707,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UIManager._instance.ShowOrHidePos(1, true);
+            UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, true);
             UIManager._instance.ShowStore(false);
             UIManager._instance.uitype = UIType.gongnengMenu;
             numbtnShu = 2;

@@ -13,7 +13,7 @@ public partial class UISelect : MonoBehaviour
     {
         if (UIManager._instance.uitype == UIType.closeGameMenu)
         {
-            UIManager._instance.ShowOrHideScal(2, false);
+            UIManager._instance.ShowOrHideScal((int)UIType.closeGameMenu, false);
             UIManager._instance.uitype = UIType.startMenu;
             // Resetting the timer stops the same key press from also activating something on the
             // start menu, because every click handler waits for publicTimer to pass 0.5.
@@ -446,7 +446,7 @@ public partial class UISelect : MonoBehaviour
     {
         if (UIManager._instance.uitype == UIType.tishengMenu)
         {
-            UIManager._instance.ShowOrHidePos(3, false);
+            UIManager._instance.ShowOrHidePos((int)UIType.tishengMenu, false);
             UIManager._instance.uitype = UIType.gongnengMenu;
             numbtnShu = 1;
             numbtnHeng = 1;
@@ -556,7 +556,7 @@ public partial class UISelect : MonoBehaviour
             // ShowTishiLabel already shows panel 5 and sets tishiMenu, so the two lines after it
             // repeat that state.
             ShowTishiLabel("coin", buyCoinLabel[0], 2000);
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
         }
 
@@ -570,7 +570,7 @@ public partial class UISelect : MonoBehaviour
             fromBtnNum = 3;
             buyType = BuyType.coin2;
             ShowTishiLabel("coin", buyCoinLabel[1], 6300);
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
 
         }
@@ -584,7 +584,7 @@ public partial class UISelect : MonoBehaviour
             fromBtnNum = 2;
             buyType = BuyType.coin3;
             ShowTishiLabel("coin", buyCoinLabel[2], 8800);
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
         }
 
@@ -598,7 +598,7 @@ public partial class UISelect : MonoBehaviour
             fromBtnNum = 1;
             buyType = BuyType.coin4;
             ShowTishiLabel("coin", buyCoinLabel[3], 14400);
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
         }
 
@@ -612,7 +612,7 @@ public partial class UISelect : MonoBehaviour
             fromBtnNum = 0;
             buyType = BuyType.coin5;
             ShowTishiLabel("coin", buyCoinLabel[4], 28000);
-            UIManager._instance.ShowOrHideScal(5, true);
+            UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
             UIManager._instance.uitype = UIType.tishiMenu;
         }
 
@@ -631,33 +631,33 @@ public partial class UISelect : MonoBehaviour
             switch (showBuyCoinFrom)
             {
                 case 0:
-                    UIManager._instance.ShowOrHideScal(4, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, false);
                     UIManager._instance.uitype = UIType.gongnengMenu;
                     numbtnHeng = 0;
                     numbtnShu = 1;
                     break;
                 case 1:
-                    UIManager._instance.ShowOrHideScal(4, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, false);
                     UIManager._instance.uitype = UIType.everyDayTask;
                     numbtnShu = 4;
                     break;
                 case 2:
-                    UIManager._instance.ShowOrHideScal(4, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, false);
                     UIManager._instance.uitype = UIType.qiandao;
                     numbtnShu = 1;
                     break;
                 case 3:
-                    UIManager._instance.ShowOrHideScal(4, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, false);
                     UIManager._instance.uitype = UIType.VIP;
                     numbtnShu = 3;
                     break;
                 case 4:
-                    UIManager._instance.ShowOrHideScal(4, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, false);
                     UIManager._instance.uitype = UIType.guankaMessage;
                     numbtnShu = 3;
                     break;
                 case 5:
-                    UIManager._instance.ShowOrHideScal(4, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, false);
                     UIManager._instance.uitype = UIType.store;
                     numbtnShu = 2;
                     // The store's column is taken from storeLinshiHeng, which holds the column the
@@ -665,13 +665,13 @@ public partial class UISelect : MonoBehaviour
                     numbtnHeng = storeLinshiHeng;
                     break;
                 case 6:
-                    UIManager._instance.ShowOrHideScal(4, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, false);
                     UIManager._instance.uitype = UIType.xunzhang;
                     numbtnHeng = 2;
                     numbtnShu = 0;
                     break;
                 case 7:
-                    UIManager._instance.ShowOrHideScal(4, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, false);
                     UIManager._instance.uitype = UIType.cards;
                     // The card screen has two layouts, and isMopai decides which row the cursor
                     // returns to.
@@ -687,13 +687,13 @@ public partial class UISelect : MonoBehaviour
                     }
                     break;
                 case 8:
-                    UIManager._instance.ShowOrHideScal(4, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, false);
                     UIManager._instance.uitype = UIType.fuwen;
                     numbtnHeng = 3;
                     numbtnShu = 0;
                     break;
                 case 9:
-                    UIManager._instance.ShowOrHideScal(4, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.buyCoin, false);
                     UIManager._instance.uitype = UIType.huodong;
                     break;
                 default:
@@ -720,7 +720,7 @@ public partial class UISelect : MonoBehaviour
          .transform.Find("buyNumLabel").GetComponent<UILabel>().text = "x" + _num;
 
         UIManager._instance.uitype = UIType.tishiMenu;
-        UIManager._instance.ShowOrHideScal(5, true);
+        UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
         InItSelect();
     }
     /// <summary>
@@ -738,7 +738,7 @@ public partial class UISelect : MonoBehaviour
          .transform.Find("buyNumLabel").GetComponent<UILabel>().text = _name;
 
         UIManager._instance.uitype = UIType.tishiMenu;
-        UIManager._instance.ShowOrHideScal(5, true);
+        UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
         InItSelect();
     }
     /// <summary>
@@ -757,7 +757,7 @@ public partial class UISelect : MonoBehaviour
          .transform.Find("buyNumLabel").GetComponent<UILabel>().text = string.Empty;
 
         UIManager._instance.uitype = UIType.tishiMenu;
-        UIManager._instance.ShowOrHideScal(5, true);
+        UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, true);
         InItSelect();
     }
 
@@ -1028,23 +1028,23 @@ public partial class UISelect : MonoBehaviour
             switch (showtishiFrom)
             {
                 case 0:
-                    UIManager._instance.ShowOrHideScal(5, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, false);
                     UIManager._instance.uitype = UIType.buyCoin;
                     numbtnShu = fromBtnNum;
                     break;
                 case 1:
-                    UIManager._instance.ShowOrHideScal(5, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, false);
                     UIManager._instance.uitype = UIType.VIP;
                     numbtnShu = fromBtnNum;
                     break;
                 case 2:
-                    UIManager._instance.ShowOrHideScal(5, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, false);
                     UIManager._instance.uitype = UIType.store;
                     numbtnShu = fromBtnNum;
                     numbtnHeng = 3;
                     break;
                 case 3:
-                    UIManager._instance.ShowOrHideScal(5, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, false);
                     UIManager._instance.uitype = UIType.fuwen;
                     numbtnHeng = 0;
                     // On the rune screen the cursor returns to the item row stored in
@@ -1052,7 +1052,7 @@ public partial class UISelect : MonoBehaviour
                     numbtnShu = daojujishuNum;
                     break;
                 case 4:
-                    UIManager._instance.ShowOrHideScal(5, false);
+                    UIManager._instance.ShowOrHideScal((int)UIType.tishiMenu, false);
                     UIManager._instance.uitype = UIType.huodong;
                     break;
                 default:
