@@ -28,14 +28,14 @@ public class BackGroundManager : MonoBehaviour {
         _instance = this;
 	}
     #region Load Loading BG
-    bool isBool1;
-    bool isBool2;
-    bool isBool3;
-    bool isBool4;
-    bool isBool5;
-    bool isBool6;
-    bool isBool7;
-    bool isBool8;
+    bool isLoadJieduan2;
+    bool isLoadJieduan3;
+    bool isLoadJieduan4;
+    bool isLoadJieduan5;
+    bool isLoadJieduan6;
+    bool isLoadJieduan7;
+    bool isLoadJieduan8;
+    bool isLoadJieduan9;
     int shangjinJieduan;
     #endregion
     bool isHaveCreats;
@@ -378,59 +378,59 @@ public class BackGroundManager : MonoBehaviour {
                 case 1:
                     break;
                 case 2:
-                    if (!isBool1)
+                    if (!isLoadJieduan2)
                     {
                         shangjinBg = Resources.Load("Prefabs/Bg/BgGame34") as GameObject;
-                        isBool1 = true;
+                        isLoadJieduan2 = true;
                     }
                     break;
                 case 3:
-                    if (!isBool2)
+                    if (!isLoadJieduan3)
                     {
                         shangjinBg = Resources.Load("Prefabs/Bg/BgGame5") as GameObject;
-                        isBool2 = true;
+                        isLoadJieduan3 = true;
                     }
                     break;
                 case 4:
-                    if (!isBool3)
+                    if (!isLoadJieduan4)
                     {
                         shangjinBg = Resources.Load("Prefabs/Bg/BgGame67") as GameObject;
-                        isBool3 = true;
+                        isLoadJieduan4 = true;
                     }
                     break;
                 case 5:
-                    if (!isBool4)
+                    if (!isLoadJieduan5)
                     {
                         shangjinBg = Resources.Load("Prefabs/Bg/BgGame89") as GameObject;
-                        isBool4 = true;
+                        isLoadJieduan5 = true;
                     }
                     break;
                 case 6:
-                    if (!isBool5)
+                    if (!isLoadJieduan6)
                     {
                         shangjinBg = Resources.Load("Prefabs/Bg/BgGame10") as GameObject;
-                        isBool5 = true;
+                        isLoadJieduan6 = true;
                     }
                     break;
                 case 7:
-                    if (!isBool6)
+                    if (!isLoadJieduan7)
                     {
                         shangjinBg = Resources.Load("Prefabs/Bg/BgGame1112") as GameObject;
-                        isBool6 = true;
+                        isLoadJieduan7 = true;
                     }
                     break;
                 case 8:
-                    if (!isBool7)
+                    if (!isLoadJieduan8)
                     {
                         shangjinBg = Resources.Load("Prefabs/Bg/BgGame1314") as GameObject;
-                        isBool7 = true;
+                        isLoadJieduan8 = true;
                     }
                     break;
                 case 9:
-                    if (!isBool8)
+                    if (!isLoadJieduan9)
                     {
                         shangjinBg = Resources.Load("Prefabs/Bg/BgGame1617") as GameObject;
-                        isBool8 = true;
+                        isLoadJieduan9 = true;
                     }
                     break;
                 default:

@@ -8,7 +8,7 @@ using System.Collections;
 public class CardsItemUI : MonoBehaviour {
 
 	private UILabel coinLabel;
-	private UILabel shoumaLabel;
+	private UILabel choumaLabel;
 	private GameObject jiageObj;
 	private UILabel btnlabel;
 	private UISprite cardSprite1;
@@ -29,7 +29,7 @@ public class CardsItemUI : MonoBehaviour {
 	void Awake()
 	{
 		coinLabel = transform.Find("Texture/btnCardCoin/Label").GetComponent<UILabel>();
-		shoumaLabel = transform.Find("Texture/choema/Label").GetComponent<UILabel>();
+		choumaLabel = transform.Find("Texture/choema/Label").GetComponent<UILabel>();
 		btnlabel = transform.Find("Texture/btnCardmo/Label").GetComponent<UILabel>();
 		jiageObj = transform.Find("Texture/coinJiage").gameObject;
 		cardSprite1 = transform.Find("Texture/card1/Sprite").GetComponent<UISprite>();
@@ -65,7 +65,7 @@ public class CardsItemUI : MonoBehaviour {
 		coinLabel.text = GameManager.GetInstance().GetAllCoinNum() + "";
 		// Record "1106" holds the free draws left; above 0 the price is hidden and the button
 		// reads as a free draw.
-		shoumaLabel.text = FileData.GetInstance().LoadData("1106").num + "";
+		choumaLabel.text = FileData.GetInstance().LoadData("1106").num + "";
 
 		if(FileData.GetInstance().LoadData("1106").num > 0)
 		{

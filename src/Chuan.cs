@@ -282,19 +282,19 @@ public class Chuan : MonoBehaviour {
 
     void ShootForShip7()
     {
-        GameObject pangxie = GameObject.FindGameObjectWithTag("QianTing");
-        if (pangxie!=null)
+        GameObject qianting = GameObject.FindGameObjectWithTag("QianTing");
+        if (qianting!=null)
         {
-            if (pangxie.transform.position.y>=-3)
+            if (qianting.transform.position.y>=-3)
             {
                 // Which side of the target the ship is on decides whether the angle is negated or
                 // mirrored by 180 degrees.
-                if (transform.position.x <= pangxie.transform.parent.transform.position.x)
+                if (transform.position.x <= qianting.transform.parent.transform.position.x)
                 {
-                   transform.Find("shootPoint").transform.eulerAngles = new Vector3(0, 0, -MySelfTools.GetInstance().GetAngle(gameObject, pangxie));
+                   transform.Find("shootPoint").transform.eulerAngles = new Vector3(0, 0, -MySelfTools.GetInstance().GetAngle(gameObject, qianting));
                 }
                 else {
-                    transform.Find("shootPoint").transform.eulerAngles = new Vector3(0, 0, 180 + MySelfTools.GetInstance().GetAngle(gameObject, pangxie));
+                    transform.Find("shootPoint").transform.eulerAngles = new Vector3(0, 0, 180 + MySelfTools.GetInstance().GetAngle(gameObject, qianting));
                 }
             
                 // The timer advances only while a target is at or above y = -3, so time with no

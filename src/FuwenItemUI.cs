@@ -18,7 +18,7 @@ public class FuwenItemUI : MonoBehaviour {
 	#endregion
 	#region value
 	/// <summary>
-	/// Price per row, indexed like dateID. Entries 15 to 18 are the unlock prices for slots Kong3
+	/// Price per row, indexed like dataID. Entries 15 to 18 are the unlock prices for slots Kong3
 	/// to Kong6, so the array is four longer than tubiao.
 	/// </summary>
 	private int[] jiage;
@@ -31,7 +31,7 @@ public class FuwenItemUI : MonoBehaviour {
 	/// Save keys parallel to jiage. Indices 0 to 14 hold each upgrade's state (0 unowned, 1 owned,
 	/// 2 equipped); 15 to 18 hold slot unlock flags "1094" to "1097".
 	/// </summary>
-	private string[] dateID;
+	private string[] dataID;
 	/// <summary>
 	/// Chosen per instance in the Inspector. Any value not handled in Fuzhi leaves the row
 	/// untouched.
@@ -58,7 +58,7 @@ public class FuwenItemUI : MonoBehaviour {
 		// safe to use them in, since Start runs before the first Update only.
 		jiage = new int[]{10000,2888,2888,2888,3000,6888,6888,6888,6300,28000,28000,28000,10000,10000,10000,8800,8800,28000,28000}; ;
 		tubiao=new string[] {"jinbijiabei","chujishesu","chujihuoli","chujidanjia","mianfeidanyao","zhongjishesu","zhongjihuoli","zhongjidanjia","jinbicitie","gaojishesu","gaojihuoli","gaojidanjia","wangyuanjing","saoleiqi","jiasuqi"};
-		dateID=new string[] {"1054","1055","1058","1061","1064","1056","1059","1062","1065","1057","1060","1063","1066","1067","1068","1094","1095","1096","1097"};
+		dataID=new string[] {"1054","1055","1058","1061","1064","1056","1059","1062","1065","1057","1060","1063","1066","1067","1068","1094","1095","1096","1097"};
 	}
 	private void Update () 
 	{
@@ -92,19 +92,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenjiage.text="x"+jiage[0];
 			// The three checks are separate ifs, not else-if. A stored value other than 0, 1 or 2
 			// matches none, and the button keeps its previous sprite.
-			if(FileData.GetInstance().LoadData(dateID[0]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[0]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[0]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[0]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[0]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[0]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -116,19 +116,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="初级射速";
 			fuwenMessage.text="增加武器10%射速";
 			fuwenjiage.text="x"+jiage[1];
-			if(FileData.GetInstance().LoadData(dateID[1]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[1]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[1]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[1]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[1]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[1]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -140,19 +140,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="初级火力";
 			fuwenMessage.text="增加武器10%伤害";
 			fuwenjiage.text="x"+jiage[2];
-			if(FileData.GetInstance().LoadData(dateID[2]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[2]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[2]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[2]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[2]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[2]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -164,19 +164,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="初级弹夹";
 			fuwenMessage.text="增加武器10%弹药";
 			fuwenjiage.text="x"+jiage[3];
-			if(FileData.GetInstance().LoadData(dateID[3]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[3]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[3]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[3]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[3]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[3]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -188,19 +188,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="免费弹药";
 			fuwenMessage.text="每局获得一种免费弹药";
 			fuwenjiage.text="x"+jiage[4];
-			if(FileData.GetInstance().LoadData(dateID[4]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[4]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[4]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[4]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[4]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[4]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -212,19 +212,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="中级射速";
 			fuwenMessage.text="增加武器15%射速";
 			fuwenjiage.text="x"+jiage[5];
-			if(FileData.GetInstance().LoadData(dateID[5]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[5]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[5]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[5]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[5]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[5]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -236,19 +236,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="中级火力";
 			fuwenMessage.text="增加武器15%伤害";
 			fuwenjiage.text="x"+jiage[6];
-			if(FileData.GetInstance().LoadData(dateID[6]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[6]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[6]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[6]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[6]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[6]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -260,19 +260,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="中级弹夹";
 			fuwenMessage.text="增加武器15%弹药";
 			fuwenjiage.text="x"+jiage[7];
-			if(FileData.GetInstance().LoadData(dateID[7]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[7]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[7]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[7]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[7]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[7]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -285,19 +285,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="金币磁铁";
 			fuwenMessage.text="能自动吸取金币";
 			fuwenjiage.text="x"+jiage[8];
-			if(FileData.GetInstance().LoadData(dateID[8]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[8]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[8]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[8]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[8]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[8]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -309,19 +309,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="高级射速";
 			fuwenMessage.text="增加武器20%射速";
 			fuwenjiage.text="x"+jiage[9];
-			if(FileData.GetInstance().LoadData(dateID[9]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[9]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[9]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[9]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[9]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[9]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -333,19 +333,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="高级火力";
 			fuwenMessage.text="增加武器20%伤害";
 			fuwenjiage.text="x"+jiage[10];
-			if(FileData.GetInstance().LoadData(dateID[10]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[10]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[10]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[10]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[10]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[10]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -357,19 +357,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="高级弹夹";
 			fuwenMessage.text="增加武器20%弹药";
 			fuwenjiage.text="x"+jiage[11];
-			if(FileData.GetInstance().LoadData(dateID[11]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[11]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[11]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[11]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[11]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[11]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -381,19 +381,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="望远镜";
 			fuwenMessage.text="射程大幅增加";
 			fuwenjiage.text="x"+jiage[12];
-			if(FileData.GetInstance().LoadData(dateID[12]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[12]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[12]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[12]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[12]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[12]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -406,19 +406,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="扫雷器";
 			fuwenMessage.text="自动帮你消灭水雷";
 			fuwenjiage.text="x"+jiage[13];
-			if(FileData.GetInstance().LoadData(dateID[13]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[13]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[13]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[13]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[13]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[13]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -430,19 +430,19 @@ public class FuwenItemUI : MonoBehaviour {
 			fuwenName.text="加速器";
 			fuwenMessage.text="配备大油箱，加速更敏捷";
 			fuwenjiage.text="x"+jiage[14];
-			if(FileData.GetInstance().LoadData(dateID[14]).num ==0)
+			if(FileData.GetInstance().LoadData(dataID[14]).num ==0)
 			{
 				fuwenbtn.spriteName="buy";
 				jiageObj.SetActive(true);
 				suoObj.SetActive(true);
 			}
-			if(FileData.GetInstance().LoadData(dateID[14]).num == 1)
+			if(FileData.GetInstance().LoadData(dataID[14]).num == 1)
 			{
 				fuwenbtn.spriteName="xuanze";
 				jiageObj.SetActive(false);
 				suoObj.SetActive(false);
 			}
-			if(FileData.GetInstance().LoadData(dateID[14]).num ==2)
+			if(FileData.GetInstance().LoadData(dataID[14]).num ==2)
 			{
 				fuwenbtn.spriteName="yxz";
 				jiageObj.SetActive(false);
@@ -548,7 +548,7 @@ public class FuwenItemUI : MonoBehaviour {
 	/// </summary>
 	private void ShowSprite(string _id){
 
-		// A saved value above 15 would index past tubiao and dateID and throw.
+		// A saved value above 15 would index past tubiao and dataID and throw.
 		if(FileData.GetInstance().LoadData(_id).num>0){
 						fuwenSprite.spriteName=tubiao[FileData.GetInstance().LoadData(_id).num-1];
 				}else
@@ -556,9 +556,9 @@ public class FuwenItemUI : MonoBehaviour {
 						fuwenSprite.spriteName="道具槽";
 				}
 		if(FileData.GetInstance().LoadData(_id).num>0){
-						// Example: slot value 3 gives dateID[2] = "1058" (初级火力), which is set to
+						// Example: slot value 3 gives dataID[2] = "1058" (初级火力), which is set to
 						// 2.
-						FileData.GetInstance().WriteData(dateID[FileData.GetInstance().LoadData(_id).num-1],2);
+						FileData.GetInstance().WriteData(dataID[FileData.GetInstance().LoadData(_id).num-1],2);
 				}
 	}
 	/// <summary>

@@ -118,7 +118,7 @@ public class GameManager {
 	}
 
 	private float loseCoinGailv = 87;
-	private float loseCoumaGailv = 1;
+	private float loseChoumaGailv = 1;
 	private float loseHudunGailv = 1;
 	private float loseHpGailv = 3;
 	private float loseZDGailv = 3;
@@ -135,7 +135,7 @@ public class GameManager {
 	private int momentCoinNum;
 
 	public float playSpeed = 1;
-	public bool isQuite;//playtimequit
+	public bool isQuiet;//playtimequit
 
 	public int GetAllCoinNum(){
 		allCoinNum = FileData.GetInstance().LoadData("1032").num;
@@ -185,9 +185,9 @@ public class GameManager {
 
 
 	
-	public float LoseCoumaGailv{
-		get{return loseCoumaGailv;}
-		set{loseCoumaGailv = value;}
+	public float LoseChoumaGailv{
+		get{return loseChoumaGailv;}
+		set{loseChoumaGailv = value;}
 	}
 
 

@@ -15,7 +15,7 @@ public class GameSelect : MonoBehaviour {
 
     public static GameSelect _instance;
 
-    private float timert;
+    private float timer;
 
     /// <summary>
     /// 无尽模式三个按钮.
@@ -109,7 +109,7 @@ public class GameSelect : MonoBehaviour {
     private string collider_Name;
 
     //符文ID.
-    string[] dateFuwenID;
+    string[] dataFuwenID;
 
     public int openCardAdd;
 
@@ -277,7 +277,7 @@ public class GameSelect : MonoBehaviour {
         // _num that is its rune's 1-based position here, and the unequip methods read slot values
         // back through this array as num - 1. Reordering or inserting an ID breaks that mapping
         // for saved slots.
-        dateFuwenID = new string[] {
+        dataFuwenID = new string[] {
             "1054", "1055", "1058","1061","1064",
             "1056", "1059", "1062","1065",
             "1057", "1060", "1063","1066","1067","1068",
@@ -313,7 +313,7 @@ public class GameSelect : MonoBehaviour {
         /// <summary>
         /// 销毁跳过的特效.
         /// </summary>
-        this.DestoryTiaoguoEffect();
+        this.DestroyTiaoguoEffect();
 
         /// <summary>
         /// 判断上进任务是否完成.
@@ -397,9 +397,9 @@ public class GameSelect : MonoBehaviour {
     /// Unloads unused assets every 5 seconds of frame time.
     /// </summary>
     private void Des() {
-        this.timert += Time.deltaTime;
-        if (this.timert > 5f) {
-            timert = 0;
+        this.timer += Time.deltaTime;
+        if (this.timer > 5f) {
+            timer = 0;
 
             Resources.UnloadUnusedAssets();
         }
@@ -971,9 +971,9 @@ public class GameSelect : MonoBehaviour {
             this.publicTimer = 0;
             if (FileData.GetInstance().LoadData("1098").num > 0) {
                 // A slot record holds 0 when empty, otherwise the rune's 1-based position in
-                // dateFuwenID, so value 3 maps back to dateFuwenID[2]; the rune's own record is
+                // dataFuwenID, so value 3 maps back to dataFuwenID[2]; the rune's own record is
                 // set back to 1 (owned, not equipped) before the slot is cleared.
-                FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1098").num - 1], 1);
+                FileData.GetInstance().WriteData(this.dataFuwenID[FileData.GetInstance().LoadData("1098").num - 1], 1);
                 FileData.GetInstance().WriteData("1098", 0);
             } else {
                 GameUIManager._instance.ShowTishiMessage("请先装备");
@@ -986,7 +986,7 @@ public class GameSelect : MonoBehaviour {
         if (this.gameUItype == GameUItype.buyDaojuUI) {
             this.publicTimer = 0;
             if (FileData.GetInstance().LoadData("1099").num > 0) {
-                FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1099").num - 1], 1);
+                FileData.GetInstance().WriteData(this.dataFuwenID[FileData.GetInstance().LoadData("1099").num - 1], 1);
                 FileData.GetInstance().WriteData("1099", 0);
             } else {
                 GameUIManager._instance.ShowTishiMessage("请先装备");
@@ -1015,7 +1015,7 @@ public class GameSelect : MonoBehaviour {
                 }
             } else if (FileData.GetInstance().LoadData("1094").num == 1) {
                 if (FileData.GetInstance().LoadData("1100").num > 0) {
-                    FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1100").num - 1], 1);
+                    FileData.GetInstance().WriteData(this.dataFuwenID[FileData.GetInstance().LoadData("1100").num - 1], 1);
                     FileData.GetInstance().WriteData("1100", 0);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("请先装备");
@@ -1042,7 +1042,7 @@ public class GameSelect : MonoBehaviour {
                 }
             } else if (FileData.GetInstance().LoadData("1095").num == 1) {
                 if (FileData.GetInstance().LoadData("1101").num > 0) {
-                    FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1101").num - 1], 1);
+                    FileData.GetInstance().WriteData(this.dataFuwenID[FileData.GetInstance().LoadData("1101").num - 1], 1);
                     FileData.GetInstance().WriteData("1101", 0);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("请先装备");
@@ -1071,7 +1071,7 @@ public class GameSelect : MonoBehaviour {
                 }
             } else if (FileData.GetInstance().LoadData("1096").num == 1) {
                 if (FileData.GetInstance().LoadData("1102").num > 0) {
-                    FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1102").num - 1], 1);
+                    FileData.GetInstance().WriteData(this.dataFuwenID[FileData.GetInstance().LoadData("1102").num - 1], 1);
                     FileData.GetInstance().WriteData("1102", 0);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("请先装备");
@@ -1098,7 +1098,7 @@ public class GameSelect : MonoBehaviour {
                 }
             } else if (FileData.GetInstance().LoadData("1097").num == 1) {
                 if (FileData.GetInstance().LoadData("1103").num > 0) {
-                    FileData.GetInstance().WriteData(this.dateFuwenID[FileData.GetInstance().LoadData("1103").num - 1], 1);
+                    FileData.GetInstance().WriteData(this.dataFuwenID[FileData.GetInstance().LoadData("1103").num - 1], 1);
                     FileData.GetInstance().WriteData("1103", 0);
                 } else {
                     GameUIManager._instance.ShowTishiMessage("请先装备");
@@ -1626,7 +1626,7 @@ public class GameSelect : MonoBehaviour {
                 /// <summary>
                 /// 跳过开始.
                 /// </summary>
-                this.ShowTiaoguoGunanka();
+                this.ShowTiaoguoGuanka();
             } else {
                 GameUIManager._instance.ShowBuyCoin(true);
                 this.addCoinFrom = 1;
@@ -3472,7 +3472,7 @@ public class GameSelect : MonoBehaviour {
     /// <summary>
     /// 出现跳过关卡特效.
     /// </summary>
-    private void ShowTiaoguoGunanka() {
+    private void ShowTiaoguoGuanka() {
         this.isHaveTiaoguoEffect = true;
         this.tiaoguoEffectObj = Instantiate(PlayerManager._instance.effectArrays[3], GameManager.GetInstance().Player.transform.parent.transform.localPosition - new Vector3(0, 0, 1), Quaternion.identity) as GameObject;
         this.tiaoguoEffectObj.transform.parent = GameManager.GetInstance().Player.transform.parent.transform;
@@ -3489,7 +3489,7 @@ public class GameSelect : MonoBehaviour {
     /// <summary>
     /// 销毁跳过的特效.
     /// </summary>
-    private void DestoryTiaoguoEffect() {
+    private void DestroyTiaoguoEffect() {
         if (this.isHaveTiaoguoEffect) {
             // The skip effect is kept until the ShangJin stage passes 1, then destroyed 3 seconds
             // later and the skip flag cleared.

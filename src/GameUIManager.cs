@@ -276,20 +276,20 @@ public class GameUIManager : MonoBehaviour
         // and close cycles.
         GameObject buyMenu = startBuyObj.transform.Find("buyMenu").gameObject;
         TweenPosition tp = buyMenu.GetComponent<TweenPosition>();
-        TweenPosition q = buyMenu.AddComponent<TweenPosition>();
-        q.duration = 0.2f;
+        TweenPosition newTween = buyMenu.AddComponent<TweenPosition>();
+        newTween.duration = 0.2f;
 
         // Hiding slides the menu from its rest position up by 1000 units. The whole panel is
         // switched off only in the finish callback, because deactivating it at once would stop the
         // tween before it plays.
         if (_isShow == false)
         {
-            q.from = new Vector3(0f, 0f, 0f);
-            q.to = new Vector3(0f, 1000f, 0f);
-            q.callWhenFinished = "DesStartbuyTween";
+            newTween.from = new Vector3(0f, 0f, 0f);
+            newTween.to = new Vector3(0f, 1000f, 0f);
+            newTween.callWhenFinished = "DesStartbuyTween";
             // callWhenFinished names the method as a string, and onFinished also registers the
             // same method as a delegate.
-            q.onFinished.Add(new EventDelegate(DesStartbuyTween));
+            newTween.onFinished.Add(new EventDelegate(DesStartbuyTween));
         }
         else
         {
@@ -297,16 +297,16 @@ public class GameUIManager : MonoBehaviour
             // not advance. The menu then slides down from 1000 units above to its rest position.
             GameSelect._instance.gameUItype = GameUItype.startBuyUI;
             startBuyObj.SetActive(true);
-            q.from = new Vector3(0f, 1000f, 0f);
-            q.to = new Vector3(0f, 0f, 0f);
-            q.callWhenFinished = "DesStartbuyTween1";
-            q.onFinished.Add(new EventDelegate(DesStartbuyTween1));
+            newTween.from = new Vector3(0f, 1000f, 0f);
+            newTween.to = new Vector3(0f, 0f, 0f);
+            newTween.callWhenFinished = "DesStartbuyTween1";
+            newTween.onFinished.Add(new EventDelegate(DesStartbuyTween1));
         }
         // Requires a TweenPosition to already be on buyMenu; its curve is copied so the new tween
         // eases the same way.
-        q.animationCurve = tp.animationCurve;
-        q.Play(true);
-        startBuyTween = q;
+        newTween.animationCurve = tp.animationCurve;
+        newTween.Play(true);
+        startBuyTween = newTween;
     }
     //DesStartbuyTween
     void DesStartbuyTween()
@@ -335,15 +335,15 @@ public class GameUIManager : MonoBehaviour
         {
             GameObject stopMenu = stopUIobj.transform.Find("StopMenu").gameObject;
             TweenPosition tp = stopMenu.GetComponent<TweenPosition>();
-            TweenPosition q = stopMenu.AddComponent<TweenPosition>();
-            q.duration = 0.2f;
+            TweenPosition newTween = stopMenu.AddComponent<TweenPosition>();
+            newTween.duration = 0.2f;
 
             if (_isShow == false)
             {
-                q.from = new Vector3(0f, 0f, 0f);
-                q.to = new Vector3(0f, 1000f, 0f);
-                q.callWhenFinished = "DesStopTween";
-                q.onFinished.Add(new EventDelegate(DesStopTween));
+                newTween.from = new Vector3(0f, 0f, 0f);
+                newTween.to = new Vector3(0f, 1000f, 0f);
+                newTween.callWhenFinished = "DesStopTween";
+                newTween.onFinished.Add(new EventDelegate(DesStopTween));
             }
             else
             {
@@ -351,42 +351,42 @@ public class GameUIManager : MonoBehaviour
                 // deactivates only the parent and showing must work whichever was switched off.
                 stopMenu.SetActive(true);
                 stopUIobj.SetActive(true);
-                q.from = new Vector3(0f, 1000f, 0f);
-                q.to = new Vector3(0f, 0f, 0f);
-                q.callWhenFinished = "DesStopTween1";
-                q.onFinished.Add(new EventDelegate(DesStopTween1));
+                newTween.from = new Vector3(0f, 1000f, 0f);
+                newTween.to = new Vector3(0f, 0f, 0f);
+                newTween.callWhenFinished = "DesStopTween1";
+                newTween.onFinished.Add(new EventDelegate(DesStopTween1));
             }
-            q.animationCurve = tp.animationCurve;
-            q.Play(true);
-            stopTween = q;
+            newTween.animationCurve = tp.animationCurve;
+            newTween.Play(true);
+            stopTween = newTween;
         }
 
         if (GameManager.GetInstance().game_Type == GameManager.Game_Type.ShangJin)
         {
             GameObject stopMenu = stopUIobj.transform.Find("StopMenu2").gameObject;
             TweenPosition tp = stopMenu.GetComponent<TweenPosition>();
-            TweenPosition q = stopMenu.AddComponent<TweenPosition>();
-            q.duration = 0.2f;
+            TweenPosition newTween = stopMenu.AddComponent<TweenPosition>();
+            newTween.duration = 0.2f;
 
             if (_isShow == false)
             {
-                q.from = new Vector3(0f, 0f, 0f);
-                q.to = new Vector3(0f, 1000f, 0f);
-                q.callWhenFinished = "DesStopTween";
-                q.onFinished.Add(new EventDelegate(DesStopTween));
+                newTween.from = new Vector3(0f, 0f, 0f);
+                newTween.to = new Vector3(0f, 1000f, 0f);
+                newTween.callWhenFinished = "DesStopTween";
+                newTween.onFinished.Add(new EventDelegate(DesStopTween));
             }
             else
             {
                 stopMenu.SetActive(true);
                 stopUIobj.SetActive(true);
-                q.from = new Vector3(0f, 1000f, 0f);
-                q.to = new Vector3(0f, 0f, 0f);
-                q.callWhenFinished = "DesStopTween1";
-                q.onFinished.Add(new EventDelegate(DesStopTween1));
+                newTween.from = new Vector3(0f, 1000f, 0f);
+                newTween.to = new Vector3(0f, 0f, 0f);
+                newTween.callWhenFinished = "DesStopTween1";
+                newTween.onFinished.Add(new EventDelegate(DesStopTween1));
             }
-            q.animationCurve = tp.animationCurve;
-            q.Play(true);
-            stopTween = q;
+            newTween.animationCurve = tp.animationCurve;
+            newTween.Play(true);
+            stopTween = newTween;
         }
     }
     //DesStopTween
@@ -414,28 +414,28 @@ public class GameUIManager : MonoBehaviour
         {
             GameObject overMenu = overUIobj.transform.Find("overBg").gameObject;
             TweenPosition tp = overMenu.GetComponent<TweenPosition>();
-            TweenPosition q = overMenu.AddComponent<TweenPosition>();
-            q.duration = 0.2f;
+            TweenPosition newTween = overMenu.AddComponent<TweenPosition>();
+            newTween.duration = 0.2f;
 
             if (_isShow == false)
             {
-                q.from = new Vector3(0f, 0f, 0f);
-                q.to = new Vector3(0f, 1000f, 0f);
-                q.callWhenFinished = "DesOverTween";
-                q.onFinished.Add(new EventDelegate(DesOverTween));
+                newTween.from = new Vector3(0f, 0f, 0f);
+                newTween.to = new Vector3(0f, 1000f, 0f);
+                newTween.callWhenFinished = "DesOverTween";
+                newTween.onFinished.Add(new EventDelegate(DesOverTween));
             }
             else
             {
                 overMenu.SetActive(true);
                 overUIobj.SetActive(true);
-                q.from = new Vector3(0f, 1000f, 0f);
-                q.to = new Vector3(0f, 0f, 0f);
-                q.callWhenFinished = "DesOverTween1";
-                q.onFinished.Add(new EventDelegate(DesOverTween1));
+                newTween.from = new Vector3(0f, 1000f, 0f);
+                newTween.to = new Vector3(0f, 0f, 0f);
+                newTween.callWhenFinished = "DesOverTween1";
+                newTween.onFinished.Add(new EventDelegate(DesOverTween1));
             }
-            q.animationCurve = tp.animationCurve;
-            q.Play(true);
-            overTween = q;
+            newTween.animationCurve = tp.animationCurve;
+            newTween.Play(true);
+            overTween = newTween;
         }
 
 
@@ -443,28 +443,28 @@ public class GameUIManager : MonoBehaviour
         {
             GameObject overMenu = overUIobj.transform.Find("overBg2").gameObject;
             TweenPosition tp = overMenu.GetComponent<TweenPosition>();
-            TweenPosition q = overMenu.AddComponent<TweenPosition>();
-            q.duration = 0.2f;
+            TweenPosition newTween = overMenu.AddComponent<TweenPosition>();
+            newTween.duration = 0.2f;
 
             if (_isShow == false)
             {
-                q.from = new Vector3(0f, 0f, 0f);
-                q.to = new Vector3(0f, 1000f, 0f);
-                q.callWhenFinished = "DesOverTween";
-                q.onFinished.Add(new EventDelegate(DesOverTween));
+                newTween.from = new Vector3(0f, 0f, 0f);
+                newTween.to = new Vector3(0f, 1000f, 0f);
+                newTween.callWhenFinished = "DesOverTween";
+                newTween.onFinished.Add(new EventDelegate(DesOverTween));
             }
             else
             {
                 overMenu.SetActive(true);
                 overUIobj.SetActive(true);
-                q.from = new Vector3(0f, 1000f, 0f);
-                q.to = new Vector3(0f, 0f, 0f);
-                q.callWhenFinished = "DesOverTween1";
-                q.onFinished.Add(new EventDelegate(DesOverTween1));
+                newTween.from = new Vector3(0f, 1000f, 0f);
+                newTween.to = new Vector3(0f, 0f, 0f);
+                newTween.callWhenFinished = "DesOverTween1";
+                newTween.onFinished.Add(new EventDelegate(DesOverTween1));
             }
-            q.animationCurve = tp.animationCurve;
-            q.Play(true);
-            overTween = q;
+            newTween.animationCurve = tp.animationCurve;
+            newTween.Play(true);
+            overTween = newTween;
         }
     }
     //DesOverTween
@@ -487,27 +487,27 @@ public class GameUIManager : MonoBehaviour
 
         GameObject openCardsMenu = openCardsUIobj.transform.Find("OpenCardsBg").gameObject;
         TweenPosition tp = openCardsMenu.GetComponent<TweenPosition>();
-        TweenPosition q = openCardsMenu.AddComponent<TweenPosition>();
-        q.duration = 0.2f;
+        TweenPosition newTween = openCardsMenu.AddComponent<TweenPosition>();
+        newTween.duration = 0.2f;
 
         if (_isShow == false)
         {
-            q.from = new Vector3(0f, 0f, 0f);
-            q.to = new Vector3(0f, 1000f, 0f);
-            q.callWhenFinished = "DesOpenCardTween";
-            q.onFinished.Add(new EventDelegate(DesOpenCardTween));
+            newTween.from = new Vector3(0f, 0f, 0f);
+            newTween.to = new Vector3(0f, 1000f, 0f);
+            newTween.callWhenFinished = "DesOpenCardTween";
+            newTween.onFinished.Add(new EventDelegate(DesOpenCardTween));
         }
         else
         {
             openCardsUIobj.SetActive(true);
-            q.from = new Vector3(0f, 1000f, 0f);
-            q.to = new Vector3(0f, 0f, 0f);
-            q.callWhenFinished = "DesOpenCardTween1";
-            q.onFinished.Add(new EventDelegate(DesOpenCardTween1));
+            newTween.from = new Vector3(0f, 1000f, 0f);
+            newTween.to = new Vector3(0f, 0f, 0f);
+            newTween.callWhenFinished = "DesOpenCardTween1";
+            newTween.onFinished.Add(new EventDelegate(DesOpenCardTween1));
         }
-        q.animationCurve = tp.animationCurve;
-        q.Play(true);
-        openCardsTween = q;
+        newTween.animationCurve = tp.animationCurve;
+        newTween.Play(true);
+        openCardsTween = newTween;
     }
     //DesOpenCardTween
     void DesOpenCardTween()
@@ -529,23 +529,23 @@ public class GameUIManager : MonoBehaviour
         // it once with 0 and once with 0.5 gives a full turn, with the second half starting as the
         // first ends. The comparison is exact, so the delay must be passed as literally 0f.
         TweenRotation tr = _obj.GetComponent<TweenRotation>();
-        TweenRotation q = _obj.AddComponent<TweenRotation>();
-        q.duration = 0.5f;
-        q.delay = _delay;
+        TweenRotation newTween = _obj.AddComponent<TweenRotation>();
+        newTween.duration = 0.5f;
+        newTween.delay = _delay;
         if (_delay == 0f)
         {
-            q.from = new Vector3(0f, 0f, 0f);
-            q.to = new Vector3(0f, -90f, 0f);
+            newTween.from = new Vector3(0f, 0f, 0f);
+            newTween.to = new Vector3(0f, -90f, 0f);
         }
         else
         {
-            q.from = new Vector3(0f, 90f, 0f);
-            q.to = new Vector3(0f, 0f, 0f);
+            newTween.from = new Vector3(0f, 90f, 0f);
+            newTween.to = new Vector3(0f, 0f, 0f);
         }
         // Needs a TweenRotation already on the card to copy the curve from. Unlike the panel
         // tweens, these added rotation components are never destroyed.
-        q.animationCurve = tr.animationCurve;
-        q.Play(true);
+        newTween.animationCurve = tr.animationCurve;
+        newTween.Play(true);
     }
 
     /// <summary>
@@ -555,21 +555,21 @@ public class GameUIManager : MonoBehaviour
     public void RotationElseCardsOpen(GameObject _obj, float _delay)
     {
         TweenRotation tr = _obj.GetComponent<TweenRotation>();
-        TweenRotation q = _obj.AddComponent<TweenRotation>();
-        q.duration = 0.5f;
-        q.delay = _delay;
+        TweenRotation newTween = _obj.AddComponent<TweenRotation>();
+        newTween.duration = 0.5f;
+        newTween.delay = _delay;
         if (_delay == 0.5f)
         {
-            q.from = new Vector3(0f, 0f, 0f);
-            q.to = new Vector3(0f, -90f, 0f);
+            newTween.from = new Vector3(0f, 0f, 0f);
+            newTween.to = new Vector3(0f, -90f, 0f);
         }
         else
         {
-            q.from = new Vector3(0f, 90f, 0f);
-            q.to = new Vector3(0f, 0f, 0f);
+            newTween.from = new Vector3(0f, 90f, 0f);
+            newTween.to = new Vector3(0f, 0f, 0f);
         }
-        q.animationCurve = tr.animationCurve;
-        q.Play(true);
+        newTween.animationCurve = tr.animationCurve;
+        newTween.Play(true);
     }
 
     //3、Tisheng
@@ -580,27 +580,27 @@ public class GameUIManager : MonoBehaviour
 
         GameObject tishengMenu = tishengUIobj.transform.Find("tishengBg").gameObject;
         TweenPosition tp = tishengMenu.GetComponent<TweenPosition>();
-        TweenPosition q = tishengMenu.AddComponent<TweenPosition>();
-        q.duration = 0.2f;
+        TweenPosition newTween = tishengMenu.AddComponent<TweenPosition>();
+        newTween.duration = 0.2f;
 
         if (_isShow == false)
         {
-            q.from = new Vector3(0f, 0f, 0f);
-            q.to = new Vector3(0f, 1000f, 0f);
-            q.callWhenFinished = "DesTishengTween";
-            q.onFinished.Add(new EventDelegate(DesTishengTween));
+            newTween.from = new Vector3(0f, 0f, 0f);
+            newTween.to = new Vector3(0f, 1000f, 0f);
+            newTween.callWhenFinished = "DesTishengTween";
+            newTween.onFinished.Add(new EventDelegate(DesTishengTween));
         }
         else
         {
             tishengUIobj.SetActive(true);
-            q.from = new Vector3(0f, 1000f, 0f);
-            q.to = new Vector3(0f, 0f, 0f);
-            q.callWhenFinished = "DesTishengTween1";
-            q.onFinished.Add(new EventDelegate(DesTishengTween1));
+            newTween.from = new Vector3(0f, 1000f, 0f);
+            newTween.to = new Vector3(0f, 0f, 0f);
+            newTween.callWhenFinished = "DesTishengTween1";
+            newTween.onFinished.Add(new EventDelegate(DesTishengTween1));
         }
-        q.animationCurve = tp.animationCurve;
-        q.Play(true);
-        tishengTween = q;
+        newTween.animationCurve = tp.animationCurve;
+        newTween.Play(true);
+        tishengTween = newTween;
     }
     //DesTishengTween
     void DesTishengTween()
@@ -622,27 +622,27 @@ public class GameUIManager : MonoBehaviour
 
         GameObject buyCoinMenu = buyCoinUIobj.transform.Find("buyCoinbg").gameObject;
         TweenPosition tp = buyCoinMenu.GetComponent<TweenPosition>();
-        TweenPosition q = buyCoinMenu.AddComponent<TweenPosition>();
-        q.duration = 0.2f;
+        TweenPosition newTween = buyCoinMenu.AddComponent<TweenPosition>();
+        newTween.duration = 0.2f;
 
         if (_isShow == false)
         {
-            q.from = new Vector3(0f, 0f, 0f);
-            q.to = new Vector3(0f, 1000f, 0f);
-            q.callWhenFinished = "DesBuyCoinTween";
-            q.onFinished.Add(new EventDelegate(DesBuyCoinTween));
+            newTween.from = new Vector3(0f, 0f, 0f);
+            newTween.to = new Vector3(0f, 1000f, 0f);
+            newTween.callWhenFinished = "DesBuyCoinTween";
+            newTween.onFinished.Add(new EventDelegate(DesBuyCoinTween));
         }
         else
         {
             buyCoinUIobj.SetActive(true);
-            q.from = new Vector3(0f, 1000f, 0f);
-            q.to = new Vector3(0f, 0f, 0f);
-            q.callWhenFinished = "DesBuyCoinTween1";
-            q.onFinished.Add(new EventDelegate(DesBuyCoinTween1));
+            newTween.from = new Vector3(0f, 1000f, 0f);
+            newTween.to = new Vector3(0f, 0f, 0f);
+            newTween.callWhenFinished = "DesBuyCoinTween1";
+            newTween.onFinished.Add(new EventDelegate(DesBuyCoinTween1));
         }
-        q.animationCurve = tp.animationCurve;
-        q.Play(true);
-        buyCoinTween = q;
+        newTween.animationCurve = tp.animationCurve;
+        newTween.Play(true);
+        buyCoinTween = newTween;
     }
     //DesBuyCoinTween
     void DesBuyCoinTween()
@@ -732,27 +732,27 @@ public class GameUIManager : MonoBehaviour
 
         GameObject fuhuoMenu = fuhuoUIobj.transform.Find("fuhuoBg").gameObject;
         TweenPosition tp = fuhuoMenu.GetComponent<TweenPosition>();
-        TweenPosition q = fuhuoMenu.AddComponent<TweenPosition>();
-        q.duration = 0.2f;
+        TweenPosition newTween = fuhuoMenu.AddComponent<TweenPosition>();
+        newTween.duration = 0.2f;
 
         if (_isShow == false)
         {
-            q.from = new Vector3(0f, 0f, 0f);
-            q.to = new Vector3(0f, 1000f, 0f);
-            q.callWhenFinished = "DesFuhuoTween";
-            q.onFinished.Add(new EventDelegate(DesFuhuoTween));
+            newTween.from = new Vector3(0f, 0f, 0f);
+            newTween.to = new Vector3(0f, 1000f, 0f);
+            newTween.callWhenFinished = "DesFuhuoTween";
+            newTween.onFinished.Add(new EventDelegate(DesFuhuoTween));
         }
         else
         {
             fuhuoUIobj.SetActive(true);
-            q.from = new Vector3(0f, 1000f, 0f);
-            q.to = new Vector3(0f, 0f, 0f);
-            q.callWhenFinished = "DesFuhuoTween1";
-            q.onFinished.Add(new EventDelegate(DesFuhuoTween1));
+            newTween.from = new Vector3(0f, 1000f, 0f);
+            newTween.to = new Vector3(0f, 0f, 0f);
+            newTween.callWhenFinished = "DesFuhuoTween1";
+            newTween.onFinished.Add(new EventDelegate(DesFuhuoTween1));
         }
-        q.animationCurve = tp.animationCurve;
-        q.Play(true);
-        fuhuoTween = q;
+        newTween.animationCurve = tp.animationCurve;
+        newTween.Play(true);
+        fuhuoTween = newTween;
     }
     //DesFuhuoTween
     void DesFuhuoTween()
@@ -775,27 +775,27 @@ public class GameUIManager : MonoBehaviour
         // Unlike the other panels, this one enters from 1500 units below and leaves downward.
         GameObject dachengMenu = daChengUIobj.transform.Find("dachengBg").gameObject;
         TweenPosition tp = dachengMenu.GetComponent<TweenPosition>();
-        TweenPosition q = dachengMenu.AddComponent<TweenPosition>();
-        q.duration = 0.2f;
+        TweenPosition newTween = dachengMenu.AddComponent<TweenPosition>();
+        newTween.duration = 0.2f;
 
         if (_isShow == false)
         {
-            q.from = new Vector3(0f, 0f, 0f);
-            q.to = new Vector3(0f, -1500f, 0f);
-            q.callWhenFinished = "DesDachengTween";
-            q.onFinished.Add(new EventDelegate(DesDachengTween));
+            newTween.from = new Vector3(0f, 0f, 0f);
+            newTween.to = new Vector3(0f, -1500f, 0f);
+            newTween.callWhenFinished = "DesDachengTween";
+            newTween.onFinished.Add(new EventDelegate(DesDachengTween));
         }
         else
         {
             daChengUIobj.SetActive(true);
-            q.from = new Vector3(0f, -1500f, 0f);
-            q.to = new Vector3(0f, 0f, 0f);
-            q.callWhenFinished = "DesDachengTween1";
-            q.onFinished.Add(new EventDelegate(DesDachengTween1));
+            newTween.from = new Vector3(0f, -1500f, 0f);
+            newTween.to = new Vector3(0f, 0f, 0f);
+            newTween.callWhenFinished = "DesDachengTween1";
+            newTween.onFinished.Add(new EventDelegate(DesDachengTween1));
         }
-        q.animationCurve = tp.animationCurve;
-        q.Play(true);
-        dachengTween = q;
+        newTween.animationCurve = tp.animationCurve;
+        newTween.Play(true);
+        dachengTween = newTween;
     }
     //DesDachengTween
     void DesDachengTween()
@@ -831,28 +831,28 @@ public class GameUIManager : MonoBehaviour
         // deactivated only after the shrink finishes.
         GameObject tishiMenu = tishiObj.transform.Find("Spritebg").gameObject;
         TweenScale tp = tishiMenu.GetComponent<TweenScale>();
-        TweenScale q = tishiMenu.AddComponent<TweenScale>();
-        q.duration = 0.2f;
+        TweenScale newTween = tishiMenu.AddComponent<TweenScale>();
+        newTween.duration = 0.2f;
 
         if (_isShow == false)
         {
-            q.from = new Vector3(1f, 1f, 1f);
-            q.to = new Vector3(0f, 0f, 0f);
-            q.callWhenFinished = "DesDachengTween";
-            q.onFinished.Add(new EventDelegate(DesTishiTween));
+            newTween.from = new Vector3(1f, 1f, 1f);
+            newTween.to = new Vector3(0f, 0f, 0f);
+            newTween.callWhenFinished = "DesDachengTween";
+            newTween.onFinished.Add(new EventDelegate(DesTishiTween));
         }
         else
         {
             tishiObj.SetActive(true);
-            q.from = new Vector3(0f, 0f, 0f);
-            q.to = new Vector3(1f, 1f, 1f);
+            newTween.from = new Vector3(0f, 0f, 0f);
+            newTween.to = new Vector3(1f, 1f, 1f);
 
-            q.callWhenFinished = "DesDachengTween1";
-            q.onFinished.Add(new EventDelegate(DesTishiTween1));
+            newTween.callWhenFinished = "DesDachengTween1";
+            newTween.onFinished.Add(new EventDelegate(DesTishiTween1));
         }
-        q.animationCurve = tp.animationCurve;
-        q.Play(true);
-        tishiTween = q;
+        newTween.animationCurve = tp.animationCurve;
+        newTween.Play(true);
+        tishiTween = newTween;
     }
     //DesTishiTween
     void DesTishiTween()
@@ -875,27 +875,27 @@ public class GameUIManager : MonoBehaviour
 
         GameObject huodeMenu = huodeObj.transform.Find("SpriteBg").gameObject;
         TweenScale tp = huodeMenu.GetComponent<TweenScale>();
-        TweenScale q = huodeMenu.AddComponent<TweenScale>();
-        q.duration = 0.2f;
+        TweenScale newTween = huodeMenu.AddComponent<TweenScale>();
+        newTween.duration = 0.2f;
 
         if (_isShow == false)
         {
-            q.from = new Vector3(1f, 1f, 1f);
-            q.to = new Vector3(0f, 0f, 0f);
-            q.callWhenFinished = "DesHoedeTween";
-            q.onFinished.Add(new EventDelegate(DesHoedeTween));
+            newTween.from = new Vector3(1f, 1f, 1f);
+            newTween.to = new Vector3(0f, 0f, 0f);
+            newTween.callWhenFinished = "DesHoedeTween";
+            newTween.onFinished.Add(new EventDelegate(DesHoedeTween));
         }
         else
         {
             huodeObj.SetActive(true);
-            q.from = new Vector3(0f, 0f, 0f);
-            q.to = new Vector3(1f, 1f, 1f);
-            q.callWhenFinished = "DesHoedeTween1";
-            q.onFinished.Add(new EventDelegate(DesHoedeTween1));
+            newTween.from = new Vector3(0f, 0f, 0f);
+            newTween.to = new Vector3(1f, 1f, 1f);
+            newTween.callWhenFinished = "DesHoedeTween1";
+            newTween.onFinished.Add(new EventDelegate(DesHoedeTween1));
         }
-        q.animationCurve = tp.animationCurve;
-        q.Play(true);
-        huodeTween = q;
+        newTween.animationCurve = tp.animationCurve;
+        newTween.Play(true);
+        huodeTween = newTween;
     }
     //DesHoedeTween
     void DesHoedeTween()

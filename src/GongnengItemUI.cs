@@ -14,7 +14,7 @@ public class GongnengItemUI : MonoBehaviour {
 
 
 	int[] levelStar;
-	int star_a;
+	int allStarNum;
 	UILabel jishiLabel;
 
 	//红点
@@ -108,12 +108,12 @@ public class GongnengItemUI : MonoBehaviour {
 	/// </summary>
 	void ShowNowStarLabel()
 	{
-		// star_a is a field and is never reset, so calling this a second time would double the
+		// allStarNum is a field and is never reset, so calling this a second time would double the
 		// total. It is safe only because it runs once, from Start.
 		for (int i = 0; i < 30; i++) {
-			star_a += levelStar[i];
+			allStarNum += levelStar[i];
 		}
-		nowStarNumLabel.text = star_a + "";
+		nowStarNumLabel.text = allStarNum + "";
 	}
 	/// <summary>
 	/// 显示当期体力值

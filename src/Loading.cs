@@ -11,7 +11,7 @@ public class Loading : MonoBehaviour {
         StartCoroutine(loadScene());
 	}
 
-    void OnEnabel()
+    void OnEnable()
     {
     }
 	// Update is called once per frame  

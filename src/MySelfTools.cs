@@ -19,7 +19,7 @@ public class MySelfTools {
 	public float shu;
 	private int shijian;
 	private int fen=4;
-	private bool shijianOneBoolfalse;
+	private bool isJishiKaishi;
 	public MySelfTools(){
 	
 	}
@@ -67,11 +67,11 @@ public class MySelfTools {
 		{
 			min=fen;//初始化分钟
 			
-			if(!shijianOneBoolfalse)//第一次进入判断游戏开始的时间
+			if(!isJishiKaishi)//第一次进入判断游戏开始的时间
 			{
 				//保存游戏开始之间
 				shijian=(int)Time.fixedTime;
-				shijianOneBoolfalse=true;
+				isJishiKaishi=true;
 			}
 			
 			// Remaining seconds are 299 minus the seconds since start, so 65 seconds elapsed gives
@@ -85,7 +85,7 @@ public class MySelfTools {
 			if((int)min==0&&(int)sec==0)
 			{
 				//游戏时间为0
-				shijianOneBoolfalse=false;
+				isJishiKaishi=false;
 				// With the start flag cleared, the next call restarts the countdown from the
 				// current time.
 				FileData.GetInstance().WriteData("1070",FileData.GetInstance().LoadData("1070").num+1);//次数加1
@@ -93,7 +93,7 @@ public class MySelfTools {
 		}
 		else
 		{
-			shijianOneBoolfalse=false;
+			isJishiKaishi=false;
 		}
 	}
 }

@@ -816,11 +816,11 @@ public class NpcManager : MonoBehaviour
 
                             break;
                         case 8:
-                            CreakTianting1();
+                            CreatQianting1();
 
                             break;
                         case 9:
-                            CreakTianting2();
+                            CreatQianting2();
 
                             break;
                         case 10:
@@ -949,7 +949,7 @@ public class NpcManager : MonoBehaviour
             StartCoroutine(CreatSanbing());
         }
     }
-    void CreakTianting1()
+    void CreatQianting1()
     {
         if (GameObject.Find(npcName[8]) == null)
         {
@@ -961,7 +961,7 @@ public class NpcManager : MonoBehaviour
             StartCoroutine(CreatSanbing());
         }
     }
-    void CreakTianting2()
+    void CreatQianting2()
     {
         // Unlike the other types, id 9 has no single-instance check. Several can exist at once.
         CreatID(9);
@@ -1046,7 +1046,7 @@ public class NpcManager : MonoBehaviour
 
 
         }
-        else if (_randomInteger <= GameManager.GetInstance().LoseCoinGailv + GameManager.GetInstance().LoseHudunGailv + GameManager.GetInstance().LoseHpGailv + GameManager.GetInstance().LoseZDGailv + GameManager.GetInstance().LoseCoumaGailv)
+        else if (_randomInteger <= GameManager.GetInstance().LoseCoinGailv + GameManager.GetInstance().LoseHudunGailv + GameManager.GetInstance().LoseHpGailv + GameManager.GetInstance().LoseZDGailv + GameManager.GetInstance().LoseChoumaGailv)
         {
             //加筹码
             Instantiate(loseArrays[0], _pos, Quaternion.identity);
@@ -1062,48 +1062,48 @@ public class NpcManager : MonoBehaviour
         // width is that weapon's level. For example, with a rocket level of 3, rolls 6–8 drop the
         // rocket pickup. A level above 5 lets a band overlap the next one, and the earlier branch
         // wins. Any roll outside every band drops a coin.
-        int a = Random.Range(1, 55);
-        if (a > 0 && a <= ZiDanManager._instance.huoyanLv)//火焰枪
+        int _randomInteger = Random.Range(1, 55);
+        if (_randomInteger > 0 && _randomInteger <= ZiDanManager._instance.huoyanLv)//火焰枪
         {
             Instantiate(loseArrays[6], _pos, Quaternion.identity);
         }
-        else if (a > 5 && a <= ZiDanManager._instance.huojiantongLv + 5)//火箭筒
+        else if (_randomInteger > 5 && _randomInteger <= ZiDanManager._instance.huojiantongLv + 5)//火箭筒
         {
             Instantiate(loseArrays[5], _pos, Quaternion.identity);
         }
-        else if (a > 10 && a <= ZiDanManager._instance.honjiguangLv + 10)//红激光
+        else if (_randomInteger > 10 && _randomInteger <= ZiDanManager._instance.honjiguangLv + 10)//红激光
         {
             Instantiate(loseArrays[2], _pos, Quaternion.identity);
         }
-        else if (a > 15 && a <= ZiDanManager._instance.jianongpaoLv + 15)//机农炮
+        else if (_randomInteger > 15 && _randomInteger <= ZiDanManager._instance.jianongpaoLv + 15)//机农炮
         {
             Instantiate(loseArrays[7], _pos, Quaternion.identity);
         }
-        else if (a > 20 && a <= ZiDanManager._instance.jiguanqiangLv + 20)//机关枪
+        else if (_randomInteger > 20 && _randomInteger <= ZiDanManager._instance.jiguanqiangLv + 20)//机关枪
         {
             Instantiate(loseArrays[8], _pos, Quaternion.identity);
         }
-        else if (a > 25 && a <= ZiDanManager._instance.lanjiguangLv + 25)//蓝激光
+        else if (_randomInteger > 25 && _randomInteger <= ZiDanManager._instance.lanjiguangLv + 25)//蓝激光
         {
             Instantiate(loseArrays[9], _pos, Quaternion.identity);
         }
-        else if (a > 30 && a <= ZiDanManager._instance.liziqiangLv + 30)//离子枪
+        else if (_randomInteger > 30 && _randomInteger <= ZiDanManager._instance.liziqiangLv + 30)//离子枪
         {
             Instantiate(loseArrays[10], _pos, Quaternion.identity);
         }
-        else if (a > 35 && a <= ZiDanManager._instance.sandanqiangLv + 35)//散弹枪
+        else if (_randomInteger > 35 && _randomInteger <= ZiDanManager._instance.sandanqiangLv + 35)//散弹枪
         {
             Instantiate(loseArrays[11], _pos, Quaternion.identity);
         }
-        else if (a > 40 && a <= ZiDanManager._instance.shouleiLv + 40)//手雷
+        else if (_randomInteger > 40 && _randomInteger <= ZiDanManager._instance.shouleiLv + 40)//手雷
         {
             Instantiate(loseArrays[12], _pos, Quaternion.identity);
         }
-        else if (a > 45 && a <= ZiDanManager._instance.zhuizongLv + 45)//追踪
+        else if (_randomInteger > 45 && _randomInteger <= ZiDanManager._instance.zhuizongLv + 45)//追踪
         {
             Instantiate(loseArrays[13], _pos, Quaternion.identity);
         }
-        else if (a > 50 && a <= ZiDanManager._instance.zuqiuLv + 50)//足球
+        else if (_randomInteger > 50 && _randomInteger <= ZiDanManager._instance.zuqiuLv + 50)//足球
         {
             Instantiate(loseArrays[14], _pos, Quaternion.identity);
         }

@@ -53,8 +53,8 @@ public class OpenCardsUI : MonoBehaviour
 
 		// Sound timing: flips at 1s and 1.5s, shuffles at 2s and 2.5s, ahead of the tweens that
 		// start at 2.5s.
-		StartCoroutine (frist1());
-		StartCoroutine (frist2());
+		StartCoroutine (first1());
+		StartCoroutine (first2());
 		StartCoroutine (two1 ());
 		StartCoroutine (two2 ());
 	}
@@ -66,7 +66,7 @@ public class OpenCardsUI : MonoBehaviour
 
 	}
 
-	IEnumerator frist1()
+	IEnumerator first1()
 	{
 		yield return new WaitForSeconds (1f);
 
@@ -75,7 +75,7 @@ public class OpenCardsUI : MonoBehaviour
 
 	}
 
-	IEnumerator frist2()
+	IEnumerator first2()
 	{
 		yield return new WaitForSeconds (1.5f);
 
@@ -110,11 +110,11 @@ public class OpenCardsUI : MonoBehaviour
 	{
 		for (int i = 0; i < 6; i++) {
 			RotationPlayOne (cardsArray [i]);
-			PostionPlayOne (cardsArray [i]);
+			PositionPlayOne (cardsArray [i]);
 			ScalPlayOne (cardsArray [i]);
 
 			RotationPlayTwo (cardsArray [i]);
-			PostionPlayTwo (cardsArray [i], posArrays [i]);
+			PositionPlayTwo (cardsArray [i], posArrays [i]);
 			ScalPlayTwo (cardsArray [i]);
 		}
 	}
@@ -143,7 +143,7 @@ public class OpenCardsUI : MonoBehaviour
 
 	}
 
-	private void PostionPlayOne (GameObject _obj)
+	private void PositionPlayOne (GameObject _obj)
 	{
 		// Starts from the card's local position and tweens toward the local origin.
 		Vector3 lastPos = _obj.transform.localPosition;
@@ -188,7 +188,7 @@ public class OpenCardsUI : MonoBehaviour
 
 	}
 
-	private void PostionPlayTwo (GameObject _obj, Vector3 _pos)
+	private void PositionPlayTwo (GameObject _obj, Vector3 _pos)
 	{
 		Vector3 lastPos = _pos;
 		TweenPosition tween = _obj.AddComponent<TweenPosition> ();

@@ -75,9 +75,9 @@ public class Player : MonoBehaviour
     /// <summary>
     /// 是否掉血
     /// </summary>
-    private bool isCanTaqkedamage = false;
+    private bool isCanTakedamage = false;
     private GameObject targetObj;
-    private bool isFristGetDistance = false;
+    private bool isFirstGetDistance = false;
     private bool isQianbian = true;
 
     private AudioSource creatPointAudio;
@@ -111,8 +111,8 @@ public class Player : MonoBehaviour
         // playRate of 0 gives infinity and frames never advance.
         rate = 1f/playRate;
         PlayFrame(spriteArrayIdle,true);
-        isCanTaqkedamage = false;
-        isFristGetDistance = false;
+        isCanTakedamage = false;
+        isFirstGetDistance = false;
     }
 	
 	private void Update () 
@@ -540,16 +540,16 @@ public class Player : MonoBehaviour
 	/// <summary>
     /// 受伤
     /// </summary>
-    public void TakeDamage(float _damagge)
+    public void TakeDamage(float _damage)
     {
         // Invincibility skips all damage, shields included.
         if (PlayerManager._instance.isShip5Wudi)
             return;
 
 		// Ship type 3 ignores the first hit of the run; the flag is reset only in Start.
-		if(GameManager.GetInstance().shipType == 3 && !isCanTaqkedamage)
+		if(GameManager.GetInstance().shipType == 3 && !isCanTakedamage)
 		{
-            isCanTaqkedamage = true;
+            isCanTakedamage = true;
 			return;
 		}
 
@@ -565,7 +565,7 @@ public class Player : MonoBehaviour
 				GameObject.Instantiate (PlayerManager._instance.effectArrays[0],new Vector3(0,0,0),Quaternion.identity);
 			}
 			Task.Getinstance().isNoDamage = false;
-			playerHP -= _damagge;
+			playerHP -= _damage;
             // The screen shakes on about half of the hits.
             ScreenShake.isshakeCamera = Random.Range(0,10)<5?true:false;
 			GetComponent<SpriteRenderer>().color =Color.Lerp(Color.white,Color.red,0.5f);

@@ -64,12 +64,12 @@ public class PlayerManager : MonoBehaviour {
 
 		// Needs an active object named "creatPoint" in the scene; without it Find returns null and
 		// this line throws.
-		creastPoint = GameObject.Find("creatPoint").gameObject;
+		creatPoint = GameObject.Find("creatPoint").gameObject;
 
 
 		// The playerArray property reads the array filled above, so this line must stay after the
 		// loads.
-		GameObject cowObj = Instantiate(playerArray[8], creastPoint.transform.position,Quaternion.identity) as GameObject;
+		GameObject cowObj = Instantiate(playerArray[8], creatPoint.transform.position,Quaternion.identity) as GameObject;
 
 		// The run's boat and rider, from the saved choice.
 		CreatPlayerAndShip();
@@ -93,7 +93,7 @@ public class PlayerManager : MonoBehaviour {
 		get{return effectarrays;}
 	}
 
-	private GameObject creastPoint;
+	private GameObject creatPoint;
 	private bool isfly;
 	public bool isFly{
 		get{return isfly;}
@@ -179,46 +179,46 @@ public class PlayerManager : MonoBehaviour {
 
 	/// <summary>
 	/// Spawns the boat for GameManager.shipType at creatPoint and then puts the character on it. A
-	/// shipType outside 1..9 spawns neither. Must run after Start, since creastPoint and the arrays
+	/// shipType outside 1..9 spawns neither. Must run after Start, since creatPoint and the arrays
 	/// are set there.
 	/// </summary>
 	public void CreatPlayerAndShip(){
 
 		switch(GameManager.GetInstance().shipType){
 		case 1:
-			GameObject moyunShip = Instantiate(shipsArray[0], creastPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject moyunShip = Instantiate(shipsArray[0], creatPoint.transform.position,Quaternion.identity) as GameObject;
 			ShowPlayer(moyunShip);
 			break;
 		case 2:
-			GameObject xunhuanShip = Instantiate(shipsArray[1], creastPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject xunhuanShip = Instantiate(shipsArray[1], creatPoint.transform.position,Quaternion.identity) as GameObject;
 			ShowPlayer(xunhuanShip);
 			break;
 		case 3:
-			GameObject fuhuaShip = Instantiate(shipsArray[2], creastPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject fuhuaShip = Instantiate(shipsArray[2], creatPoint.transform.position,Quaternion.identity) as GameObject;
 			ShowPlayer(fuhuaShip);
 			break;
 		case 4:
-			GameObject xingkongShip = Instantiate(shipsArray[3], creastPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject xingkongShip = Instantiate(shipsArray[3], creatPoint.transform.position,Quaternion.identity) as GameObject;
 			ShowPlayer(xingkongShip);
 			break;
 		case 5:
-			GameObject luobuxiShip = Instantiate(shipsArray[4], creastPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject luobuxiShip = Instantiate(shipsArray[4], creatPoint.transform.position,Quaternion.identity) as GameObject;
 			ShowPlayer(luobuxiShip);
 			break;
 		case 6:
-			GameObject shabalomaShip = Instantiate(shipsArray[5], creastPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject shabalomaShip = Instantiate(shipsArray[5], creatPoint.transform.position,Quaternion.identity) as GameObject;
 			ShowPlayer(shabalomaShip);
 			break;
 		case 7:
-			GameObject haiyaoShip = Instantiate(shipsArray[6], creastPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject haiyaoShip = Instantiate(shipsArray[6], creatPoint.transform.position,Quaternion.identity) as GameObject;
 			ShowPlayer(haiyaoShip);
 			break;
 		case 8:
-			GameObject headShip = Instantiate(shipsArray[7], creastPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject headShip = Instantiate(shipsArray[7], creatPoint.transform.position,Quaternion.identity) as GameObject;
 			ShowPlayer(headShip);
 			break;
 		case 9:
-			GameObject tiankongShip = Instantiate(shipsArray[8], creastPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject tiankongShip = Instantiate(shipsArray[8], creatPoint.transform.position,Quaternion.identity) as GameObject;
 			ShowPlayer(tiankongShip);
 			break;
 

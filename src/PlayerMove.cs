@@ -50,7 +50,7 @@ public class PlayerMove : MonoBehaviour
 
 
     #region 船的跳跃高度
-    private float jumpHight;
+    private float jumpHeight;
     #endregion
 
 
@@ -220,7 +220,7 @@ public class PlayerMove : MonoBehaviour
                         // the air.
                         if (transform.position.y >= 0)
                             return;
-                        jumpHight = 1.5f;
+                        jumpHeight = 1.5f;
                         PathUp();
                         GameManager.GetInstance().IsCanJump = false;
                         isCanDown = false;
@@ -230,7 +230,7 @@ public class PlayerMove : MonoBehaviour
                     else
                     {
                         SoundManager._instance.Play("ship跳跃1", audioSou);
-                        jumpHight = 1.5f;
+                        jumpHeight = 1.5f;
                         PathUp();
                     }
                 }
@@ -238,7 +238,7 @@ public class PlayerMove : MonoBehaviour
                 if (jumpNum == 2 && GameManager.GetInstance().shipType == 5)
                 {
                     SoundManager._instance.Play("ship跳跃2", audioSou);
-                    jumpHight = 2.5f;
+                    jumpHeight = 2.5f;
                     PathUp();
                     GameManager.GetInstance().IsCanJump = false;
                     isCanDown = false;
@@ -293,7 +293,7 @@ public class PlayerMove : MonoBehaviour
                 {
                     if (transform.position.y >= 0)
                         return;
-                    jumpHight = 1.5f;
+                    jumpHeight = 1.5f;
                     PathUp();
                     GameManager.GetInstance().IsCanJump = false;
                     isCanDown = false;
@@ -303,7 +303,7 @@ public class PlayerMove : MonoBehaviour
                 else
                 {
                     SoundManager._instance.Play("ship跳跃1", audioSou);
-                    jumpHight = 1.5f;
+                    jumpHeight = 1.5f;
                     PathUp();
                 }
             }
@@ -311,7 +311,7 @@ public class PlayerMove : MonoBehaviour
             if (jumpNum == 2 && GameManager.GetInstance().shipType == 2)
             {
                 SoundManager._instance.Play("ship跳跃2", audioSou);
-                jumpHight = 2.5f;
+                jumpHeight = 2.5f;
                 PathUp();
                 GameManager.GetInstance().IsCanJump = false;
                 isCanDown = false;
@@ -422,7 +422,7 @@ public class PlayerMove : MonoBehaviour
         {
             paths = new Vector3[]
             {
-            new Vector3(transform.position.x,jumpHight,transform.position.z),
+            new Vector3(transform.position.x,jumpHeight,transform.position.z),
             new Vector3(transform.position.x,transform.position.y,transform.position.z)
             };
         }
@@ -431,7 +431,7 @@ public class PlayerMove : MonoBehaviour
         {
             paths = new Vector3[]
             {
-            new Vector3(maxBoundary-transform.position.x+(maxBoundary-transform.position.x),jumpHight,transform.position.z),
+            new Vector3(maxBoundary-transform.position.x+(maxBoundary-transform.position.x),jumpHeight,transform.position.z),
             new Vector3(transform.position.x+(maxBoundary-transform.position.x),transform.position.y,transform.position.z)
           
 
@@ -439,12 +439,12 @@ public class PlayerMove : MonoBehaviour
         }
 
         // Near the right edge the landing point becomes exactly maxBoundary. Example x = 4: path
-        // (5, jumpHight) then (5, y).
+        // (5, jumpHeight) then (5, y).
         if (transform.position.x + 2 >= maxBoundary)
         {
             paths = new Vector3[]
             {
-            new Vector3(transform.position.x+1,jumpHight,transform.position.z),
+            new Vector3(transform.position.x+1,jumpHeight,transform.position.z),
             new Vector3(transform.position.x+(maxBoundary-transform.position.x),transform.position.y,transform.position.z)
             };
         }
@@ -452,7 +452,7 @@ public class PlayerMove : MonoBehaviour
         {
             paths = new Vector3[]
             {
-            new Vector3(transform.position.x+1,jumpHight,transform.position.z),
+            new Vector3(transform.position.x+1,jumpHeight,transform.position.z),
             new Vector3(transform.position.x+2,transform.position.y,transform.position.z)
 
             };

@@ -13,7 +13,7 @@ public class PlayshoujiMp4 : MonoBehaviour
 	//logo
 	private Texture logo;
 	//相机
-	private Camera came;
+	private Camera cam;
 	//logo渲染组件
 	private SpriteRenderer logoRender;
 	//播放影片
@@ -24,7 +24,7 @@ public class PlayshoujiMp4 : MonoBehaviour
 		Screen.fullScreen = false;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
-		came = GetComponent<Camera> ();
+		cam = GetComponent<Camera> ();
 		logoRender = transform.Find ("Logo").GetComponent<SpriteRenderer> ();
 
 		showTiaoguoLabel = Resources.Load ("Textures/StartPlay/zi") as Texture2D;
@@ -34,7 +34,7 @@ public class PlayshoujiMp4 : MonoBehaviour
 	
 	void Start ()
 	{
-		came.backgroundColor = Color.white;
+		cam.backgroundColor = Color.white;
 		logoRender.enabled = true;
 
 		StartCoroutine (Play ());

@@ -25,7 +25,7 @@ public class Qiandao : MonoBehaviour
 
     public bool isCanMove;
     private float timer = 0f;
-    private int a = 0;
+    private int kuangIndex = 0;
     private int num;
     private float speed = 10;
     //中奖概率
@@ -54,7 +54,7 @@ public class Qiandao : MonoBehaviour
 	void Start ()
     {
         uiSelect = GameObject.Find("PanelSelect/GameObject").GetComponent<UISelect>();
-        a = 1;
+        kuangIndex = 1;
         isCanMove = false;
         isStart = true;
         timer = 1f;
@@ -111,10 +111,10 @@ public class Qiandao : MonoBehaviour
             // The whole part of timer is the current slot, 1-based. At speed 10, the frame moves
             // about ten slots per second.
             timer += Time.deltaTime * speed;
-            a = (int)timer;
+            kuangIndex = (int)timer;
             // Passing the last slot starts a new lap at slot 1. Each lap lowers the speed by 2.5,
             // so it goes 10, 7.5, 5, 2.5.
-            if (a > path.Length)
+            if (kuangIndex > path.Length)
             {
                 timer = 1f;
                 num++;
@@ -127,11 +127,11 @@ public class Qiandao : MonoBehaviour
                 speed -= 2.5f;
                  
             }
-            PanDuan(a);
+            PanDuan(kuangIndex);
         }
         // This is called every step, even when not moving. The isCanMove and isStart guards inside
         // make it do nothing once the wheel has stopped.
-        StopRotate(isThree, jiangpin,a);
+        StopRotate(isThree, jiangpin,kuangIndex);
     }
 
     private void PanDuan(int _num)
@@ -162,7 +162,7 @@ public class Qiandao : MonoBehaviour
     /// Each stop runs once per step during the final phase. A slot wins only if the frame is on it
     /// and the roll falls in its band, so the frame keeps spinning past slots that don't match.
     /// </summary>
-    private void StopRotate(bool _isThree,int _jiangpin,int _a)
+    private void StopRotate(bool _isThree,int _jiangpin,int _kuangIndex)
     {
         if (_isThree && isCanMove && isStart)
         {
@@ -170,7 +170,7 @@ public class Qiandao : MonoBehaviour
             // This marks that the wheel has reached its stopping phase. ZidongBack watches this
             // key to close the screen by itself.
             FileData.GetInstance().WriteData("1075",1);
-            if (_a == 1 && _jiangpin <= gailv[0])
+            if (_kuangIndex == 1 && _jiangpin <= gailv[0])
             {
                 //金币
                 isCanMove = false;
@@ -190,7 +190,7 @@ public class Qiandao : MonoBehaviour
                 ShowLabel();
 
             }
-            if (_a == 2 && _jiangpin > gailv[0] && _jiangpin <= gailv[0] + gailv[1])
+            if (_kuangIndex == 2 && _jiangpin > gailv[0] && _jiangpin <= gailv[0] + gailv[1])
             {
                 //炸弹
                 isCanMove = false;
@@ -209,7 +209,7 @@ public class Qiandao : MonoBehaviour
                 }
                 ShowLabel();
             }
-            if (_a == 3 && _jiangpin > gailv[0] + gailv[1] && _jiangpin <= gailv[0] + gailv[1] + gailv[2])
+            if (_kuangIndex == 3 && _jiangpin > gailv[0] + gailv[1] && _jiangpin <= gailv[0] + gailv[1] + gailv[2])
             {
                 //金币
                 isCanMove = false;
@@ -228,7 +228,7 @@ public class Qiandao : MonoBehaviour
                 ShowLabel();
 
             }
-            if (_a == 4 && _jiangpin > gailv[0] + gailv[1] + gailv[2] && _jiangpin <= gailv[0] + gailv[1] + gailv[2] + gailv[3])
+            if (_kuangIndex == 4 && _jiangpin > gailv[0] + gailv[1] + gailv[2] && _jiangpin <= gailv[0] + gailv[1] + gailv[2] + gailv[3])
             {
                 //体力
                 isCanMove = false;
@@ -248,7 +248,7 @@ public class Qiandao : MonoBehaviour
                 ShowLabel();
 
             }
-            if (_a == 5 && _jiangpin > gailv[0] + gailv[1] + gailv[2] + gailv[3] && _jiangpin <= gailv[0] + gailv[1] + gailv[2] + gailv[3] + gailv[4])
+            if (_kuangIndex == 5 && _jiangpin > gailv[0] + gailv[1] + gailv[2] + gailv[3] && _jiangpin <= gailv[0] + gailv[1] + gailv[2] + gailv[3] + gailv[4])
             {
                 //护盾
                 isCanMove = false;

@@ -26,7 +26,7 @@ public class SoundManager : MonoBehaviour {
 
 	//播放一次
 	public void Play(string _name, AudioSource _audio){
-		if(GameManager.GetInstance().isQuite) return;
+		if(GameManager.GetInstance().isQuiet) return;
 		_audio.loop = false;
 		_audio.clip = GetClip(_name);
 		_audio.Play();
@@ -34,7 +34,7 @@ public class SoundManager : MonoBehaviour {
 
 	//循环播放
 	public void Play2(string _name, AudioSource _audio){
-		if(GameManager.GetInstance().isQuite) return;
+		if(GameManager.GetInstance().isQuiet) return;
 		_audio.loop = true;
 		_audio.clip = GetClip(_name);
 		_audio.Play();

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SuccessBuy : MonoBehaviour
 {
 	//充值成功回调
-	public void Success(string _a)
+	public void Success(string _msg)
 	{
 		if (UI.GetInstance ().IsUI) {
 			UIManager._instance.uiSelect.SuccessBuy ();
@@ -12,7 +12,7 @@ public class SuccessBuy : MonoBehaviour
 		}
 	}
 	//取消，失败回调
-	public void CancelPay(string _a)
+	public void CancelPay(string _msg)
 	{
 	}
 }

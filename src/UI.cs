@@ -9,7 +9,7 @@ public class UI  {
     public float sec;
     public float shu;
     private  int shijian;
-    private bool shijianOneBoolfalse;
+    private bool isJishiKaishi;
     private int fen=4;
     private string[] successBuyID = 
         {
@@ -59,12 +59,12 @@ public class UI  {
         int ss = FileData.GetInstance().LoadData("1070").num;
         if (ss < 10)
         {
-            if (!shijianOneBoolfalse)
+            if (!isJishiKaishi)
             {
                 // The round start is taken once and cleared at 0:00, so the next call begins a new
                 // round.
                 shijian = (int)Time.fixedTime;
-                shijianOneBoolfalse = true;
+                isJishiKaishi = true;
             }
             min = fen;
             shu = 299 - Mathf.Abs((int)Time.fixedTime - shijian);
@@ -78,14 +78,14 @@ public class UI  {
                 // exactly 299 seconds have passed.
                 if ((int)min == 0 && (int)sec == 0)
                 {
-                    shijianOneBoolfalse = false;
+                    isJishiKaishi = false;
                     FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + 1);
                 }
             }
         }
         else
         {
-            shijianOneBoolfalse = false;
+            isJishiKaishi = false;
         }
     }
 

@@ -268,12 +268,12 @@ public class UIManager : MonoBehaviour {
 	/// <param name="_isShow">If set to <c>true</c> is show.</param>
 	/// <param name="_gird">Gird.</param>
 	/// <param name="_pos">Position.</param>
-	public void ShowXuanguan(bool _isShow,GameObject _gird,float[] _pos){
+	public void ShowXuanguan(bool _isShow,GameObject _grid,float[] _pos){
 		if (_isShow == true) {
 			uiArrays[12].GetComponent<UIPanel>().enabled = true;
 			uiArrays[12].transform.Find("level").GetComponent<TweenPosition>().PlayForward();
 			// 每次滚动到最近一关
-			_gird.transform.localPosition = new Vector3(_pos[FileData.GetInstance().LoadData("1069").num-1],0,0);
+			_grid.transform.localPosition = new Vector3(_pos[FileData.GetInstance().LoadData("1069").num-1],0,0);
 		}else {
 			uiArrays[12].GetComponent<UIPanel>().enabled = false;
 			uiArrays[12].transform.Find("level").GetComponent<TweenPosition>().PlayReverse();

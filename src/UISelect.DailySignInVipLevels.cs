@@ -805,7 +805,7 @@ public partial class UISelect : MonoBehaviour
             ShowNowUse();
 
             GameManager.GetInstance().PLAY_LEVEL = _level;
-            UIManager._instance.ShowXuanguan(false, xuanguanBntClose[3], xuanguanGirdPos);
+            UIManager._instance.ShowXuanguan(false, xuanguanBntClose[3], xuanguanGridPos);
             // The selection grid is hidden before the info screen is shown, and uitype is switched
             // afterwards so this frame's click handlers for xuanguan no longer match.
             UIManager._instance.ShowGuankaMessage(true);
@@ -1018,7 +1018,7 @@ public partial class UISelect : MonoBehaviour
         {
             publicTimer = 0;
 
-            UIManager._instance.ShowXuanguan(false, xuanguanBntClose[3], xuanguanGirdPos);
+            UIManager._instance.ShowXuanguan(false, xuanguanBntClose[3], xuanguanGridPos);
             UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, true);
             UIManager._instance.uitype = UIType.gongnengMenu;
             //初始化当前UI界面的初始值
@@ -1034,7 +1034,7 @@ public partial class UISelect : MonoBehaviour
     /// </summary>
     private void ShowNowUse()
     {
-        ShuaxinSHip(FileData.GetInstance().LoadData("1105").num);
+        ShuaxinShip(FileData.GetInstance().LoadData("1105").num);
         ShuaxinPlayer(FileData.GetInstance().LoadData("1104").num);
       
     }

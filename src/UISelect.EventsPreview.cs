@@ -478,7 +478,7 @@ public partial class UISelect : MonoBehaviour
                 }
                 #endregion
                 #region 充值
-                // Tab 3 entries track money spent, against the thresholds in ShowNowBuyMeney.
+                // Tab 3 entries track money spent, against the thresholds in ShowNowBuyMoney.
                 // Navigation opens the coin shop. Claims write keys 1159 to 1166.
                 if (leftNumShu == 3)
                 {
@@ -681,7 +681,7 @@ public partial class UISelect : MonoBehaviour
         isLeft = true;
         leftNumShu = 0;
         xianzhi = 0;
-        _y = 0;
+        huodongGridY = 0;
         // uitype is switched before the screen is hidden, so the start menu owns input from this
         // point.
         UIManager._instance.uitype = UIType.startMenu;
@@ -702,7 +702,7 @@ public partial class UISelect : MonoBehaviour
         GameManager.GetInstance().game_Type = GameManager.Game_Type.GuanKa;
         UIManager._instance.ShowOrHidePos((int)UIType.startMenu, true);
         UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
-        UIManager._instance.ShowXuanguan(true, xuanguanBntClose[3], xuanguanGirdPos);
+        UIManager._instance.ShowXuanguan(true, xuanguanBntClose[3], xuanguanGridPos);
         UIManager._instance.uitype = UIType.xuanguan;
         numbtnShu = 0;
         // The column is one less than the stored value, except at 29 and 30, which map to 30 and
@@ -768,7 +768,7 @@ public partial class UISelect : MonoBehaviour
     /// Only refreshed while the events screen is the active UI, so calls from other screens leave
     /// these labels as they were.
     /// </summary>
-    void ShowNowBuyMeney()
+    void ShowNowBuyMoney()
     {
         if (UIManager._instance.uitype == UIType.huodong)
         {
@@ -788,36 +788,36 @@ public partial class UISelect : MonoBehaviour
     /// Maps a ship id from 1 to 9 to a strip start offset in multiples of 140. Any other id leaves
     /// the strip where it was.
     /// </summary>
-    void ShuaxinSHip(int _id)  // 刷新飞船
+    void ShuaxinShip(int _id)  // 刷新飞船
     {
         switch (_id)
         {
             case 1:
-                Ship(0);
+                SetShipPos(0);
                 break;
             case 2:
-                Ship(420);
+                SetShipPos(420);
                 break;
             case 3:
-                Ship(-560);
+                SetShipPos(-560);
                 break;
             case 4:
-                Ship(-280);
+                SetShipPos(-280);
                 break;
             case 5:
-                Ship(140);
+                SetShipPos(140);
                 break;
             case 6:
-                Ship(-420);
+                SetShipPos(-420);
                 break;
             case 7:
-                Ship(-140);
+                SetShipPos(-140);
                 break;
             case 8:
-                Ship(-700);
+                SetShipPos(-700);
                 break;
             case 9:
-                Ship(280);
+                SetShipPos(280);
                 break;
         }
     }
@@ -830,28 +830,28 @@ public partial class UISelect : MonoBehaviour
         switch (_id)
         {
             case 1:
-                Player(0);
+                SetPlayerPos(0);
                 break;
             case 2:
-                Player(280);
+                SetPlayerPos(280);
                 break;
             case 3:
-                Player(140);
+                SetPlayerPos(140);
                 break;
             case 4:
-                Player(-140);
+                SetPlayerPos(-140);
                 break;
             case 5:
-                Player(-560);
+                SetPlayerPos(-560);
                 break;
             case 6:
-                Player(-280);
+                SetPlayerPos(-280);
                 break;
             case 7:
-                Player(-420);
+                SetPlayerPos(-420);
                 break;
             case 8:
-                Player(420);
+                SetPlayerPos(420);
                 break;
         }
     }
@@ -860,7 +860,7 @@ public partial class UISelect : MonoBehaviour
     /// below 0 are wrapped to 1120 - 140·f. Example: with _start -280, item 0 would be at -280, so
     /// it is moved to 1120; item 2 lands at 0 and stays.
     /// </summary>
-    void Ship(float _start)  // 刷新飞船
+    void SetShipPos(float _start)  // 刷新飞船
     {
         for (int f = 0; f < guankaMessageBtnArrays3.Length; f++)
         {
@@ -880,11 +880,11 @@ public partial class UISelect : MonoBehaviour
         }
     }
     /// <summary>
-    /// Same layout as Ship, but wrapping at 980 for the character strip. Example: with _start 280,
+    /// Same layout as SetShipPos, but wrapping at 980 for the character strip. Example: with _start 280,
     /// item 5 would be at 980 and stays; item 6 would be at 1120, so it is moved to 980 - 840 =
     /// 140.
     /// </summary>
-    void Player(float _start)   // 刷新人物
+    void SetPlayerPos(float _start)   // 刷新人物
     {
         for (int c = 0; c < guankaMessageBtnArrays2.Length; c++)
         {
@@ -944,31 +944,31 @@ public partial class UISelect : MonoBehaviour
         switch (FileData.GetInstance().LoadData("1105").num)
         {
             case 1:
-                ShuaxinSHip(1);
+                ShuaxinShip(1);
                 break;
             case 2:
-                ShuaxinSHip(2);
+                ShuaxinShip(2);
                 break;
             case 3:
-                ShuaxinSHip(3);
+                ShuaxinShip(3);
                 break;
             case 4:
-                ShuaxinSHip(4);
+                ShuaxinShip(4);
                 break;
             case 5:
-                ShuaxinSHip(5);
+                ShuaxinShip(5);
                 break;
             case 6:
-                ShuaxinSHip(6);
+                ShuaxinShip(6);
                 break;
             case 7:
-                ShuaxinSHip(7);
+                ShuaxinShip(7);
                 break;
             case 8:
-                ShuaxinSHip(8);
+                ShuaxinShip(8);
                 break;
             case 9:
-                ShuaxinSHip(9);
+                ShuaxinShip(9);
                 break;
         }
     }

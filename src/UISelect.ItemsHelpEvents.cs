@@ -152,16 +152,16 @@ public partial class UISelect : MonoBehaviour
                     switch (leftNumShu)
                     {
                         case 0:
-                            // The grid's local y is always 10 + _y, so a value above 10 means the
+                            // The grid's local y is always 10 + huodongGridY, so a value above 10 means the
                             // list is scrolled down. xianzhi marks whether the cursor sits on the
                             // lower (1) or upper (0) row of the visible window. Moving up scrolls
-                            // back 150 only from the upper row. For example, _y 300 becomes 150
+                            // back 150 only from the upper row. For example, huodongGridY 300 becomes 150
                             // and the grid y goes from 310 to 160.
                             if (huodongGrid1.transform.localPosition.y > 10)
                             {
                                 if (xianzhi == 0)
                                 {
-                                    _y = _y - 150;
+                                    huodongGridY = huodongGridY - 150;
                                 }
                                 xianzhi--;
                                 if (xianzhi < 0)
@@ -169,11 +169,11 @@ public partial class UISelect : MonoBehaviour
                                     xianzhi = 0;
                                 }
                             }
-                            // Going up from the last reward wraps the list. _y is forced to the
+                            // Going up from the last reward wraps the list. huodongGridY is forced to the
                             // 900 cap, so the grid sits at y 910 and the bottom of the list shows.
                             if (rightNumShu == huodong1BtnArray.Length - 1)
                             {
-                                _y = 900;
+                                huodongGridY = 900;
                             }
                             break;
                         case 1:
@@ -183,7 +183,7 @@ public partial class UISelect : MonoBehaviour
                             {
                                 if (xianzhi == 0)
                                 {
-                                    _y = _y - 150;
+                                    huodongGridY = huodongGridY - 150;
                                 }
                                 xianzhi--;
                                 if (xianzhi < 0)
@@ -195,7 +195,7 @@ public partial class UISelect : MonoBehaviour
                             // 1.
                             if (rightNumShu == huodong3BtnArray.Length - 2)
                             {
-                                _y = 900;
+                                huodongGridY = 900;
                             }
                             break;
                         case 3:
@@ -203,7 +203,7 @@ public partial class UISelect : MonoBehaviour
                             {
                                 if (xianzhi == 0)
                                 {
-                                    _y = _y - 150;
+                                    huodongGridY = huodongGridY - 150;
                                 }
                                 xianzhi--;
                                 if (xianzhi < 0)
@@ -213,7 +213,7 @@ public partial class UISelect : MonoBehaviour
                             }
                             if (rightNumShu == huodong4BtnArray.Length - 1)
                             {
-                                _y = 900;
+                                huodongGridY = 900;
                             }
 
                             break;
@@ -266,12 +266,12 @@ public partial class UISelect : MonoBehaviour
                 }
                 else
                 {
-                    // Moving down scrolls 150 only from the lower row, and never past _y 900,
+                    // Moving down scrolls 150 only from the lower row, and never past huodongGridY 900,
                     // which is grid y 910. From the upper row it first steps to the lower row
                     // without scrolling.
-                    if (xianzhi == 1 && _y < 900)
+                    if (xianzhi == 1 && huodongGridY < 900)
                     {
-                        _y = _y + 150;
+                        huodongGridY = huodongGridY + 150;
                     }
                     xianzhi++;
                     if (xianzhi > 1)
@@ -425,19 +425,19 @@ public partial class UISelect : MonoBehaviour
         switch (leftNumShu)
         {
             case 0:
-                // x stays at 426 and only y follows _y. Tab 1 has no scroll offset to apply.
-                huodongGrid1.transform.localPosition = new Vector2(426, 10 + _y);
+                // x stays at 426 and only y follows huodongGridY. Tab 1 has no scroll offset to apply.
+                huodongGrid1.transform.localPosition = new Vector2(426, 10 + huodongGridY);
                 rightHuodong3.SetActive(false);
                 break;
             case 1:
                 rightHuodong3.SetActive(false);
                 break;
             case 2:
-                huodongGrid3.transform.localPosition = new Vector2(426, 10 + _y);
+                huodongGrid3.transform.localPosition = new Vector2(426, 10 + huodongGridY);
                 rightHuodong3.SetActive(true);
                 break;
             case 3:
-                huodongGrid4.transform.localPosition = new Vector2(426, 10 + _y);
+                huodongGrid4.transform.localPosition = new Vector2(426, 10 + huodongGridY);
                 rightHuodong3.SetActive(false);
                 break;
             default:
@@ -447,10 +447,10 @@ public partial class UISelect : MonoBehaviour
 
     void ResAllPos()//设置位置
     {
-        // Clearing xianzhi and _y together keeps the stored scroll state in line with the grids
+        // Clearing xianzhi and huodongGridY together keeps the stored scroll state in line with the grids
         // placed at y 10.
         xianzhi = 0;
-        _y = 0;
+        huodongGridY = 0;
 
         huodongGrid1.transform.localPosition = new Vector2(426, 10);
         huodongGrid2.transform.localPosition = new Vector2(426, 10);

@@ -185,11 +185,11 @@ public partial class UISelect : MonoBehaviour
             {
                 if (xunzhangAllBtns[i].GetComponent<UISprite>().spriteName == "可领取")
                 {
-                    GameObject mm;
+                    GameObject yiyouBtn;
                     // TryGetValue guards the Add, because Dictionary.Add throws on a duplicate
                     // key. Button names must therefore be unique.
-                    chengjiuZidian.TryGetValue(xunzhangAllBtns[i].name, out mm);
-                    if(mm==null)
+                    chengjiuZidian.TryGetValue(xunzhangAllBtns[i].name, out yiyouBtn);
+                    if(yiyouBtn==null)
                     chengjiuZidian.Add(xunzhangAllBtns[i].name, xunzhangAllBtns[i]);
                 }
                 else
@@ -517,8 +517,8 @@ public partial class UISelect : MonoBehaviour
     /// Buys or fits one rune. Its save key holds 0 while unowned, 1 while owned but not fitted, and
     /// 2 while fitted. At 0, a successful purchase moves it to 1. At 1, it goes into the first free
     /// slot. At 2, it only shows a notice. The slot keys "1098" to "1103" store _num, not the rune
-    /// key. So _num must be the rune's 1-based position in dateFuwenID, because the Kong handlers
-    /// map a slot back to its rune with dateFuwenID[num - 1].
+    /// key. So _num must be the rune's 1-based position in dataFuwenID, because the Kong handlers
+    /// map a slot back to its rune with dataFuwenID[num - 1].
     /// </summary>
     private void ZhuangBei(int _jiage, string _fuwenID, int _num)
     {
@@ -626,7 +626,7 @@ public partial class UISelect : MonoBehaviour
     }
     /// <summary>
     /// These Click handlers pass a price, the rune's save key, and its 1-based position in
-    /// dateFuwenID to ZhuangBei. They do nothing unless the rune screen is active.
+    /// dataFuwenID to ZhuangBei. They do nothing unless the rune screen is active.
     /// </summary>
     public void ClickFuwenJinbijiabei()
     {
@@ -751,7 +751,7 @@ public partial class UISelect : MonoBehaviour
     }
     #endregion
     /// <summary>
-    /// Frees slot 1. The stored 1-based index selects the rune key in dateFuwenID, that rune goes
+    /// Frees slot 1. The stored 1-based index selects the rune key in dataFuwenID, that rune goes
     /// back to 1 (owned but not fitted), and the slot is set to 0.
     /// </summary>
     public void ClickFuwenKong1()
@@ -761,7 +761,7 @@ public partial class UISelect : MonoBehaviour
             publicTimer = 0;
             if (FileData.GetInstance().LoadData("1098").num > 0)
             {
-                FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1098").num - 1], 1);
+                FileData.GetInstance().WriteData(dataFuwenID[FileData.GetInstance().LoadData("1098").num - 1], 1);
                 FileData.GetInstance().WriteData("1098", 0);
             }
             else
@@ -777,7 +777,7 @@ public partial class UISelect : MonoBehaviour
             publicTimer = 0;
             if (FileData.GetInstance().LoadData("1099").num > 0)
             {
-                FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1099").num - 1], 1);
+                FileData.GetInstance().WriteData(dataFuwenID[FileData.GetInstance().LoadData("1099").num - 1], 1);
                 FileData.GetInstance().WriteData("1099", 0);
             }
             else
@@ -813,7 +813,7 @@ public partial class UISelect : MonoBehaviour
             {
                 if (FileData.GetInstance().LoadData("1100").num > 0)
                 {
-                    FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1100").num - 1], 1);
+                    FileData.GetInstance().WriteData(dataFuwenID[FileData.GetInstance().LoadData("1100").num - 1], 1);
                     FileData.GetInstance().WriteData("1100", 0);
                 }
                 else
@@ -845,7 +845,7 @@ public partial class UISelect : MonoBehaviour
             {
                 if (FileData.GetInstance().LoadData("1101").num > 0)
                 {
-                    FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1101").num - 1], 1);
+                    FileData.GetInstance().WriteData(dataFuwenID[FileData.GetInstance().LoadData("1101").num - 1], 1);
                     FileData.GetInstance().WriteData("1101", 0);
                 }
                 else
@@ -880,7 +880,7 @@ public partial class UISelect : MonoBehaviour
             {
                 if (FileData.GetInstance().LoadData("1102").num > 0)
                 {
-                    FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1102").num - 1], 1);
+                    FileData.GetInstance().WriteData(dataFuwenID[FileData.GetInstance().LoadData("1102").num - 1], 1);
                     FileData.GetInstance().WriteData("1102", 0);
                 }
                 else
@@ -912,7 +912,7 @@ public partial class UISelect : MonoBehaviour
             {
                 if (FileData.GetInstance().LoadData("1103").num > 0)
                 {
-                    FileData.GetInstance().WriteData(dateFuwenID[FileData.GetInstance().LoadData("1103").num - 1], 1);
+                    FileData.GetInstance().WriteData(dataFuwenID[FileData.GetInstance().LoadData("1103").num - 1], 1);
                     FileData.GetInstance().WriteData("1103", 0);
                 }
                 else

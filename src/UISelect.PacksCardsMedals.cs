@@ -351,7 +351,7 @@ public partial class UISelect : MonoBehaviour {
 
 	/// <summary>
 	/// Waits one second, then moves the cursor to the card row once per draw. isDingweiPai stops
-	/// repeats, and SuccessMOpai clears it for the next draw.
+	/// repeats, and SuccessMopai clears it for the next draw.
 	/// </summary>
 	IEnumerator dingwei()
     {
@@ -410,7 +410,7 @@ public partial class UISelect : MonoBehaviour {
 	/// Sets the flags that start a draw: cards are shown and shuffling, and the reward is not yet
 	/// claimed. isDingweiPai is cleared so the cursor auto-move can run again.
 	/// </summary>
-	private void SuccessMOpai()
+	private void SuccessMopai()
     {
 		UIManager._instance.isMopai = true;
 		UIManager._instance.isXipai = true;
@@ -440,8 +440,8 @@ public partial class UISelect : MonoBehaviour {
             {
 				if(FileData.GetInstance().LoadData("1106").num >0)
                 {
-					SuccessMOpai();
-					// The free-draw count is reduced only after SuccessMOpai, and only while it is
+					SuccessMopai();
+					// The free-draw count is reduced only after SuccessMopai, and only while it is
 					// above 0, so it never goes negative.
 					FileData.GetInstance().WriteData("1106",FileData.GetInstance().LoadData("1106").num-1);
 				}
@@ -451,7 +451,7 @@ public partial class UISelect : MonoBehaviour {
                     {
 						if(!UIManager._instance.isHaveMoPai)
                         {
-							SuccessMOpai();
+							SuccessMopai();
 							GameManager.GetInstance().SetAllCoinNum(-1000);
 
 						}

@@ -749,7 +749,7 @@ public partial class UISelect : MonoBehaviour {
         if (FileData.GetInstance().LoadData("1105").num == _nowUse)
         {
             ShowTixing("已出战");
-            ShuaxinSHip(_nowUse);
+            ShuaxinShip(_nowUse);
         }
         else
         {
@@ -764,7 +764,7 @@ public partial class UISelect : MonoBehaviour {
                     GameManager.GetInstance().SetAllCoinNum(-UIManager._instance.shipJiage[_id]);
                     FileData.GetInstance().WriteData("1105", _nowUse);
                     ShowTixing("购买成功");
-                    ShuaxinSHip(_nowUse);
+                    ShuaxinShip(_nowUse);
                 }
                 else
                 {
@@ -776,7 +776,7 @@ public partial class UISelect : MonoBehaviour {
             {
                 // Already owned, so it only equips, at no cost.
                 FileData.GetInstance().WriteData("1105", _nowUse);
-                ShuaxinSHip(_nowUse);
+                ShuaxinShip(_nowUse);
             }
         }
     }
@@ -1008,14 +1008,14 @@ public partial class UISelect : MonoBehaviour {
 
     /// <summary>
     /// Each weapon has two buttons. The ...1 button calls Up1 and the ...2 button calls UpAll, both
-    /// on dateWuqiID with the same index.
+    /// on dataWuqiID with the same index.
     /// </summary>
     public void ClickStoreShou1()
     {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[0]);
+            Up1(dataWuqiID[0]);
         }
     }
     public void ClickStoreShou2()
@@ -1023,7 +1023,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[0]);
+            UpAll(dataWuqiID[0]);
         }
     }
     public void ClickStoreJi1()
@@ -1031,7 +1031,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[1]);
+            Up1(dataWuqiID[1]);
         }
     }
     public void ClickStoreJi2()
@@ -1039,7 +1039,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[1]);
+            UpAll(dataWuqiID[1]);
         }
     }
     public void ClickStoreHuo1()
@@ -1047,7 +1047,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[2]);
+            Up1(dataWuqiID[2]);
         }
     }
     public void ClickStoreHuo2()
@@ -1055,7 +1055,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[2]);
+            UpAll(dataWuqiID[2]);
         }
     }
     public void ClickStoreHuoYan1()
@@ -1063,7 +1063,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[3]);
+            Up1(dataWuqiID[3]);
         }
     }
     public void ClickStoreHuoYan2()
@@ -1071,7 +1071,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[3]);
+            UpAll(dataWuqiID[3]);
         }
     }
     public void ClickStoreSan1()
@@ -1079,7 +1079,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[4]);
+            Up1(dataWuqiID[4]);
         }
     }
     public void ClickStoreSan2()
@@ -1087,7 +1087,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[4]);
+            UpAll(dataWuqiID[4]);
         }
     }
     public void ClickStoreHong1()
@@ -1095,7 +1095,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[5]);
+            Up1(dataWuqiID[5]);
         }
     }
     public void ClickStoreHong2()
@@ -1103,7 +1103,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[5]);
+            UpAll(dataWuqiID[5]);
         }
     }
     public void ClickStoreZhui1()
@@ -1111,7 +1111,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[6]);
+            Up1(dataWuqiID[6]);
         }
     }
     public void ClickStoreZhui2()
@@ -1119,7 +1119,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[6]);
+            UpAll(dataWuqiID[6]);
         }
     }
     public void ClickStoreLan1()
@@ -1127,7 +1127,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[7]);
+            Up1(dataWuqiID[7]);
         }
     }
     public void ClickStoreLan2()
@@ -1135,7 +1135,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[7]);
+            UpAll(dataWuqiID[7]);
         }
     }
     public void ClickStoreLei1()
@@ -1143,7 +1143,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[8]);
+            Up1(dataWuqiID[8]);
         }
     }
     public void ClickStoreLei2()
@@ -1151,7 +1151,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[8]);
+            UpAll(dataWuqiID[8]);
         }
     }
     public void ClickStorePao1()
@@ -1159,7 +1159,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[9]);
+            Up1(dataWuqiID[9]);
         }
     }
     public void ClickStorePao2()
@@ -1167,7 +1167,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[9]);
+            UpAll(dataWuqiID[9]);
         }
     }
     public void ClickStoreQiu1()
@@ -1175,7 +1175,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[10]);
+            Up1(dataWuqiID[10]);
         }
     }
     public void ClickStoreQiu2()
@@ -1183,7 +1183,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[10]);
+            UpAll(dataWuqiID[10]);
         }
     }
     public void ClickStoreLizi1()
@@ -1191,7 +1191,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            Up1(dateWuqiID[11]);
+            Up1(dataWuqiID[11]);
         }
     }
     public void ClickStoreLizi2()
@@ -1199,7 +1199,7 @@ public partial class UISelect : MonoBehaviour {
         if (UIManager._instance.uitype == UIType.store)
         {
             publicTimer = 0;
-            UpAll(dateWuqiID[11]);
+            UpAll(dataWuqiID[11]);
         }
     }
     #endregion

@@ -33,7 +33,7 @@ public partial class UISelect : MonoBehaviour {
 
     public GameObject[] xuanguanBntArrays1;
     public GameObject[] xuanguanBntClose;
-    private float[] xuanguanGirdPos;
+    private float[] xuanguanGridPos;
 
     public GameObject[] guankaMessageBtnArrays1;
     public GameObject[] guankaMessageBtnArrays2;
@@ -92,10 +92,10 @@ public partial class UISelect : MonoBehaviour {
     private int xunzhangShu;
     private int xunzhangJishu;
 
-    private string[] dateFuwenID;
-    private string[] dateWuqiID;
+    private string[] dataFuwenID;
+    private string[] dataWuqiID;
 
-    private bool boolis;
+    private bool isChuShDone;
 
     private float everyTaskTimer;
     private float chengjiuTimer;
@@ -104,7 +104,7 @@ public partial class UISelect : MonoBehaviour {
     private AudioSource audio1;
     private AudioSource audio2;
     private int leftNumShu, rightNumShu,xianzhi;
-    private float _y;
+    private float huodongGridY;
     void Awake()
     {
         
@@ -127,13 +127,13 @@ public partial class UISelect : MonoBehaviour {
         // One scroll position per level for the level-select grid, passed to ShowXuanguan. The
         // last two entries break the descending run, so keep them where they are unless the
         // indexing that reads them changes too.
-        xuanguanGirdPos = new float[] { -1140,-1520,-1900,-2280,-2660,-3040,-3420,-3800,-4180,-4560,-4940,-5320,-5700,-6080,-6460,-6840,-7220,-7600,-7980,-8360,-8740,-9120,-9500,-9880,-10260,-10640,-11020,-11400,-380,-760};
+        xuanguanGridPos = new float[] { -1140,-1520,-1900,-2280,-2660,-3040,-3420,-3800,-4180,-4560,-4940,-5320,-5700,-6080,-6460,-6840,-7220,-7600,-7980,-8360,-8740,-9120,-9500,-9880,-10260,-10640,-11020,-11400,-380,-760};
 
         ShowVIP();
         // Save-data keys for the rune and weapon items. The position of each key in these arrays
         // matters to whoever indexes them.
-        dateFuwenID = new string[]{ "1054", "1055", "1058", "1061", "1064", "1056", "1059", "1062", "1065", "1057", "1060", "1063", "1066", "1067", "1068" };
-        dateWuqiID = new string[] { "1036", "1037", "1038", "1039", "1040", "1041", "1042", "1043", "1044","1045","1046","1047"};
+        dataFuwenID = new string[]{ "1054", "1055", "1058", "1061", "1064", "1056", "1059", "1062", "1065", "1057", "1060", "1063", "1066", "1067", "1068" };
+        dataWuqiID = new string[] { "1036", "1037", "1038", "1039", "1040", "1041", "1042", "1043", "1044","1045","1046","1047"};
         
         // Finds the sound manager by the object name "Main Camera". Renaming that object breaks
         // this lookup.
@@ -189,11 +189,11 @@ public partial class UISelect : MonoBehaviour {
     {
         // Player and ship are set up again on the first Update, after Start and every other
         // object's Start have run. The flag makes this happen only once.
-        if (!boolis)
+        if (!isChuShDone)
         {
             ChuShPlayer();
             ChuShShip();
-            boolis = true;
+            isChuShDone = true;
         }
         // Delete wipes the saved data on any screen, with no confirmation and no publicTimer gate.
         if (Input.GetKeyDown(KeyCode.Delete))
@@ -256,7 +256,7 @@ public partial class UISelect : MonoBehaviour {
         MoveForBangzhu();
         PlayMoveSound();
 
-        ShowNowBuyMeney();
+        ShowNowBuyMoney();
 
         MoveForHuoDong();
 
@@ -685,7 +685,7 @@ public partial class UISelect : MonoBehaviour {
             UIManager._instance.ShowOrHidePos((int)UIType.gongnengMenu, false);
             // xuanguanBntClose[3] and the grid scroll positions are passed when opening level
             // select.
-            UIManager._instance.ShowXuanguan(true, xuanguanBntClose[3], xuanguanGirdPos);
+            UIManager._instance.ShowXuanguan(true, xuanguanBntClose[3], xuanguanGridPos);
             UIManager._instance.uitype = UIType.xuanguan;
             numbtnShu = 0;
 			// Sets the starting level cursor from saved entry "1069". For example, 5 gives column
@@ -872,13 +872,13 @@ public partial class UISelect : MonoBehaviour {
             {
                 publicTimer = 0;
                 gongnengMenuBtnArrays2[4].GetComponent<UISprite>().spriteName = "声音Close";
-				GameManager.GetInstance().isQuite=true;
+				GameManager.GetInstance().isQuiet=true;
             }
             else if (gongnengMenuBtnArrays2[4].GetComponent<UISprite>().spriteName == "声音Close")
             {
                 publicTimer = 0;
                 gongnengMenuBtnArrays2[4].GetComponent<UISprite>().spriteName = "Open声音";
-				GameManager.GetInstance().isQuite=false;
+				GameManager.GetInstance().isQuiet=false;
             }
         }
     }

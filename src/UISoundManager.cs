@@ -29,7 +29,7 @@ public class UISoundManager : MonoBehaviour {
 	}
 
 	void Play(AudioClip _clip, AudioSource _audio){
-		if(GameManager.GetInstance().isQuite) return;
+		if(GameManager.GetInstance().isQuiet) return;
 		_audio.clip = _clip;
 		_audio.Play();
 	}

@@ -13,7 +13,7 @@ public class UIplayer : MonoBehaviour {
 	/// Starts at 0, so any valid playerID differs from it on the first frame, and the first Update
 	/// always runs the switch.
 	/// </summary>
-	int linshi = 0;//上一个更换的编号
+	int lastPlayerID = 0;//上一个更换的编号
 	public bool isHaveChange;//是否有更换
 
 	//预设体
@@ -57,11 +57,11 @@ public class UIplayer : MonoBehaviour {
 	void Update () {
 		// When playerID changes, the apply step is re-armed. The bools are then set only once per
 		// change, not on every frame.
-		if(linshi != playerID)
+		if(lastPlayerID != playerID)
 		{
 			isHaveChange = false;
 			animPlayerID.SetBool("isCan",true);
-			linshi = playerID;
+			lastPlayerID = playerID;
 		}
 		// For the chosen ID, bool<N> is set true and all other bools false, so at most one
 		// aircraft animation is active. Clearing isCan stops this from repeating until the next

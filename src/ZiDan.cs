@@ -12,7 +12,7 @@ public class ZiDan : MonoBehaviour
     private float flyTime = 6f;
     #region 
     private Transform fromPoint, toPoint;
-    private float distanceToTarget, angel1;
+    private float distanceToTarget, angle1;
     private Vector3[] paths;
     private float floatTimer;
     #endregion
@@ -278,7 +278,7 @@ public class ZiDan : MonoBehaviour
                 // second kill.
                 if (wasAlive && other.GetComponent<NPC>().HP <= 0)
                 {
-                    SHowKillTarget(other);
+                    ShowKillTarget(other);
                 }
                 break;
             case ZiDanType.j:
@@ -327,7 +327,7 @@ public class ZiDan : MonoBehaviour
                     other.GetComponent<NPC>().TakeDamage(damage);
                     if (wasAlive && other.GetComponent<NPC>().HP <= 0)
                     {
-                        SHowKillTarget(other);
+                        ShowKillTarget(other);
                     }
                     Destroy( gameObject);
                 }
@@ -360,7 +360,7 @@ public class ZiDan : MonoBehaviour
             other.GetComponent<NPC>().TakeDamage(damage);
             if (wasAlive && other.GetComponent<NPC>().HP <= 0)
             {
-                SHowKillTarget(other);
+                ShowKillTarget(other);
             }
             Destroy(gameObject);
         }
@@ -431,7 +431,7 @@ public class ZiDan : MonoBehaviour
             // The launch angle is aimed from this shell toward a point half the shell-to-player
             // distance left of the first entry in allNpcArrays, at a fixed height of 3; that array
             // must hold at least one element when a mortar shell starts.
-            angel1 = MySelfTools.GetInstance().GetAngle(fromPoint.position, new Vector3(NpcManager._instance.allNpcArrays[0].transform.position.x - distanceToTarget / 2, 3f, transform.position.z));
+            angle1 = MySelfTools.GetInstance().GetAngle(fromPoint.position, new Vector3(NpcManager._instance.allNpcArrays[0].transform.position.x - distanceToTarget / 2, 3f, transform.position.z));
             // The arc has two waypoints: a peak half the distance to the right of the player and 3
             // units above, then a landing point 3 units left of and 3 below the player. With the
             // player at (0,0) and a distance of 10, the peak is (5,3) and the end is (-3,-3).
@@ -494,7 +494,7 @@ public class ZiDan : MonoBehaviour
     }
     #endregion
     #region 杀敌显示
-    private void SHowKillTarget(Collider2D other)
+    private void ShowKillTarget(Collider2D other)
     {
         // The overall bounty tally is raised for every kill, before the per-type tallies below;
         // types g, j and l and any unlisted type add only to this one.

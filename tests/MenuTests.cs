@@ -131,10 +131,10 @@ public class MenuTests
 	{
 		FunctionMenu();
 		Play.Keys("up", "left", "enter", "wait 10");
-		Assert.True(GameManager.GetInstance().isQuite);
+		Assert.True(GameManager.GetInstance().isQuiet);
 		Assert.Equal("声音Close", GameObject.Find("UI Root/Camera/GongnengMenu/soundBtn").GetComponent<UISprite>().spriteName);
 		Play.Keys("enter", "wait 10");
-		Assert.False(GameManager.GetInstance().isQuite);
+		Assert.False(GameManager.GetInstance().isQuiet);
 		NoErrors();
 	}
 
