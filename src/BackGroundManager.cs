@@ -348,7 +348,7 @@ public class BackGroundManager : MonoBehaviour {
         if (GameManager.GetInstance().game_Type == GameManager.Game_Type.ShangJin && !isHaveCreat)
         {
             isHaveCreatMid = false;
-            gameBgObj1 = Instantiate(shangjinBg, new Vector2(30, 0), Quaternion.identity)as GameObject;
+            gameBgObj1 = Instantiate(shangjinBg, new Vector2(30, 0), Quaternion.identity);
             Destroy(backGroundArrays[0], 15);
             isHaveCreat = true;
 

@@ -56,7 +56,7 @@ public class FuwenItemUI : MonoBehaviour {
 	{
 		// The arrays are filled in Start, but Update may still depend on them; Awake would not be
 		// safe to use them in, since Start runs before the first Update only.
-		jiage = new int[]{10000,2888,2888,2888,3000,6888,6888,6888,6300,28000,28000,28000,10000,10000,10000,8800,8800,28000,28000}; ;
+		jiage = new int[]{10000,2888,2888,2888,3000,6888,6888,6888,6300,28000,28000,28000,10000,10000,10000,8800,8800,28000,28000};
 		tubiao=new string[] {"jinbijiabei","chujishesu","chujihuoli","chujidanjia","mianfeidanyao","zhongjishesu","zhongjihuoli","zhongjidanjia","jinbicitie","gaojishesu","gaojihuoli","gaojidanjia","wangyuanjing","saoleiqi","jiasuqi"};
 		dataID=new string[] {"1054","1055","1058","1061","1064","1056","1059","1062","1065","1057","1060","1063","1066","1067","1068","1094","1095","1096","1097"};
 	}

@@ -320,9 +320,9 @@ public class GameOverItemUI : MonoBehaviour {
             }
             else
             {
-                GameManager.GetInstance().SetAllCoinNum((int)(GameManager.GetInstance().MomentCoinNum * 2));
-                getCoinNum_shangjin.text = (int)(GameManager.GetInstance().MomentCoinNum * 2 )+ "";
-                Task.Getinstance().shangjin_coinNum = (int)(GameManager.GetInstance().MomentCoinNum * 2);
+                GameManager.GetInstance().SetAllCoinNum(GameManager.GetInstance().MomentCoinNum * 2);
+                getCoinNum_shangjin.text = GameManager.GetInstance().MomentCoinNum * 2 + "";
+                Task.Getinstance().shangjin_coinNum = GameManager.GetInstance().MomentCoinNum * 2;
             }
         }
         else

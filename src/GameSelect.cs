@@ -3474,7 +3474,7 @@ public class GameSelect : MonoBehaviour {
     /// </summary>
     private void ShowTiaoguoGuanka() {
         this.isHaveTiaoguoEffect = true;
-        this.tiaoguoEffectObj = Instantiate(PlayerManager._instance.effectArrays[3], GameManager.GetInstance().Player.transform.parent.transform.localPosition - new Vector3(0, 0, 1), Quaternion.identity) as GameObject;
+        this.tiaoguoEffectObj = Instantiate(PlayerManager._instance.effectArrays[3], GameManager.GetInstance().Player.transform.parent.transform.localPosition - new Vector3(0, 0, 1), Quaternion.identity);
         this.tiaoguoEffectObj.transform.parent = GameManager.GetInstance().Player.transform.parent.transform;
         GameManager.GetInstance().istiaoguo = true;
 

@@ -135,7 +135,6 @@ public class OpenCardsUI : MonoBehaviour
 		tween.callWhenFinished = "DesTween";
 
 		tween.onFinished.Add (new EventDelegate (DesTween));
-		tween.animationCurve = tempTween.animationCurve;
 		tween.Play ();
 
 	}
@@ -183,7 +182,6 @@ public class OpenCardsUI : MonoBehaviour
 		tween.callWhenFinished = "DesTween";
 
 		tween.onFinished.Add (new EventDelegate (DesTween));
-		tween.animationCurve = tempTween.animationCurve;
 		tween.Play ();
 
 	}

@@ -567,7 +567,7 @@ public class Player : MonoBehaviour
 			Task.Getinstance().isNoDamage = false;
 			playerHP -= _damage;
             // The screen shakes on about half of the hits.
-            ScreenShake.isshakeCamera = Random.Range(0,10)<5?true:false;
+            ScreenShake.isshakeCamera = Random.Range(0,10)<5;
 			GetComponent<SpriteRenderer>().color =Color.Lerp(Color.white,Color.red,0.5f);
 			transform.parent.GetComponent<SpriteRenderer>().color =Color.Lerp(Color.white,Color.red,0.5f);
 			StartCoroutine(Countdown());

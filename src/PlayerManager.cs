@@ -69,7 +69,7 @@ public class PlayerManager : MonoBehaviour {
 
 		// The playerArray property reads the array filled above, so this line must stay after the
 		// loads.
-		GameObject cowObj = Instantiate(playerArray[8], creatPoint.transform.position,Quaternion.identity) as GameObject;
+		Instantiate(playerArray[8], creatPoint.transform.position,Quaternion.identity);
 
 		// The run's boat and rider, from the saved choice.
 		CreatPlayerAndShip();
@@ -129,47 +129,47 @@ public class PlayerManager : MonoBehaviour {
 		case 1:
 			// The 0.01 offset on z places the character slightly nearer the camera than the boat,
 			// so it draws in front of it.
-			GameObject hero1onShip = Instantiate(playerArray[0], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity) as GameObject;
+			GameObject hero1onShip = Instantiate(playerArray[0], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity);
 			hero1onShip.transform.parent = _parent.transform;
 			GameManager.GetInstance().Player = hero1onShip;
 			break;
 		case 2 :
-			GameObject hero2onShip = Instantiate(playerArray[1], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity) as GameObject;
+			GameObject hero2onShip = Instantiate(playerArray[1], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity);
 			hero2onShip.transform.parent = _parent.transform;
 			GameManager.GetInstance().Player = hero2onShip;
 			break;
 		case 3:
-			GameObject hero3onShip = Instantiate(playerArray[2], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity) as GameObject;
+			GameObject hero3onShip = Instantiate(playerArray[2], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity);
 			hero3onShip.transform.parent = _parent.transform;
 			GameManager.GetInstance().Player = hero3onShip;
 			break;
 		case 4:
-			GameObject hero4onShip = Instantiate(playerArray[3], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity) as GameObject;
+			GameObject hero4onShip = Instantiate(playerArray[3], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity);
 			hero4onShip.transform.parent = _parent.transform;
 			GameManager.GetInstance().Player = hero4onShip;
 			break;
 		case 5:
-			GameObject hero5onShip = Instantiate(playerArray[4], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity) as GameObject;
+			GameObject hero5onShip = Instantiate(playerArray[4], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity);
 			hero5onShip.transform.parent = _parent.transform;
 			GameManager.GetInstance().Player = hero5onShip;
 			break;
 		case 6:
-			GameObject hero6onShip = Instantiate(playerArray[5], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity) as GameObject;
+			GameObject hero6onShip = Instantiate(playerArray[5], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity);
 			hero6onShip.transform.parent = _parent.transform;
 			GameManager.GetInstance().Player = hero6onShip;
 			break;
 		case 7:
-			GameObject hero7onShip = Instantiate(playerArray[6], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity) as GameObject;
+			GameObject hero7onShip = Instantiate(playerArray[6], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity);
 			hero7onShip.transform.parent = _parent.transform;
 			GameManager.GetInstance().Player = hero7onShip;
 			break;
 		case 8:
-			GameObject hero8onShip = Instantiate(playerArray[7], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity) as GameObject;
+			GameObject hero8onShip = Instantiate(playerArray[7], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity);
 			hero8onShip.transform.parent = _parent.transform;
 			GameManager.GetInstance().Player = hero8onShip;
 			break;
 		case 9:
-			GameObject cowonShip = Instantiate(playerArray[8], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity) as GameObject;
+			GameObject cowonShip = Instantiate(playerArray[8], _parent.transform.position - new Vector3(0,0,0.01f),Quaternion.identity);
 			cowonShip.transform.parent = _parent.transform;
 			GameManager.GetInstance().Player = cowonShip;
 			break;
@@ -186,39 +186,39 @@ public class PlayerManager : MonoBehaviour {
 
 		switch(GameManager.GetInstance().shipType){
 		case 1:
-			GameObject moyunShip = Instantiate(shipsArray[0], creatPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject moyunShip = Instantiate(shipsArray[0], creatPoint.transform.position,Quaternion.identity);
 			ShowPlayer(moyunShip);
 			break;
 		case 2:
-			GameObject xunhuanShip = Instantiate(shipsArray[1], creatPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject xunhuanShip = Instantiate(shipsArray[1], creatPoint.transform.position,Quaternion.identity);
 			ShowPlayer(xunhuanShip);
 			break;
 		case 3:
-			GameObject fuhuaShip = Instantiate(shipsArray[2], creatPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject fuhuaShip = Instantiate(shipsArray[2], creatPoint.transform.position,Quaternion.identity);
 			ShowPlayer(fuhuaShip);
 			break;
 		case 4:
-			GameObject xingkongShip = Instantiate(shipsArray[3], creatPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject xingkongShip = Instantiate(shipsArray[3], creatPoint.transform.position,Quaternion.identity);
 			ShowPlayer(xingkongShip);
 			break;
 		case 5:
-			GameObject luobuxiShip = Instantiate(shipsArray[4], creatPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject luobuxiShip = Instantiate(shipsArray[4], creatPoint.transform.position,Quaternion.identity);
 			ShowPlayer(luobuxiShip);
 			break;
 		case 6:
-			GameObject shabalomaShip = Instantiate(shipsArray[5], creatPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject shabalomaShip = Instantiate(shipsArray[5], creatPoint.transform.position,Quaternion.identity);
 			ShowPlayer(shabalomaShip);
 			break;
 		case 7:
-			GameObject haiyaoShip = Instantiate(shipsArray[6], creatPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject haiyaoShip = Instantiate(shipsArray[6], creatPoint.transform.position,Quaternion.identity);
 			ShowPlayer(haiyaoShip);
 			break;
 		case 8:
-			GameObject headShip = Instantiate(shipsArray[7], creatPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject headShip = Instantiate(shipsArray[7], creatPoint.transform.position,Quaternion.identity);
 			ShowPlayer(headShip);
 			break;
 		case 9:
-			GameObject tiankongShip = Instantiate(shipsArray[8], creatPoint.transform.position,Quaternion.identity) as GameObject;
+			GameObject tiankongShip = Instantiate(shipsArray[8], creatPoint.transform.position,Quaternion.identity);
 			ShowPlayer(tiankongShip);
 			break;
 

@@ -56,8 +56,7 @@ public class UI  {
     /// </summary>
     public void jishi()
     {
-        int ss = FileData.GetInstance().LoadData("1070").num;
-        if (ss < 10)
+        if (FileData.GetInstance().LoadData("1070").num < 10)
         {
             if (!isJishiKaishi)
             {
@@ -73,14 +72,12 @@ public class UI  {
             sec = (int)(shu % 60);
             min = (int)(shu / 60);
 
+            // This must be called at least once per second, since the counter only rises when
+            // exactly 299 seconds have passed.
+            if ((int)min == 0 && (int)sec == 0)
             {
-                // This must be called at least once per second, since the counter only rises when
-                // exactly 299 seconds have passed.
-                if ((int)min == 0 && (int)sec == 0)
-                {
-                    isJishiKaishi = false;
-                    FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + 1);
-                }
+                isJishiKaishi = false;
+                FileData.GetInstance().WriteData("1070", FileData.GetInstance().LoadData("1070").num + 1);
             }
         }
         else

@@ -7,7 +7,7 @@ public partial class UISelect : MonoBehaviour {
     /// name that matches no case leaves the type unchanged.
     /// </summary>
     private void PanduanNowUse()
-    {//C#3部分________________________显示当前使用哪个人物和飞船,以后可能有用,对下一关的购买是否处理
+    {//显示当前使用哪个人物和飞船,以后可能有用,对下一关的购买是否处理
         //确定玩家当前使用哪个
         nowUsePlayer = UIManager._instance.uiArrays[13].transform.Find("Scroll View/nowUseup").GetComponent<NowUse>().nowUsePlayer;
         //确定飞船当前使用哪个

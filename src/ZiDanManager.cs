@@ -324,38 +324,38 @@ public class ZiDanManager : MonoBehaviour
 		AllPlayerValue.GetInstance().ZDnowNum++;
 		if (GameManager.GetInstance().zidanType == 5)
 		{
-			GameObject ins1 = Instantiate(zidan[GameManager.GetInstance().zidanType-1], _shootPoint.position, Quaternion.identity)as GameObject;
+			GameObject ins1 = Instantiate(zidan[GameManager.GetInstance().zidanType-1], _shootPoint.position, Quaternion.identity);
 			ins1.transform.rotation = _shootPoint.transform.rotation;
-			GameObject ins2 = Instantiate(zidan[GameManager.GetInstance().zidanType-1], _shootPoint.position, Quaternion.identity)as GameObject;
+			GameObject ins2 = Instantiate(zidan[GameManager.GetInstance().zidanType-1], _shootPoint.position, Quaternion.identity);
 			//两侧子弹在射击点的朝向上各偏11.4度
 			ins2.transform.rotation =_shootPoint.transform.rotation * Quaternion.Euler(0, 0, 11.4f);
-			GameObject ins3 = Instantiate(zidan[GameManager.GetInstance().zidanType-1], _shootPoint.position, Quaternion.identity)as GameObject;
+			GameObject ins3 = Instantiate(zidan[GameManager.GetInstance().zidanType-1], _shootPoint.position, Quaternion.identity);
 			ins3.transform.rotation =_shootPoint.transform.rotation * Quaternion.Euler(0, 0, -11.4f);
 
-			GameObject ins4 = Instantiate(shootEffect[1], _shootPoint.position, Quaternion.identity)as GameObject;
+			GameObject ins4 = Instantiate(shootEffect[1], _shootPoint.position, Quaternion.identity);
 			ins4.transform.rotation = _shootPoint.transform.rotation;
 		}
 		else
 		{
-			GameObject ins1 = Instantiate(zidan[GameManager.GetInstance().zidanType-1], _shootPoint.position, Quaternion.identity)as GameObject;
+			GameObject ins1 = Instantiate(zidan[GameManager.GetInstance().zidanType-1], _shootPoint.position, Quaternion.identity);
 			ins1.transform.rotation = _shootPoint.transform.rotation;
 
 			switch (GameManager.GetInstance().zidanType)
 			{
 			case 1:
-				GameObject ins2 = Instantiate(shootEffect[0], _shootPoint.position, Quaternion.identity)as GameObject;
+				GameObject ins2 = Instantiate(shootEffect[0], _shootPoint.position, Quaternion.identity);
 				ins2.transform.rotation = _shootPoint.transform.rotation;
 				break;
 			case 6:
-				GameObject ins3 = Instantiate(shootEffect[3], _shootPoint.position, Quaternion.identity)as GameObject;
+				GameObject ins3 = Instantiate(shootEffect[3], _shootPoint.position, Quaternion.identity);
 				ins3.transform.rotation = _shootPoint.transform.rotation;
 				break;
 			case 8:
-				GameObject ins4 = Instantiate(shootEffect[4], _shootPoint.position, Quaternion.identity)as GameObject;
+				GameObject ins4 = Instantiate(shootEffect[4], _shootPoint.position, Quaternion.identity);
 				ins4.transform.rotation = _shootPoint.transform.rotation;
 				break;
 			case 12:
-				GameObject ins5 = Instantiate(shootEffect[2], _shootPoint.position, Quaternion.identity)as GameObject;
+				GameObject ins5 = Instantiate(shootEffect[2], _shootPoint.position, Quaternion.identity);
 				ins5.transform.rotation = _shootPoint.transform.rotation;
 				break;
 			default:
@@ -370,7 +370,7 @@ public class ZiDanManager : MonoBehaviour
 	/// <param name="_shootPoint">Shoot point.</param>
 	public void ShowNpcPangShoot(Transform _shootPoint)
 	{
-		GameObject ins1 = Instantiate(zidanNpc[1], _shootPoint.position, Quaternion.identity)as GameObject;
+		GameObject ins1 = Instantiate(zidanNpc[1], _shootPoint.position, Quaternion.identity);
 		ins1.transform.rotation = _shootPoint.transform.rotation;
 	}
 	/// <summary>
@@ -378,9 +378,9 @@ public class ZiDanManager : MonoBehaviour
 	/// </summary>
 	public void ShowNpcPaijiPaoShoot(Transform _shootPoint)
 	{
-		GameObject ins1 = Instantiate(npcShootEffect[0], _shootPoint.position, Quaternion.identity)as GameObject;
+		GameObject ins1 = Instantiate(npcShootEffect[0], _shootPoint.position, Quaternion.identity);
 		ins1.transform.rotation = _shootPoint.transform.rotation;
-		GameObject ins2 = Instantiate(zidanNpc[0], _shootPoint.position, Quaternion.identity)as GameObject;
+		GameObject ins2 = Instantiate(zidanNpc[0], _shootPoint.position, Quaternion.identity);
 		ins2.transform.rotation = _shootPoint.transform.rotation;
 	}
 	/// <summary>
@@ -388,7 +388,7 @@ public class ZiDanManager : MonoBehaviour
 	/// </summary>
 	public void ShowShip7Shoot(Transform _shootPoint)
 	{
-		GameObject ins1 = Instantiate(zidanShip[1], _shootPoint.position, Quaternion.identity)as GameObject;
+		GameObject ins1 = Instantiate(zidanShip[1], _shootPoint.position, Quaternion.identity);
 		ins1.transform.rotation = _shootPoint.transform.rotation;
 	}
 	/// <summary>
@@ -396,31 +396,31 @@ public class ZiDanManager : MonoBehaviour
 	/// </summary>
 	public void ShowShip9Shoot(Transform _shootPoint)
 	{
-		GameObject ins1 = Instantiate(zidanShip[0], _shootPoint.position, Quaternion.identity)as GameObject;
+		GameObject ins1 = Instantiate(zidanShip[0], _shootPoint.position, Quaternion.identity);
 		ins1.transform.rotation = _shootPoint.transform.rotation;
 	}
 	//天玑-军团
 	public void CreatFlyZD1(Transform _shootPoint)
 	{
-		GameObject ins1 = Instantiate(zidanNpc[2], _shootPoint.position, Quaternion.identity)as GameObject;
+		GameObject ins1 = Instantiate(zidanNpc[2], _shootPoint.position, Quaternion.identity);
 		ins1.transform.rotation = _shootPoint.transform.rotation;
 	}
 	//星 星爆
 	public void CreatFlyZD2(Transform _shootPoint)
 	{
-		GameObject ins1 = Instantiate(zidanNpc[3], _shootPoint.position, Quaternion.identity)as GameObject;
+		GameObject ins1 = Instantiate(zidanNpc[3], _shootPoint.position, Quaternion.identity);
 		ins1.transform.rotation = _shootPoint.transform.rotation;
 	}
 	//蟹影 ——舰队
 	public void CreatFlyZD3(Transform _shootPoint)
 	{
-		GameObject ins1 = Instantiate(zidanNpc[4], _shootPoint.position, Quaternion.identity)as GameObject;
+		GameObject ins1 = Instantiate(zidanNpc[4], _shootPoint.position, Quaternion.identity);
 		ins1.transform.rotation = _shootPoint.transform.rotation;
 	}
 	//前厅大boss
 	public void CreatQiantingZD(Transform _shootPoint)
 	{
-		GameObject ins1 = Instantiate(zidanNpc[5], _shootPoint.position, Quaternion.identity)as GameObject;
+		GameObject ins1 = Instantiate(zidanNpc[5], _shootPoint.position, Quaternion.identity);
 		ins1.transform.rotation = _shootPoint.transform.rotation;
 	}
 	
