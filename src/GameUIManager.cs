@@ -830,7 +830,7 @@ public class GameUIManager : MonoBehaviour
         // Pops the notice in by scaling from 0 to 1 and out by scaling back to 0. The panel is
         // deactivated only after the shrink finishes.
         GameObject tishiMenu = tishiObj.transform.Find("Spritebg").gameObject;
-        TweenScale tp = tishiMenu.GetComponent<TweenScale>();
+        TweenScale ts = tishiMenu.GetComponent<TweenScale>();
         TweenScale newTween = tishiMenu.AddComponent<TweenScale>();
         newTween.duration = 0.2f;
 
@@ -850,7 +850,7 @@ public class GameUIManager : MonoBehaviour
             newTween.callWhenFinished = "DesDachengTween1";
             newTween.onFinished.Add(new EventDelegate(DesTishiTween1));
         }
-        newTween.animationCurve = tp.animationCurve;
+        newTween.animationCurve = ts.animationCurve;
         newTween.Play(true);
         tishiTween = newTween;
     }
@@ -874,7 +874,7 @@ public class GameUIManager : MonoBehaviour
         SoundManager._instance.Play("奖励", gameUIAudio);
 
         GameObject huodeMenu = huodeObj.transform.Find("SpriteBg").gameObject;
-        TweenScale tp = huodeMenu.GetComponent<TweenScale>();
+        TweenScale ts = huodeMenu.GetComponent<TweenScale>();
         TweenScale newTween = huodeMenu.AddComponent<TweenScale>();
         newTween.duration = 0.2f;
 
@@ -893,7 +893,7 @@ public class GameUIManager : MonoBehaviour
             newTween.callWhenFinished = "DesHoedeTween1";
             newTween.onFinished.Add(new EventDelegate(DesHoedeTween1));
         }
-        newTween.animationCurve = tp.animationCurve;
+        newTween.animationCurve = ts.animationCurve;
         newTween.Play(true);
         huodeTween = newTween;
     }
